@@ -1,10 +1,10 @@
-using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.util;
+using mivanor.agv4.dali.objs;
+using mivanor.agv4.util;
 using System;
 using System.Collections.Generic;
 using System.IO;
 
-namespace mivanor.jalrevo.dali.config
+namespace mivanor.agv4.dali.config
 {
 	/// <summary>
 	/// Circadian control keeps one command per input instance when callers ask for syncing; the

@@ -1,8 +1,8 @@
-using mivanor.jalrevo.dali.objs;
+using mivanor.agv4.dali.objs;
 using System;
 using System.Collections.Generic;
 
-namespace mivanor.jalrevo.dali.config
+namespace mivanor.agv4.dali.config
 {
 	/**
 	 * User Input Control operation for Region.

@@ -1,4 +1,4 @@
-namespace mivanor.jalrevo.dali.objs
+namespace mivanor.agv4.dali.objs
 {
     /// <summary>
     /// Three capability flags packed into bits 0–2 of one byte. The same layout is used for the

@@ -1,9 +1,9 @@
-using mivanor.jalrevo.util;
+using mivanor.agv4.util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace mivanor.jalrevo.dali.objs
+namespace mivanor.agv4.dali.objs
 {
     /// <summary>
     /// One input instance of an input device: identity, group and event settings, the raw input

@@ -1,10 +1,9 @@
-using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.dali.util;
+using mivanor.agv4.dali.objs;
 using System;
 using System.Linq;
 using System.Text;
 
-namespace mivanor.jalrevo.dali.config.codegen
+namespace mivanor.agv4.dali.config.codegen
 {
     /// <summary>
     /// Emits the bus commands that set keypad, dimmer and occupancy-sensor indicators for each area

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using mivanor.agv4.dali;
 
-namespace elrenex.agv4.dali.config.codegen.inter
+namespace mivanor.agv4.dali.config.codegen.inter
 {
     /// <summary>
     /// Emits gateway script for cross-channel forwarding: a dispatch block that routes incoming
