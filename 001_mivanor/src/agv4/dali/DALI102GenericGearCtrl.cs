@@ -1,5 +1,4 @@
 using mivanor.agv4.dali.objs;
-using mivanor.agv4.dali.util;
 using System;
 using System.Collections.Generic;
 

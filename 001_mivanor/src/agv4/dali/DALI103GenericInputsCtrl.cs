@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using mivanor.agv4.dali.objs;
-using mivanor.agv4.dali.ifc;
-using mivanor.agv4.dali.util;
 ///
 /// This Library is intended to provide stable control interfaces to various of DALI devices
 /// basedd on the DALIChannel.dll, ... etc.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading;
-using mivanor.agv4.exceptions;
 using mivanor.agv4.dali.config;
 using mivanor.agv4.dali.objs;
 

@@ -3,9 +3,7 @@ using System;
 using System.Collections.Generic;
 using mivanor.agv4.dali.api;
 using mivanor.agv4.dali.config;
-using mivanor.agv4.dali.errs;
 using mivanor.agv4.dali.objs;
-using mivanor.agv4.dali.util;
 
 namespace mivanor.agv4.dali
 {

@@ -1,7 +1,6 @@
 using HWND = System.IntPtr;
 using System;
 using mivanor.agv4.dali.config;
-using mivanor.agv4.dali.errs;
 using mivanor.agv4.dali.objs;
 
 namespace mivanor.agv4.dali

@@ -134,10 +134,8 @@ namespace mivanor.agv4.dali
                     return false;
 
                 var fstream = fileEntry.Open();
-                // A single Read may return fewer bytes than the entry length; the rest of the
-                // array would then stay zero.
                 byte[] bytes = new byte[fileEntry.Length];
-                fstream.Read(bytes, 0, bytes.Length);
+                for (int got = 0, n; got < bytes.Length && (n = fstream.Read(bytes, got, bytes.Length - got)) > 0; got += n) ;
                 fstream.Close();
 
                 StreamReader reader = null;
@@ -256,7 +254,7 @@ namespace mivanor.agv4.dali
                             if (chT != null && chT.value != null)
                                 int.TryParse(chT.value, out gridch);
 
-                            gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP(ipaddrt, 8011, userName.value, password.value, gridch);
+                            gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP(ipaddrt, props.getSubTokenIntByName(APIMivanorGateway.CONFIGURATOR_PORT, 8011), userName.value, password.value, gridch);
                             newList.Add(gw);
                         }
                     }

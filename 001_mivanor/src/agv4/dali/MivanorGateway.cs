@@ -21,6 +21,10 @@ namespace mivanor.agv4.dali
     {
         public IntermediaAccessLayer AccessLayer;
         public DALIChannelControl[] Channels;
+        /// <summary>
+        /// Position of the gateway in its configuration; the first part of cached objects' UUIDs.
+        /// </summary>
+        public int GWYSequence;
 
         public readonly MivanorSmartEngine SmartEngineV4;
 
@@ -107,7 +111,7 @@ namespace mivanor.agv4.dali
             this.testConnection(300);
         }
 
-        public void closeConnection()
+        public override void closeConnection()
         {
             this.stopThread = true;
             this.AccessLayer.closeConnection();
@@ -135,7 +139,7 @@ namespace mivanor.agv4.dali
                 return def;
         }
 
-        public string getGatewayType()
+        public override string getGatewayType()
         {
             return this.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_CONNECTTYPE, "");
         }
@@ -173,7 +177,7 @@ namespace mivanor.agv4.dali
 
         private TestConnectionResult lastTest = TestConnectionResult.FAILED;
 
-        public TestConnectionResult testConnection(int waittime)
+        public override TestConnectionResult testConnection(int waittime)
         {
             this.lastTest = this.AccessLayer.sendTest(waittime);
             return this.lastTest;
@@ -188,7 +192,7 @@ namespace mivanor.agv4.dali
         /// The credentials are kept only after a successful sign-in, so signIn() can reuse them and
         /// saveToStream writes them out.
         /// </summary>
-        public bool signIn(string userName, string password)
+        public override bool signIn(string userName, string password)
         {
             if (!this.AccessLayer.signIn(userName, password))
                 return false;

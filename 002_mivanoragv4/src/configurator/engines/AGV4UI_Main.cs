@@ -3,7 +3,6 @@ using mivanor.agv4.configurator.util;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.config;
 using mivanor.agv4.dali.config.codegen;
-using mivanor.agv4.dali.util;
 using mivanor.agv4.implement.ble;
 using mivanor.agv4.implement.serial;
 using mivanor.agv4.implement.smpip;

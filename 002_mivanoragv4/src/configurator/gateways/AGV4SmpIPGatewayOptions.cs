@@ -10,7 +10,6 @@ using mivanor.agv4.dali.api;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.extFlash;
 using mivanor.agv4.dali.objs;
-using mivanor.agv4.dali.util;
 using mivanor.agv4.implement.smpip;
 using mivanor.agv4.configurator.daliforms.others;
 using mivanor.agv4.configurator.gateways.subforms;

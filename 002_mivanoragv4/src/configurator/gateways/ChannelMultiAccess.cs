@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using mivanor.agv4.configurator.util;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.objs;
-using mivanor.agv4.dali.util;
 
 namespace mivanor.agv4.configurator.gateways {
   /// <summary>

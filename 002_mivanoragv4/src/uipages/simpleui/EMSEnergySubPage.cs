@@ -4,7 +4,6 @@ using mivanor.agv4.uipages.daemons;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.config;
 using mivanor.agv4.dali.ems;
-using mivanor.agv4.dali.events;
 using mivanor.agv4.dali.objs;
 using mivanor.agv4.dali.objs.interf;
 using mivanor.agv4.dali.utils;

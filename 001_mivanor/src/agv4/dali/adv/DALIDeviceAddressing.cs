@@ -4,11 +4,7 @@ using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Linq;
 using mivanor.agv4.dali.api;
-using mivanor.agv4.dali.errs;
-using mivanor.agv4.dali.util;
-using mivanor.agv4.dali.ops;
 using mivanor.agv4.dali.objs;
-using mivanor.agv4.dali.cmds;
 
 using mivanor.agv4.dali.config;
 

@@ -1,8 +1,6 @@
 using HWND = System.IntPtr;
 using System;
 using mivanor.agv4.dali.api;
-using mivanor.agv4.dali.errs;
-using mivanor.agv4.dali.util;
 
 namespace mivanor.agv4.dali.adv
 {

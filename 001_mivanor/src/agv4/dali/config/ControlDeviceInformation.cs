@@ -199,6 +199,8 @@ namespace mivanor.agv4.dali.config
             this.VersionCode = (uint)tks.getSubTokenULongByName("VerCode", 0);
             this.VersionDate = (uint)tks.getSubTokenULongByName("VerDate", 0);
             this.DeviceName = tks.getSubTokenStringByName("Name", "");
+            this.StorageInfo.deserializeSave(tks.getSubTokenStringByName("Storage", ""));
+            this.ThreadInfo.deserializeSave(tks.getSubTokenStringByName("Threads", ""));
             {
                 uint[] fss;
                 fss = tks.getSubTokenUINTArrayByName("DALIBusPara1", 0, 0);

@@ -2,20 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using mivanor.agv4.util;
-using mivanor.agv4.DALI;
-using mivanor.wcf.joiningspace;
-using mivanor.agv4.sensor;
 using System.Runtime.CompilerServices;
-using mivanor.wcf.joiningspace.util;
-using mivanor.agv4.Device;
 using System.IO;
 using System.Net;
-using mivanor.wcf.cloud;
-using mivanor.agv4.controller.app;
-using mivanor.agv4.DALI.AGV4;
-using mivanor.agv4.driver;
-using mivanor.wcf.joiningspace.service;
-using mivanor.agv4.controller;
 
 namespace mivanor.agv4.dali.config
 {
@@ -304,14 +293,19 @@ namespace mivanor.agv4.dali.config
         public virtual void saveToStream(UIConfiguration owner, System.IO.StreamWriter otBuf)
         {
             SerializeSaver.saveToStream(otBuf, "Enabled", (this.Enabled ? "TRUE" : "FALSE"), true);
+            SerializeSaver.saveToStream(otBuf, "MQTTServer", MQTTServer, true);
+            SerializeSaver.saveToStream(otBuf, "MQTTPort", MQTTPPort.ToString(), true);
+            SerializeSaver.saveToStream(otBuf, "PrefixString", PrefixString, true);
         }
         /// <summary>
-        /// Only Enabled is read, so MQTTServer, MQTTPPort and PrefixString keep their initial
-        /// values after a load.
+        /// Missing tokens keep the current values.
         /// </summary>
         public virtual void loadFromTokenStream(MivanorConfiguration cnfFile, UIConfiguration uiF, SerialTokens tks)
         {
             this.Enabled = tks.getSubTokenStringByName("Enabled", "FALSE") == "TRUE";
+            this.MQTTServer = tks.getSubTokenStringByName("MQTTServer", this.MQTTServer);
+            this.MQTTPPort = tks.getSubTokenIntByName("MQTTPort", this.MQTTPPort);
+            this.PrefixString = tks.getSubTokenStringByName("PrefixString", this.PrefixString);
         }
         public string MQTTServer = "localhost";
         public int MQTTPPort = 502;

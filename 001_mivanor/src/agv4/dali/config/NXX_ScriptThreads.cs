@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using mivanor.agv4.packet;
 using mivanor.agv4.util;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.objs;

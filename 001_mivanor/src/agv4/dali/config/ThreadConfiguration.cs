@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using mivanor.agv4.packet;
 using mivanor.agv4.util;
 using System.Globalization;
 using System.IO;

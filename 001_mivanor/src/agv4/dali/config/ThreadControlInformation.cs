@@ -1,5 +1,4 @@
 using mivanor.agv4.dali.objs;
-using mivanor.agv4.packet;
 using mivanor.agv4.util;
 
 namespace mivanor.agv4.dali.config

@@ -31,6 +31,12 @@ namespace mivanor.agv4.dali.config {
             /// Any unrecognised name read from a file maps to Default.
             /// </summary>
             Default = -1,   // 預設
+            MultipleState = OneState,
+            ButtonInputInstances = OneState,
+            TWO_STATES = TwoState,
+            COLOURWHEEL_CONTROL = Dimmer,
+            AppC_OccSen = SmartOccupancy,
+            PushButton = SmartLight,
         }
 
         /// <summary>
@@ -54,6 +60,27 @@ namespace mivanor.agv4.dali.config {
             Paddles,            //撥片
             AlongCCT,           // 隨色溫
             Unknown = -1,       //未知行為
+            Default = PressDown,
+            PRESS_DOWN = PressDown,
+            OnDown = PressDown,
+            PushDown = PressDown,
+            RELEASE_UP = PressRelease,
+            OnRelease = PressRelease,
+            PushUp = PressRelease,
+            ReleaseUp = PressRelease,
+            CLICK = ShortClick,
+            OnClick = ShortClick,
+            ShortPress = ShortClick,
+            DBLE_CLICK = DoubleClick,
+            OnDouble = DoubleClick,
+            DoublePress = DoubleClick,
+            DoublueClick = DoubleClick,
+            LONG_RESPOND = LongPress,
+            OnLong = LongPress,
+            PADDLE_FEEDBACKS = Paddles,
+            CWHEEL_B_ALONG = AlongCCT,
+            CWHEEL_BTN_2BTN = PressRelease,
+            CWHEEL_BTN_DLONG = Unknown,
         }
         public bool Enabled = true;                         //是否啟用
         public ControlTypes ControlType = ControlTypes.SmartOccupancy;        //控制類型

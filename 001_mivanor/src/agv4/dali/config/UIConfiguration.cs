@@ -415,6 +415,9 @@ namespace mivanor.agv4.dali.config
             otBuf.WriteLine("\"AdvCtrl_ModBus\" : { ");
             AdvModBusTCP.saveToStream(this, otBuf);
             otBuf.WriteLine("}, ");
+            otBuf.WriteLine("\"AdvCtrl_MQTT\" : { ");
+            AdvMQTT.saveToStream(this, otBuf);
+            otBuf.WriteLine("}, ");
 
         }
 
@@ -508,6 +511,11 @@ namespace mivanor.agv4.dali.config
                 UICnfAdvCtrl_ModBusTCP advCtrl = new UICnfAdvCtrl_ModBusTCP();
                 advCtrl.loadFromTokenStream(this, offcCtrlModbus);
                 this.AdvModBusTCP = advCtrl;
+            }
+            SerialTokens advCtrlMQTT = tks.findSubTokenByName("AdvCtrl_MQTT");
+            if (advCtrlMQTT != null)
+            {
+                this.AdvMQTT.loadFromTokenStream(this.OwnerConfigFile, this, advCtrlMQTT);
             }
         }
 

@@ -9,8 +9,6 @@ using System.Linq;
 using System.Runtime.InteropServices.WindowsRuntime;
 using System.Threading;
 
-using mivanor.agv4.basic;
-using mivanor.agv4.common;
 using mivanor.agv4.dali;
 
 using System.Runtime.InteropServices;

@@ -20,7 +20,11 @@ namespace mivanor.agv4.dali.objs
             Occupancy,
             LightSensor,
             ColorSensor,
-            GeneralSensor
+            GeneralSensor,
+            PushButton = PushSwitch,
+            InputInstance = PushSwitch,
+            LightSensorInstance = Occupancy,
+            LumensSensorIinstance = LightSensor
         }
 
         /// <summary>
@@ -846,25 +850,23 @@ namespace mivanor.agv4.dali.objs
                 UInt64.TryParse(subt.values[24], out GeneralMinMeasuredValue);
             }
             subt = tks.findSubTokenByName("FeedbackVALS");
-            if (subt != null && subt.isArray && subt.values.Count >= 8)
+            if (subt != null && subt.isArray && subt.values.Count >= 9)
             {
                 ushort xx; ushort.TryParse(subt.values[0], out xx);
                 Feedback.Activated = (xx != 0);
-                // Feedback.Capability is saved at index 1 but is not read back. Index 1 is read
-                // into Timing, so every loaded feedback value after Activated sits one position
-                // away from where it was saved.
-                ushort.TryParse(subt.values[1], out Feedback.Timing);
-                ushort.TryParse(subt.values[2], out Feedback.ActiveBrightness);
-                ushort.TryParse(subt.values[3], out Feedback.ActiveColor);
-                ushort.TryParse(subt.values[4], out Feedback.InactiveBrightness);
-                ushort.TryParse(subt.values[5], out Feedback.InactiveColor);
-                ushort.TryParse(subt.values[6], out Feedback.ActiveVolume);
-                ushort.TryParse(subt.values[7], out Feedback.ActivePitch);
-                // A ninth value is optional for records that lack it. A stored 0 is treated as
+                ushort.TryParse(subt.values[1], out Feedback.Capability);
+                ushort.TryParse(subt.values[2], out Feedback.Timing);
+                ushort.TryParse(subt.values[3], out Feedback.ActiveBrightness);
+                ushort.TryParse(subt.values[4], out Feedback.ActiveColor);
+                ushort.TryParse(subt.values[5], out Feedback.InactiveBrightness);
+                ushort.TryParse(subt.values[6], out Feedback.InactiveColor);
+                ushort.TryParse(subt.values[7], out Feedback.ActiveVolume);
+                ushort.TryParse(subt.values[8], out Feedback.ActivePitch);
+                // A tenth value is optional for records that lack it. A stored 0 is treated as
                 // 255.
-                if(subt.values.Count >= 9)
+                if(subt.values.Count >= 10)
                 {
-                    ushort.TryParse(subt.values[8], out Feedback.ColorCapability);
+                    ushort.TryParse(subt.values[9], out Feedback.ColorCapability);
                     if (Feedback.ColorCapability == 0)
                     {
                         Feedback.ColorCapability = 255;

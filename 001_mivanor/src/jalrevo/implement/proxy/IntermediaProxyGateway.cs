@@ -4,15 +4,10 @@ using System.Linq;
 using System.Text;
 using System.Collections.Generic;
 
-using mivanor.jalrevo.iolib;
-using mivanor.jalrevo.iolib.cmb;
-using mivanor.jalrevo.dali.config;
-using mivanor.jalrevo.ver4.engine;
-using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.dali.comm;
+using mivanor.agv4.dali.config;
+using mivanor.agv4.dali.objs;
 using System.Net.Sockets;
 using System.Net;
-using mivanor.jalrevo.dali.extFlash;
 using System.Runtime.InteropServices;
 
 namespace mivanor.jalrevo.implement.proxy

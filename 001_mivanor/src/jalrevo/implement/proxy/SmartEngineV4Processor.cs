@@ -1,11 +1,7 @@
 using System;
 
-using mivanor.jalrevo.iolib;
-using mivanor.jalrevo.iolib.cmb;
-using mivanor.jalrevo.dali.config;
-using mivanor.jalrevo.ver4.engine;
-using mivanor.jalrevo.dali.objs;
-using mivanor.jalrevo.dali.comm;
+using mivanor.agv4.dali.config;
+using mivanor.agv4.dali.objs;
 using System.Net.Sockets;
 
 namespace mivanor.jalrevo.implement.proxy

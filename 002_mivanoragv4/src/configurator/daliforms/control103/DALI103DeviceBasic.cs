@@ -3,7 +3,6 @@ using mivanor.agv4.configurator.daliforms.control103.subform;
 using mivanor.agv4.configurator.util;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.objs;
-using mivanor.agv4.dali.util;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.api;
 using mivanor.agv4.dali.demotool;
-using mivanor.agv4.dali.util;
 using mivanor.agv4.dali.objs;
 using mivanor.agv4.dali.compliance.dt6;
 using mivanor.agv4.configurator.util;

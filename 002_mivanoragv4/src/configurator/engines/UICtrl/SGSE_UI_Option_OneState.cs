@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.api;
 using mivanor.agv4.dali.config;
-using mivanor.agv4.dali.events;
 using mivanor.agv4.dali.exceptions;
 using mivanor.agv4.dali.driver;
 using mivanor.agv4.dali.objs;

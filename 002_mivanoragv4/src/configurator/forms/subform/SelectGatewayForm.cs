@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.api;
 using mivanor.agv4.dali.config;
-using mivanor.agv4.dali.util;
 using mivanor.agv4.configurator.gateways;
 using mivanor.agv4.configurator.daliforms.others;
 using mivanor.agv4.implement.v3old;

@@ -9,7 +9,6 @@ using mivanor.agv4.dali.network;
 using mivanor.agv4.uipages.util;
 using mivanor.agv4.uipages.ct;
 using mivanor.agv4.dali.config;
-using mivanor.agv4.dali.util;
 using mivanor.agv4.dali;
 
 namespace mivanor.agv4.uipages.simpleui.util {

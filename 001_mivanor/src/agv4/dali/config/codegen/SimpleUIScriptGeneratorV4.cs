@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using mivanor.agv4.smartengine;
 using mivanor.agv4.dali.objs;
 using mivanor.agv4.util;
-using mivanor.agv4.dali.util;
 
 namespace mivanor.agv4.dali.config.codegen
 {
