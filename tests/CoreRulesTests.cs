@@ -90,10 +90,14 @@ namespace Tests
             Assert.Equal(0x22, ok.GetReplyData(1));
             Assert.False(ok.isReplyValid(2));
 
+            AccessReply collided = new AccessReply(new byte[] { 0xD5, 0xD5, 7, 0x80, 1, 0, 0, 0x01, 0, 0 });
+            Assert.True(collided.isSuccessfullyProcessed());
+            Assert.True(collided.isReplyCorrupted(0));
+            Assert.False(collided.isReplyValid(0));
+
             AccessReply bad = new AccessReply(new byte[] { 0xD5, 0xD5, 5, 0x80, 1, 0, (byte)AccessReply.ReplyError_BadData, (byte)(AccessReply.ReplyError_BadData >> 8) });
             Assert.False(bad.isSuccessfullyProcessed());
-            Assert.True(bad.isReplyCorrupted(0));
-            Assert.False(bad.isReplyValid(0));
+            Assert.False(bad.isReplyCorrupted(0));
 
             AccessReply none = new AccessReply(null);
             Assert.False(none.isSuccessfullyProcessed());

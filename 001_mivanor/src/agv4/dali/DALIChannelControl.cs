@@ -17,6 +17,11 @@ namespace mivanor.agv4.dali
         public readonly DALI102GenericGearCtrl CtrlGear;
         public readonly DALI103GenericInputsCtrl CtrlInput;
         public readonly DALIAdvancedCommandsCtrl CtrlV4Adva;
+        public readonly DALI103InstanceCtrl CtrlInstance;
+        public readonly DALI103FeatureCtrl CtrlFeature;
+        public readonly DALI202EmergencyCtrl CtrlEmergency;
+        public readonly DALI209ColorCtrl CtrlColor;
+        public readonly DALIFirmwareUpdateCtrl CtrlFirmwareUpdate;
 
         /// <summary>
         /// How long a DALI exchange may take before it counts as unanswered, in ms.
@@ -32,6 +37,11 @@ namespace mivanor.agv4.dali
             CtrlGear = new DALI102GenericGearCtrl(this, imp, ch);
             CtrlInput = new DALI103GenericInputsCtrl(this, imp, ch);
             CtrlV4Adva = new DALIAdvancedCommandsCtrl(this, imp);
+            CtrlInstance = new DALI103InstanceCtrl(this, imp, ch);
+            CtrlFeature = new DALI103FeatureCtrl(this, imp, ch);
+            CtrlEmergency = new DALI202EmergencyCtrl(this, imp, ch);
+            CtrlColor = new DALI209ColorCtrl(this, imp, ch);
+            CtrlFirmwareUpdate = new DALIFirmwareUpdateCtrl(this, imp, ch);
         }
 
         public bool isConnected()

@@ -13,7 +13,7 @@ namespace mivanor.agv4.dali
     /// Builds command frames for one controller channel and sends them through the shared access
     /// layer; each call waits up to 1 second for its reply unless stated.
     /// </summary>
-    public class MivanorSmartEngine
+    public class MivanorSmartEngine : IntermediaGatewayControlLayer
     {
         /// <summary>
         /// Created once in the constructor over the same access layer and channel; readonly so it
@@ -1115,7 +1115,7 @@ namespace mivanor.agv4.dali
                     // Payload bytes start at index 6 after the response header.
                     for(int j=0;j<responseData.Length-7;j++)
                     {
-                        if (j + offset >= values.Count)
+                        if (cntRead + j + offset >= values.Count)
                             values.Add(responseData[6 + j]);
                         else
                             values[cntRead + j + offset] = responseData[6 + j];
@@ -1135,7 +1135,7 @@ namespace mivanor.agv4.dali
             {
                 for (int j = 0; j < responseData.Length - 7; j++)
                 {
-                    if (j + offset >= values.Count)
+                    if (cntRead + j + offset >= values.Count)
                         values.Add(responseData[6 + j]);
                     else
                         values[cntRead + j + offset] = responseData[6 + j];
@@ -1195,7 +1195,7 @@ namespace mivanor.agv4.dali
               // This reply carries an 8-byte header, so payload starts at index 8.
               for (int j = 0; j < responseData.Length - 9; j++)
               {
-                if (j + offset >= values.Count)
+                if (cntRead + j + offset >= values.Count)
                   values.Add(responseData[8 + j]);
                 else
                   values[cntRead + j + offset] = responseData[8 + j];
@@ -1212,7 +1212,7 @@ namespace mivanor.agv4.dali
           {
             for (int j = 0; j < responseData.Length - 9; j++)
             {
-              if (j + offset >= values.Count)
+              if (cntRead + j + offset >= values.Count)
                 values.Add(responseData[8 + j]);
               else
                 values[cntRead + j + offset] = responseData[8 + j];
@@ -1710,8 +1710,7 @@ namespace mivanor.agv4.dali
 
             if (physicalLaer.checkResponse(ChannelID, cmdRefID, out responseData, out timestamp, 1000))
             {
-                // More than 15 bytes is required here, though the name field spans indices 6..21.
-                if (responseData.Length > 15)
+                if (responseData.Length > 21)
                 {
                     if (devInfo.AGV4Extend == null)
                         devInfo.AGV4Extend = new AGV4ExtendDeviceInformation();
@@ -1819,7 +1818,7 @@ namespace mivanor.agv4.dali
 
             if (physicalLaer.checkResponse(ChannelID, cmdRefID, out responseData, out timestamp, 1000))
             {
-                if (responseData.Length > 10)
+                if (responseData.Length > 11)
                 {
 
                     devInfo.DALIBusCurrentTemperature = responseData[6];

@@ -416,6 +416,7 @@ namespace mivanor.agv4.dali.adv
                                 (latestAddress >= newAddrList.Count)) break;
 
                             // Match ok!
+                            if (WDrawList.Count == 0) break;
                             SrchAddr = WDrawList[WDrawList.Count - 1];
                             // After a find, the search resumes just above the found value in the
                             // pending upper range. For example, a find at 0x00012F with a stacked
@@ -559,9 +560,8 @@ namespace mivanor.agv4.dali.adv
                             DL103 = dlcl.directCommand(0xC1, (byte)DALIOpCodes.DALI103_0xC1_QUERY_SHORT_ADDR, (byte)((latestAddress < newAddrList.Count) ? newAddrList[latestAddress] : 0), false);
                             if (DL103.isReplyValid(0x00))
                             {
-                                // The read-back value is shifted right by 1, as in the gear
-                                // version.
-                                this.FoundShortAddress.Add((UInt32)(DL103.GetReplyData(0x00) >> 1));
+                                // Input devices answer with the plain short address, unshifted.
+                                this.FoundShortAddress.Add((UInt32)DL103.GetReplyData(0x00));
                             }
                             else
                             {
@@ -578,6 +578,7 @@ namespace mivanor.agv4.dali.adv
                                 (latestAddress >= newAddrList.Count)) break;
 
                             // Match ok!
+                            if (WDrawList.Count == 0) break;
                             SrchAddr = WDrawList[WDrawList.Count - 1];
                             SrchAddr.RanBtmAddr = RanAddrX + 1;
                             RanAddrX = SrchAddr.RanTopAddr;
@@ -875,7 +876,7 @@ namespace mivanor.agv4.dali.adv
                             stfm.appendStatusReport(suplTexts["msgA12"].
                                 Replace("%1%", (((char)('A' + this.InputChannels[i])).ToString() +
                                 ch.Cache.Inputs[j].ShortAddress.Address.ToString()).ToString()));
-                            Gateway.DALIQuicks.loadAllDALI103Banks(ch, ch.Cache.Inputs[j], stfm, ref stfm.getCancelObject(),
+                            DALIQuickAccess.loadAllDALI103Banks(ch, ch.Cache.Inputs[j], stfm, ref stfm.getCancelObject(),
                                 suplTexts["msgA16"]);
                         }
                     }

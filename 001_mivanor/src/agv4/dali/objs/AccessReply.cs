@@ -3,9 +3,9 @@ using System;
 namespace mivanor.agv4.dali.objs
 {
     /// <summary>
-    /// A gateway's reply to a DALI command: bytes 6-7 the status (0 = processed), bytes 8-9 one bit
-    /// per backward frame that came back valid, from byte 10 on the backward frames (for example
-    /// the DTR queries before the command's own answer).
+    /// A gateway's reply to a DALI command: byte 6 the status (0 = processed), byte 7 one bit per
+    /// backward frame that was heard but not readable, bytes 8-9 one bit per backward frame that
+    /// came back valid, from byte 10 on the backward frames.
     /// </summary>
     public class AccessReply
     {
@@ -27,7 +27,7 @@ namespace mivanor.agv4.dali.objs
 
         public bool isSuccessfullyProcessed()
         {
-            return RepliedStatusCode() == 0;
+            return buffer != null && buffer.Length >= 8 && buffer[6] == 0;
         }
 
         public bool isStatusCodePassed()
@@ -46,7 +46,7 @@ namespace mivanor.agv4.dali.objs
         /// </summary>
         public bool isReplyCorrupted(int index)
         {
-            return RepliedStatusCode() == ReplyError_BadData;
+            return isSuccessfullyProcessed() && ((buffer[7] >> index) & 1) != 0;
         }
 
         public byte GetReplyData(int index)

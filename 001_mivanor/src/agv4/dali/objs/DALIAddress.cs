@@ -31,14 +31,14 @@ namespace mivanor.agv4.dali.objs
         /// <summary>
         /// The address byte of a command frame with the selector bit clear (the callers OR in 1 for
         /// a command): 0AAAAAA0 for a short address, 100GGGG0 for a group, 11111110 for all and
-        /// 11111100 for the unaddressed devices (IEC 62386-102/103).
+        /// 11111100 for the unaddressed devices (IEC 62386-102/103; input devices have 32 groups).
         /// </summary>
         public byte toCommandShortAddress()
         {
             switch (Type)
             {
                 case ADDRESS_TYPE.INDIVIDUAL: return (byte)((Address & 0x3F) << 1);
-                case ADDRESS_TYPE.GROUP: return (byte)(0x80 | ((Address & 0x0F) << 1));
+                case ADDRESS_TYPE.GROUP: return (byte)(0x80 | ((Address & 0x1F) << 1));
                 case ADDRESS_TYPE.UNADDRESSED: return 0xFC;
                 default: return 0xFE;
             }

@@ -654,7 +654,7 @@ namespace mivanor.agv4.implement.ble
                                 catch (Exception e1)
                                 {
                                     e1.ToString();
-                                    eventListeners.Remove(v);
+                                    unregisterNotifyListeners(v);
                                 }
                             }
                         }
@@ -977,7 +977,6 @@ namespace mivanor.agv4.implement.ble
                         successful = false;
                         break;
                     }
-                    errStatus |= ((ulong)1) << i;
                     AccessReply ac = new AccessReply(data);
                     if (ac.isSuccessfullyProcessed())
                     {

@@ -552,12 +552,8 @@ namespace mivanor.agv4.implement.demo
                         allReplied = false;
                         break;
                     }
-                    else
-                    {
-                        // Bit ii of bCheck marks command ii. Only the low 16 bits are copied into
-                        // the frame below, so commands past the 16th do not appear in it.
-                        bCheck |= (((UInt64)1) << ii);
-                    }
+                    // Bit ii of bCheck marks a valid reply to command ii. Only the low 16 bits are
+                    // copied into the frame below, so commands past the 16th do not appear in it.
                     AccessReply ar = new AccessReply(raw);
                     if (ar.isSuccessfullyProcessed() && ar.isReplyValid(0))
                     {

@@ -149,9 +149,8 @@ namespace mivanor.agv4.implement.proxy
                     return SubGateways[ii].sendCodes(channel, barys);
                 }
             }
-            // An out-of-range channel returns 0 here but uint.MaxValue in the byte-array overload.
-            // Callers of the two overloads see different no-route values.
-            return 0;
+            // No child owns this channel, or there are no children.
+            return uint.MaxValue;
         }
         uint IntermediaAccessLayer.sendCodes(ushort channel, byte[] barys)
         {

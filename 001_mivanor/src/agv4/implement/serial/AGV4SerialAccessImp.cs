@@ -613,7 +613,7 @@ namespace mivanor.agv4.implement.serial
                                     catch (Exception e)
                                     {
                                         e.ToString();
-                                        eventListeners.Remove(ev);
+                                        unregisterNotifyListeners(ev);
                                     }
                                 }
                             buffedReplies.RemoveAt(bi);
@@ -1028,7 +1028,6 @@ namespace mivanor.agv4.implement.serial
                         isOk = false;
                         break;
                     }
-                    okscns |= (((ulong)1) << i);
                     AccessReply reply = new AccessReply(replybys);
                     if (reply.isSuccessfullyProcessed() && reply.isReplyValid(0))
                     {

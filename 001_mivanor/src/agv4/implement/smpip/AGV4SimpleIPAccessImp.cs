@@ -1132,7 +1132,7 @@ namespace mivanor.agv4.implement.smpip
                                 catch (Exception rtx)
                                 {
                                     rtx.ToString();
-                                    eventListeners.Remove(el);
+                                    unregisterNotifyListeners(el);
                                 }
                             }
                         }
@@ -1516,7 +1516,6 @@ namespace mivanor.agv4.implement.smpip
                         skip = true;
                         break;
                     }
-                    rplysC |= (1UL << i);
                     AccessReply repl = new AccessReply(replies);
                     if (repl.isSuccessfullyProcessed())
                     {

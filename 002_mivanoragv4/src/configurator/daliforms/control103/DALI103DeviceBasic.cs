@@ -564,7 +564,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (!pm.Cancel.Value)
             {
                 // msgK10 is the progress text for loading banks.
-                gateway.DALIQuicks.loadAllDALI103Banks(tpChnl, actDevice, pm, ref pm.Cancel.Value, suplTexts["msgK10"]);
+                DALIQuickAccess.loadAllDALI103Banks(tpChnl, actDevice, pm, ref pm.Cancel.Value, suplTexts["msgK10"]);
             }
 
             this.Invoke(new Action(() =>
