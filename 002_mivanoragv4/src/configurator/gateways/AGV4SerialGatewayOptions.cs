@@ -1,6 +1,7 @@
 #region
 
 using mivanor.agv4.configurator.forms.subform;
+using mivanor.agv4.configurator.daliforms.gateways;
 using mivanor.agv4.configurator.util;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.api;

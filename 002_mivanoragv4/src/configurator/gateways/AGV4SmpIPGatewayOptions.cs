@@ -15,6 +15,7 @@ using mivanor.agv4.configurator.daliforms.others;
 using mivanor.agv4.configurator.gateways.subforms;
 
 using mivanor.agv4.configurator.forms.subform;
+using mivanor.agv4.configurator.daliforms.gateways;
 
 namespace mivanor.agv4.configurator.gateways
 {
@@ -360,7 +361,7 @@ namespace mivanor.agv4.configurator.gateways
 
                 // Device codes 4 to 7 map to list indexes 1 to 4. Any other code shows as index 0,
                 // Auto Negotiation. Keep this in step with gwEthCnnType_SelectedIndexChanged.
-                uint cnnTyp = gateway.Cache.DeviceInformation.AGV4Extend.EthernetConnectionType;
+                uint cnnTyp = (uint)gateway.Cache.DeviceInformation.AGV4Extend.EthernetConnectionType;
                 if (cnnTyp == 7)
                 {
                     gwEthCnnType.SelectedIndex = 4;

@@ -7,6 +7,7 @@ using mivanor.agv4.dali;
 using mivanor.agv4.implement.ble;
 using mivanor.agv4.implement.serial;
 using mivanor.agv4.implement.v3old;
+using mivanor.agv4.configurator.gateways;
 
 namespace mivanor.agv4.configurator.daliforms.gateways
 {
@@ -30,7 +31,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
 			InitializeComponent();
 			// This runs right after InitializeComponent so the named controls exist when the
 			// language texts are applied.
-			changeLanguageText();
+			changeLanguageTextAtPost();
 			
 			groupBoxs = new System.Windows.Forms.GroupBox[] {this.gbp2_1, this.gbp2_2, this.gbp2_3, this.gbp2_4, this.gbp2_5};
 			// The array order follows the panels' layout from top to bottom (y = 3, 81, 237, 354,
@@ -251,7 +252,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
 		/// Both control texts and the suplTexts messages come from the DALICHNLOPTS set. A
 		/// translation must supply msgK01 through msgK44 for every prompt to be localized.
 		/// </summary>
-		public void changeLanguageText(){
+		public void changeLanguageTextAtPost(){
 			ToolDisplayLanguage.roundDisplayTextByName(this,"DALICHNLOPTS");
 			ToolDisplayLanguage.roundDisplayTextOfSets(this.suplTexts, "DALICHNLOPTS");
 		}

@@ -42,7 +42,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
             InitializeComponent();
             // This must run before the texts below are built, because it replaces the suplTexts
             // entries with translated ones.
-            changeLanguageText();
+            changeLanguageTextAtPost();
             gateway = g;
 
             StringBuilder sb = new StringBuilder();
@@ -265,7 +265,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
             gateway.SmartEngineV4.reboot((gateway.Cache.DeviceInformation.getV4AccessKey()));
         }
 
-        public void changeLanguageText()
+        public void changeLanguageTextAtPost()
         {
             ToolDisplayLanguage.roundDisplayTextByName(this, "GATEWAYFWUPDATE");
             ToolDisplayLanguage.roundDisplayTextOfSets(suplTexts, "GATEWAYFWUPDATE");

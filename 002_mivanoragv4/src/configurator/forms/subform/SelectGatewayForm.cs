@@ -9,6 +9,7 @@ using mivanor.agv4.dali.api;
 using mivanor.agv4.dali.config;
 using mivanor.agv4.configurator.gateways;
 using mivanor.agv4.configurator.daliforms.others;
+using mivanor.agv4.configurator.daliforms.gateways;
 using mivanor.agv4.implement.v3old;
 using mivanor.agv4.implement.v3old.cmdobj;
 using mivanor.agv4.implement.serial;
