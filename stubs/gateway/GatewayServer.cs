@@ -145,12 +145,27 @@ namespace standin
             running = true;
             acceptThread = new Thread(AcceptLoop) { IsBackground = true, Name = "gateway accept" };
             acceptThread.Start();
+            try
+            {
+                // Discovery answer and mDNS announcement (DiscoveryResponder.cs, MdnsResponder.cs).
+                if (DiscoveryPort >= 0) discovery = new DiscoveryResponder(this, DiscoveryPort);
+                if (MDnsPort >= 0) mdns = new MdnsResponder(this, MDnsPort);
+            }
+            catch (Exception)
+            {
+                Stop();
+                throw;
+            }
         }
 
         public void Stop()
         {
             running = false;
             try { listener?.Stop(); } catch (Exception) { }
+            discovery?.Stop();
+            discovery = null;
+            mdns?.Stop();
+            mdns = null;
             TcpClient[] cs;
             lock (clients) { cs = clients.ToArray(); clients.Clear(); }
             foreach (var c in cs)

@@ -1,6 +1,9 @@
 // Stand-in for the V4 DALI gateway hardware: the console entry point. It starts the simulated
 // gateway on 127.0.0.1 (port from the first argument, 8011 by default; optional second argument:
-// number of DALI channels) and runs until Enter, end of input, or the process is killed.
+// number of DALI channels; optional third: the mDNS port, 5354 by default) and runs until Enter,
+// end of input, or the process is killed. Discovery requests are answered on the UDP port of the
+// same number as the TCP port, mDNS queries on the mDNS port (the program's App.config points
+// IPV4Discoverer and the mDNS browser at these).
 using System;
 
 namespace standin
@@ -13,17 +16,18 @@ namespace standin
             int channels = 2;
             if (args.Length > 0 && !int.TryParse(args[0], out port))
             {
-                Console.Error.WriteLine("usage: GatewayStandIn [port] [channels]");
+                Console.Error.WriteLine("usage: GatewayStandIn [port] [channels] [mdns port]");
                 return 2;
             }
-            if (args.Length > 1 && !int.TryParse(args[1], out channels))
+            int mdnsPort = 5354;
+            if ((args.Length > 1 && !int.TryParse(args[1], out channels)) || (args.Length > 2 && !int.TryParse(args[2], out mdnsPort)))
             {
-                Console.Error.WriteLine("usage: GatewayStandIn [port] [channels]");
+                Console.Error.WriteLine("usage: GatewayStandIn [port] [channels] [mdns port]");
                 return 2;
             }
-            var gw = new GatewayServer(port, channels);
+            var gw = new GatewayServer(port, channels) { DiscoveryPort = port, MDnsPort = mdnsPort };
             gw.Start();
-            Console.WriteLine("listening on 127.0.0.1:" + gw.Port);
+            Console.WriteLine("listening on 127.0.0.1:" + gw.Port + " (discovery: UDP " + gw.DiscoveryPort + ", mDNS: UDP " + gw.MDnsPort + ")");
             Console.Out.Flush();
             try
             {

@@ -233,7 +233,7 @@ namespace mivanor.agv4.configurator.gateways
 				}
 				
                 string ipp = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_CONNECTION, "");
-                string prt = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_TCPPORT, "");
+                string prt = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_PORT, "");
                 cnnTxt.Text = "IP# " + ipp + " : " + prt;
 
                 if (gateway.Configurations.ContainsKey(APIMivanorGateway.CONFIGURATOR_USERNAME))

@@ -49,7 +49,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
             sb.AppendLine(suplTexts["msgK11"]);
 
             file105 = new Firmware105FileDecoder();
-            file105.decodeFirmwareFile(new System.IO.StringReader(Properties.Resources.USBFirmware));
+            file105.decodeFirmwareFile(new System.IO.StringReader(g != null && g.AccessLayer is mivanor.agv4.implement.smpip.AGV4SimpleIPAccessImp ? Properties.Resources.IPV4Firmware : Properties.Resources.USBFirmware));
 
             if (gateway != null)
             {

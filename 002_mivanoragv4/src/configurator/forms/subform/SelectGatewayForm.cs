@@ -829,7 +829,7 @@ namespace mivanor.agv4.configurator.forms.subform
 			for (int i = 0; i < opCGWT.Nodes.Count && i<FoundGateways.Count; ++i) {
 				string devinfo = FoundGateways[i].Cache.DeviceInformation.DeviceName + " - " +
 					((AGV3ServerParameters)FoundGateways[i].Cache.DeviceInformation.AGV3Extend).ServerIP;
-				opCGWT.Nodes[i].Name = devinfo;
+				opCGWT.Nodes[i].Text = devinfo;
 			}
 			for (int i = opCGWT.Nodes.Count; i < FoundGateways.Count; ++i) {
 				string devinfo = FoundGateways[i].Cache.DeviceInformation.DeviceName + " - " +
@@ -869,7 +869,7 @@ namespace mivanor.agv4.configurator.forms.subform
 		/// </summary>
 		private void opCGWT_AfterSelect(object sender, TreeViewEventArgs e)
 		{
-			int selInx = opCGWT.SelectedNode.Index;
+			int selInx = (opCGWT.SelectedNode.Parent ?? opCGWT.SelectedNode).Index;
 			if (selInx < 0 || selInx >= FoundGateways.Count) {
 				return;
 			}
@@ -943,7 +943,7 @@ namespace mivanor.agv4.configurator.forms.subform
 			if (node == null) {
 				return;
 			}
-			int selInx = node.Index;
+			int selInx = (node.Parent ?? node).Index;
 			if (selInx < 0 || selInx >= FoundGateways.Count) {
 				return;
 			}
@@ -962,7 +962,7 @@ namespace mivanor.agv4.configurator.forms.subform
 			if (node == null) {
 				return;
 			}
-			int selInx = node.Index;
+			int selInx = (node.Parent ?? node).Index;
 			if (selInx < 0 || selInx >= FoundGateways.Count) {
 				return;
 			}
@@ -1019,7 +1019,7 @@ namespace mivanor.agv4.configurator.forms.subform
 			if (node == null) {
 				return;
 			}
-			int selInx = node.Index;
+			int selInx = (node.Parent ?? node).Index;
 			if (selInx < 0 || selInx >= FoundGateways.Count) {
 				return;
 			}
@@ -1057,7 +1057,7 @@ namespace mivanor.agv4.configurator.forms.subform
 			if (node == null) {
 				return;
 			}
-			int selInx = node.Index;
+			int selInx = (node.Parent ?? node).Index;
 			if (selInx < 0 || selInx >= FoundGateways.Count) {
 				return;
 			}
