@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace mivanor.agv4.configurator.util
 {
     /// <summary>
-    /// Runs gateway work off the UI thread. startProcessWaitForm runs a job behind the modal
+    /// Runs gateway work off the UI thread. startProcessWaitForm runs a job behind the
     /// ProcessingMessage form and then calls an optional follow-up on the UI thread;
     /// addQueueControlNoRepeat hands single edits to a background queue that runs them one at a
     /// time, in order, without waiting.
@@ -73,7 +73,17 @@ namespace mivanor.agv4.configurator.util
                 pm.Parameter1 = p1;
                 pm.Parameter2 = p2;
                 pm.Parameter3 = p3;
-                pm.ShowDialog();
+                // Its own loop rather than ShowDialog: under Mono a form that the job closes while a
+                // modal form is over it stays open, and jobs close their dialog (SelectGatewayForm).
+                bool closed = false;
+                pm.FormClosed += (s, e) => closed = true;
+                pm.TopMost = true;
+                pm.Show();
+                while (!closed)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
             }
             if (onDone != null) onDone();
         }
