@@ -23,7 +23,9 @@ namespace standin
         public ulong UUID1 = 0x4D56344753540001UL;
         public ulong UUID2 = 0x0000A5C3E1F00002UL;
         public uint VersionCode = 0x04020105;
-        public uint VersionDate = 0x20240610;
+        public uint VersionDate = 20260421;
+        /// <summary>The DALI bus levels the signal monitor reports, in mV.</summary>
+        public int BusHighMillivolts = 16000, BusLowMillivolts = 500;
 
         private readonly byte[] deviceName = new byte[32];
         private readonly byte[] bleName = new byte[16];
@@ -202,6 +204,18 @@ namespace standin
             switch (p[1])
             {
                 case 0x10: return OpenInfo(s, true);
+                case 0x06:
+                    {
+                        // DALI bus signal monitor: catalog FFFFFFFF reads the measured high and low
+                        // bus levels (4-byte counts, 4096 = 43.5 V, from byte 8 and 12), any other
+                        // catalog starts the monitor.
+                        if (p.Length < 6) return Refused;
+                        if ((p[2] & p[3] & p[4] & p[5]) != 0xFF) return new byte[] { 0, 0, 0, 0 };
+                        byte[] r = new byte[44];
+                        PutBE(r, 2, (uint)(BusHighMillivolts * 4096L / 43500), 4);
+                        PutBE(r, 6, (uint)(BusLowMillivolts * 4096L / 43500), 4);
+                        return r;
+                    }
                 case 0x04:
                 case 0x05:
                     {

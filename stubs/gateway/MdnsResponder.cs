@@ -51,7 +51,7 @@ namespace standin
                 "s#=1",
                 "id=" + UUID1.ToString("X16") + UUID2.ToString("X16"),
                 "md=SmartLink V3 stand-in",
-                "pv=" + ((v >> 24) & 0xFF) + "." + ((v >> 16) & 0xFF) + "." + VersionDate.ToString("X8"),
+                "pv=" + ((v >> 24) & 0xFF) + "." + ((v >> 16) & 0xFF) + "." + VersionDate,
                 "a@tcp=" + Port,
                 "dalichnl=" + Channels.Length,
             };
