@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using mivanor.agv4.configurator.daliforms.gateways;
+using mivanor.agv4.configurator.daliforms.gear102;
 using mivanor.agv4.configurator.forms.subform;
 using mivanor.agv4.configurator.gateways;
 using mivanor.agv4.configurator.util;
@@ -30,6 +31,7 @@ namespace mivanor.agv4.configurator
         private AGV4SerialGatewayOptions serialPage;
         private AGV4SmpIPGatewayOptions ipPage;
         private DALIChannelOptions channelPage;
+        private DALI102DALIData gearPage;
         private bool rebuilding;
 
         private static string text(string key, string def)
@@ -211,7 +213,13 @@ namespace mivanor.agv4.configurator
                 if (IsHandleCreated) BeginInvoke(new Action(() => runAddressing(gw)));
                 else runAddressing(gw);
             }
-            // 8, 9, 10, 11, 12 and 6004 have pages that are not built yet.
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_GEAR_IND && tag.daliObject is DALI102Gear)
+            {
+                if (gearPage == null) gearPage = new DALI102DALIData();
+                gearPage.changeWorkingObject(gw, (DALI102Gear)tag.daliObject);
+                page = gearPage;
+            }
+            // 9, 10, 11, 12 and 6004 have pages that are not built yet.
 
             if (PagePanel.Controls.Count != 1 || PagePanel.Controls[0] != page)
             {

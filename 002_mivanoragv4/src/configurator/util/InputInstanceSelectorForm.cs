@@ -1,6 +1,5 @@
 namespace mivanor.agv4.configurator.util
 {
-    using DALIEngine;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

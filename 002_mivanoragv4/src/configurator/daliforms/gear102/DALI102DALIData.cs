@@ -6,8 +6,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 
 
-using mivanor.agv4.configurator.db;
-using mivanor.agv4.configurator.cfg;
 using mivanor.agv4.configurator.util;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.objs;
