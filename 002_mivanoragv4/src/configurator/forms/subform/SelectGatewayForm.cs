@@ -294,12 +294,11 @@ namespace mivanor.agv4.configurator.forms.subform
 							}
 
 							if (AGV3FirmwareUpdater.isOlderFirmware(FoundGateways[i])) {
+								bool goOn = false;
 								this.Invoke(new System.Action(()=>{
-									if (MessageBox.Show(suplTexts["msgK12"], suplTexts["msgK13"], MessageBoxButtons.YesNo) != DialogResult.Yes) {
-										return;
-									}
-									this.Close();
+									goOn = MessageBox.Show(suplTexts["msgK12"], suplTexts["msgK13"], MessageBoxButtons.YesNo) == DialogResult.Yes;
 								}));
+								if (!goOn) return;
 							}
 						}
 
