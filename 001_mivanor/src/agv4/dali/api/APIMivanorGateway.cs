@@ -11,7 +11,6 @@ namespace mivanor.agv4.dali.api
         public const string CONFIGURATOR_CONNECTTYPE = "CONNTYPE";
         public const string CONFIGURATOR_CONNECTION = "CONNECTION";
         public const string CONFIGURATOR_PORT = "PORT";
-        public const string CONFIGURATOR_TCPPORT = "TCPPORT";
         public const string CONFIGURATOR_USERNAME = "USERNAME";
         public const string CONFIGURATOR_PASSWORD = "PASSWORD";
         public const string CONFIGURATOR_HOSTNAME = "HOSTNAME";
