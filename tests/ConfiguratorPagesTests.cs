@@ -304,6 +304,27 @@ namespace Tests
         }
 
         [Fact]
+        public void TestConnectionAfterAPasswordChangeSignsInWithTheNewPassword()
+        {
+            withMain((d, main, gw) =>
+            {
+                AGV4SmpIPGatewayOptions p = ipPage(main, gw);
+                d.On<EnterNewGatewayPasswordForm>(f =>
+                {
+                    f.nPSWD.Text = "NEWPW";
+                    ctl<TextBox>(f, "cPSWD").Text = "NEWPW";
+                    UiDriver.ClickLater(ctl<Button>(f, "btnOkay"));
+                    return true;
+                });
+                UiDriver.Click(ctl<Button>(p, "btnCNPSW"));
+                Assert.Equal("NEWPW", stand.Password);
+                UiDriver.Click(ctl<Button>(p, "btnTSCN"));
+                Assert.Equal(new[] { "Connection okay." }, d.Messages);
+                Assert.True(gw.isConnected());
+            });
+        }
+
+        [Fact]
         public void DownloadInformationShowsTheGatewayState()
         {
             withMain((d, main, gw) =>

@@ -1,7 +1,7 @@
 // Stand-in for the V4 DALI gateway hardware: the console entry point. It starts the simulated
 // gateway on 127.0.0.1 (port from the first argument, 8011 by default; optional second argument:
-// number of DALI channels; optional third: the mDNS port, 5354 by default) and runs until Enter,
-// end of input, or the process is killed. Discovery requests are answered on the UDP port of the
+// number of DALI channels; optional third: the mDNS port, 5354 by default) and runs until it is
+// stopped (Ctrl+C or a kill), whatever its standard input is. Discovery requests are answered on the UDP port of the
 // same number as the TCP port, mDNS queries on the mDNS port (the program's App.config points
 // IPV4Discoverer and the mDNS browser at these).
 using System;
@@ -29,14 +29,7 @@ namespace standin
             gw.Start();
             Console.WriteLine("listening on 127.0.0.1:" + gw.Port + " (discovery: UDP " + gw.DiscoveryPort + ", mDNS: UDP " + gw.MDnsPort + ")");
             Console.Out.Flush();
-            try
-            {
-                Console.ReadLine();
-            }
-            finally
-            {
-                gw.Stop();
-            }
+            System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
             return 0;
         }
     }

@@ -225,6 +225,9 @@ namespace mivanor.agv4.configurator
             {
                 PagePanel.Controls.Clear();
                 if (page != null) PagePanel.Controls.Add(page);
+                // Under Mono a scrolling panel inside a page shows its scrollbars only after a layout
+                // done once the page is on screen.
+                if (page != null) foreach (Control c in page.Controls) c.PerformLayout();
             }
             if (ipPage != null && page != ipPage) ipPage.timer1.Enabled = false;
             return page;

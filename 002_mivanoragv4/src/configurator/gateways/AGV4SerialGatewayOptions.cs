@@ -562,6 +562,8 @@ namespace mivanor.agv4.configurator.gateways
             // configuration.
             txUsrPass.Text = x;
             gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD] = x;
+            // The link signs in again with the new password, so that a reconnect does not use the old one.
+            gateway.signIn(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME], x);
         }
 
         public void changeLanguageTextAtPost()

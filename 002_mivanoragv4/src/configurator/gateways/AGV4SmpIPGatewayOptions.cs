@@ -771,6 +771,8 @@ namespace mivanor.agv4.configurator.gateways
 			
             this.txUsrPass.Text = defOpP;
             gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD] = defOpP;
+            // The link signs in again with the new password, so that a reconnect does not use the old one.
+            gateway.signIn(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME], defOpP);
 		}
 		
 		
