@@ -58,6 +58,7 @@ namespace standin
             g1.Led = new SimLed();
             g1.ExtendedVersions[6] = 1;
             AddLuminaireBank(g1, "Stand-in panel", 20, 2400, 3000);
+            AddVendorBank(g1);
 
             SimGear g2 = NewGear("DT8 tunable white", 2, new[] { 8 }, GTIN_DT8_DRIVER, serial + 3);
             g2.ActualLevel = 200;
@@ -238,6 +239,9 @@ namespace standin
                 b.Data[3] = 0x01;
                 g.Energy.Fill(g, b, g.Now);
             }
+            g.Banks[206].SetWritable(0x04, 0x06);
+            g.Banks[206].SetWritable(0x0A, 0x0D);
+            g.Banks[207].SetWritable(0x04, 0x07);
         }
 
         /// <summary>

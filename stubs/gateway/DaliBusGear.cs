@@ -614,6 +614,8 @@ namespace standin
                     foreach (SimBank bk in Banks.Values)
                         if (Dtr0 == 0 || bk.Number == Dtr0)
                             bk.ResetToDefaults();
+                    if (Energy != null)
+                        Energy.ResetBank(Dtr0);
                     return;
                 case 0x25: // IDENTIFY DEVICE
                     IdentifyUntil = Now.AddSeconds(10);
@@ -794,6 +796,8 @@ namespace standin
             if (!Banks.TryGetValue(Dtr1, out bk))
                 return DaliBus.NO;
             bool ok = bk.Write(Dtr0, data);
+            if (ok && Energy != null)
+                Energy.Take(bk);
             if (Dtr0 < 255)
                 Dtr0++;
             return ok ? data : DaliBus.NO;
@@ -1272,7 +1276,7 @@ namespace standin
     /// The D4i values of a gear (IEC 62386-252 energy, 253 diagnostics), accumulated from the
     /// actual level over real time and written into banks 202-207 when they are read.
     /// </summary>
-    public class SimEnergy
+    public partial class SimEnergy
     {
         public double RatedPowerW = 30.0;
         public double StandbyPowerW = 0.3;
@@ -1402,9 +1406,9 @@ namespace standin
                     bk.Data[0x20] = (byte)((g.LampOn ? LightSourceTemperatureC : 25) + 60);
                     break;
                 case 207:
-                    bk.Data[0x04] = 50;                                     // 50 000 h
-                    bk.Data[0x05] = 75 + 60;                                // 75 C
-                    bk.SetValue(0x06, 500, 2);                              // 50 000 starts
+                    bk.Data[0x04] = (byte)UsefulLifeKh;
+                    bk.Data[0x05] = (byte)(ReferenceTemperatureC + 60);
+                    bk.SetValue(0x06, UsefulStartsHundreds, 2);
                     break;
             }
         }
