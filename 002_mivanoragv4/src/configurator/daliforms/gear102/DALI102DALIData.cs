@@ -260,8 +260,8 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 							d206_1.Text = vv.ToString();
 						}
 
-						d206_5.Text = actDevice.EMSData.getLuminaireTurnOnLifeTimeInString();
-						d206_2.Text = actDevice.EMSData.getLuminaireTurnOnTimeInString();
+						d206_5.Text = actDevice.EMSData.getLuminaireTurnOnTimeInString();
+						d206_2.Text = actDevice.EMSData.getLuminaireTurnOnLifeTimeInString();
 
 						double dv;
 						dv = actDevice.EMSData.getLuminaireVoltage();

@@ -278,19 +278,19 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 
 		public void saveData(ProcessingMessage pm)
 		{
-			if (actDevice != null && actDevice.Banks.Count >= 3 && actDevice.Banks[3].Memory.Count >= 32 && gateway.isConnected())
+			if (actDevice != null && actDevice.Banks.Count >= 4 && actDevice.Banks[3].Memory.Count >= 32 && gateway.isConnected())
 			{
 				DALIAddress shortAddress = actDevice.ShortAddress;
 				byte[] array = actDevice.Banks[3].Memory.ToArray();
 				tpChnl.CtrlGear.writeBankMemory(shortAddress, 3, 2, 85);
 				int num = PWMRosul_POS_L;
-				byte[] array2 = new byte[24 - num];
+				byte[] array2 = new byte[25 - num];
 				Array.Copy(array, num, array2, 0, array2.Length);
 				if (!pm.Cancel.Value)
 				{
 					tpChnl.CtrlGear.writeBankMemory(shortAddress, 3, num, array2);
 					num = 27;
-					array2 = new byte[31 - num];
+					array2 = new byte[32 - num];
 					Array.Copy(array, num, array2, 0, array2.Length);
 					if (!pm.Cancel.Value)
 					{
@@ -302,7 +302,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 
 		private void agontime_TextChanged(object sender, EventArgs e)
 		{
-			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 3 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(dmFGTxt.Text, out var result))
+			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 4 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(dmFGTxt.Text, out var result))
 			{
 				if (result <= 0)
 				{
@@ -429,7 +429,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 
 		private void spLimit_TextChanged(object sender, EventArgs e)
 		{
-			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 3 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(spLimit.Text, out var result))
+			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 4 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(spLimit.Text, out var result))
 			{
 				// Only the low byte is kept. For example, 256 is stored as 0.
 				actDevice.Banks[3].Memory[27] = (byte)result;
@@ -440,7 +440,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 
 		private void dmRange1_TextChanged(object sender, EventArgs e)
 		{
-			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 3 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(dmRange1.Text, out var result))
+			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 4 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(dmRange1.Text, out var result))
 			{
 				// Stored low byte first at offsets 28 and 29. Values above 65535 lose their upper
 				// bits.
@@ -453,7 +453,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 
 		private void dmRange2_TextChanged(object sender, EventArgs e)
 		{
-			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 3 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(dmRange2.Text, out var result))
+			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 4 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(dmRange2.Text, out var result))
 			{
 				actDevice.Banks[3].Memory[30] = (byte)result;
 				actDevice.Banks[3].Memory[31] = (byte)(result >> 8);
@@ -464,7 +464,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 
 		private void opnWLoop_TextChanged(object sender, EventArgs e)
 		{
-			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 3 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(opnWLoop.Text, out var result))
+			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 4 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(opnWLoop.Text, out var result))
 			{
 				// Zero and negative input become 1.
 				if (result <= 0)
@@ -479,7 +479,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 
 		private void opnChkPeriod_TextChanged(object sender, EventArgs e)
 		{
-			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 3 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(opnChkPeriod.Text, out var result))
+			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 4 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(opnChkPeriod.Text, out var result))
 			{
 				// The byte counts 50 ms steps, and the remainder is dropped. For example, 149 is
 				// stored as 2.
@@ -492,7 +492,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 
 		private void otMxI_TextChanged(object sender, EventArgs e)
 		{
-			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 3 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(otMxI.Text, out var result))
+			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 4 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(otMxI.Text, out var result))
 			{
 				// The byte counts 100 mA steps, with 1 as the floor. Anything under 200, including
 				// 0 and negatives, is stored as 1.
@@ -509,7 +509,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 
 		private void otMxOffI_TextChanged(object sender, EventArgs e)
 		{
-			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 3 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(otMxOffI.Text, out var result))
+			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 4 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(otMxOffI.Text, out var result))
 			{
 				result /= 100;
 				if (result <= 0)
@@ -525,7 +525,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 		private void phyMinLv_TextChanged(object sender, EventArgs e)
 		{
 			// Clamped to 1 to 254 before the byte cast, so out-of-range input cannot wrap.
-			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 3 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(phyMinLv.Text, out var result))
+			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 4 && actDevice.Banks[3].Memory.Count >= 32 && sender != null && int.TryParse(phyMinLv.Text, out var result))
 			{
 				if (result <= 0)
 				{
@@ -543,7 +543,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 
 		private void button1_Click(object sender, EventArgs e)
 		{
-			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 3 && actDevice.Banks[3].Memory.Count >= 32 && sender != null)
+			if (!stopHandleEvents && actDevice != null && actDevice.Banks.Count >= 4 && actDevice.Banks[3].Memory.Count >= 32 && sender != null)
 			{
 				// Sets offset 4 to 1 and queues it as code 12292, which is 12288 + 4.
 				actDevice.Banks[3].Memory[4] = 1;
@@ -559,7 +559,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 		/// </summary>
 		private void txtBox_Leave(object sender, EventArgs e)
 		{
-			if (stopHandleEvents || actDevice == null || actDevice.Banks.Count < 3 || actDevice.Banks[3].Memory.Count < 32)
+			if (stopHandleEvents || actDevice == null || actDevice.Banks.Count < 4 || actDevice.Banks[3].Memory.Count < 32)
 			{
 				return;
 			}
