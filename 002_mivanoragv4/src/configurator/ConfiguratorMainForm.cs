@@ -31,7 +31,7 @@ namespace mivanor.agv4.configurator
         private AGV4SerialGatewayOptions serialPage;
         private AGV4SmpIPGatewayOptions ipPage;
         private DALIChannelOptions channelPage;
-        private DALI102DALIData gearPage;
+        private DALI102GearPages gearPage;
         private bool rebuilding;
 
         private static string text(string key, string def)
@@ -215,7 +215,7 @@ namespace mivanor.agv4.configurator
             }
             else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_GEAR_IND && tag.daliObject is DALI102Gear)
             {
-                if (gearPage == null) gearPage = new DALI102DALIData();
+                if (gearPage == null) gearPage = new DALI102GearPages();
                 gearPage.changeWorkingObject(gw, (DALI102Gear)tag.daliObject);
                 page = gearPage;
             }
