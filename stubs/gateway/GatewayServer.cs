@@ -147,9 +147,10 @@ namespace standin
             acceptThread.Start();
             try
             {
-                // Discovery answer and mDNS announcement (DiscoveryResponder.cs, MdnsResponder.cs).
+                // Discovery answer, mDNS announcement and Modbus side (DiscoveryResponder.cs, MdnsResponder.cs, ModbusResponder.cs).
                 if (DiscoveryPort >= 0) discovery = new DiscoveryResponder(this, DiscoveryPort);
                 if (MDnsPort >= 0) mdns = new MdnsResponder(this, MDnsPort);
+                startModbus();
             }
             catch (Exception)
             {
@@ -166,6 +167,7 @@ namespace standin
             discovery = null;
             mdns?.Stop();
             mdns = null;
+            stopModbus();
             TcpClient[] cs;
             lock (clients) { cs = clients.ToArray(); clients.Clear(); }
             foreach (var c in cs)

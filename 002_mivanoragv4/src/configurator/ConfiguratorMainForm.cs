@@ -32,6 +32,7 @@ namespace mivanor.agv4.configurator
         private AGV4SmpIPGatewayOptions ipPage;
         private DALIChannelOptions channelPage;
         private DALI102DALIData gearPage;
+        private ZenriVanDLC02GatewayOptions zenriVanPage;
         private bool rebuilding;
 
         private static string text(string key, string def)
@@ -219,7 +220,13 @@ namespace mivanor.agv4.configurator
                 gearPage.changeWorkingObject(gw, (DALI102Gear)tag.daliObject);
                 page = gearPage;
             }
-            // 9, 10, 11, 12 and 6004 have pages that are not built yet.
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_CONFIGURATIONMWDLC02)
+            {
+                if (zenriVanPage == null) zenriVanPage = new ZenriVanDLC02GatewayOptions();
+                zenriVanPage.setAccessDevice(gw, gw.AccessLayer);
+                page = zenriVanPage;
+            }
+            // 9, 10, 11 and 6004 have pages that are not built yet.
 
             if (PagePanel.Controls.Count != 1 || PagePanel.Controls[0] != page)
             {

@@ -29,7 +29,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
         public ZenriVanDLC02GatewayOptions()
         {
             InitializeComponent();
-            changeLanguageText();
+            changeLanguageTextAtPost();
 
             // Built after InitializeComponent, because gb1_1 does not exist before it.
             groupBoxs = new GroupBox[] { gb1_1 };
@@ -53,10 +53,10 @@ namespace mivanor.agv4.configurator.daliforms.gateways
             // APIMivanorGateway.
             TestConnectionResult rs = ((APIMivanorGateway)gateway).testConnection(3000);
             // Both success results sign in with an empty user name and the stored configurator
-            // password.
+            // password (empty when none is stored yet).
             if (rs == TestConnectionResult.SUCCESS_WITH_ESTABLISHED || rs == TestConnectionResult.SUCCESS_WITH_NEW_CONNECTION)
             {
-                bool signin = ((APIMivanorGateway)gateway).signIn("", gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD]);
+                bool signin = ((APIMivanorGateway)gateway).signIn("", gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_PASSWORD, ""));
                 if (signin)
                     MessageBox.Show(suplTexts["msgK1"]);
                 else
@@ -165,7 +165,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
             updateViews();
         }
      
-        public void changeLanguageText()
+        public void changeLanguageTextAtPost()
         {
             ToolDisplayLanguage.roundDisplayTextByName(this, "GATEWAYMW");
             ToolDisplayLanguage.roundDisplayTextOfSets(suplTexts, "GATEWAYMW");
