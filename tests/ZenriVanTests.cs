@@ -42,11 +42,14 @@ namespace Tests
         /// Writes a configuration with a ZenriVan gateway at port (signed-in credentials kept, as
         /// the program saves them), opens it in the main window and shows the gateway's page.
         /// </summary>
-        void withPage(int port, Action<UiDriver, ConfiguratorMainForm, MivanorGateway, ZenriVanDLC02GatewayOptions> body)
+        void withPage(int port, Action<UiDriver, ConfiguratorMainForm, MivanorGateway, ZenriVanDLC02GatewayOptions> body, bool signedInBefore = true)
         {
             MivanorGateway made = MivanorGatewayManager.createGatewayConnectionByZenriVan("127.0.0.1", port, 2);
-            made.Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME] = "";
-            made.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD] = stand.Password;
+            if (signedInBefore)
+            {
+                made.Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME] = "";
+                made.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD] = stand.Password;
+            }
             MivanorConfiguration cfg = new MivanorConfiguration();
             cfg.Gateways.Add(made);
             using (StreamWriter w = new StreamWriter(file)) cfg.saveToStream(w);
@@ -114,6 +117,16 @@ namespace Tests
                 UiDriver.Click(ctl<Button>(p, "lbTTC"));
                 Assert.Equal(new[] { "Unable to connect." }, d.Messages);
             });
+        }
+
+        [Fact]
+        public void TestConnectionWithNoStoredPasswordSaysThePasswordIsNotCorrect()
+        {
+            withPage(stand.ModbusPort, (d, main, gw, p) =>
+            {
+                UiDriver.Click(ctl<Button>(p, "lbTTC"));
+                Assert.Equal(new[] { "Password is not correct." }, d.Messages);
+            }, false);
         }
 
         [Fact]
