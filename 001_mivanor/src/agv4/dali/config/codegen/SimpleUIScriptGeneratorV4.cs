@@ -1663,6 +1663,11 @@ namespace mivanor.agv4.dali.config.codegen
             if (updateEngine)
             {
                 List<int> affList = new List<int>();
+                // The cached NVM image is read first, so the start values below land in it.
+                if (gateway.Cache.NVMVariables.Count < gateway.Cache.DeviceInformation.StorageInfo.NVMVariableCount)
+                {
+                    artSE.readNVMVariables(0, gateway.Cache.DeviceInformation.StorageInfo.NVMVariableCount, gateway.Cache.NVMVariables);
+                }
                 for (int k = 0; k < gateway.UIConfig.Regions.Count; k ++ )
                 {
                     UICnfRegion rg = gateway.UIConfig.Regions[k];
@@ -1687,8 +1692,12 @@ namespace mivanor.agv4.dali.config.codegen
                                 setNVMValue(usrCtrl.ReservedAdditionVars[1], maxLev, affList);
                                 setNVMValue(usrCtrl.ReservedAdditionVars[2], offLev, affList);
                                 setNVMValue(usrCtrl.ReservedAdditionVars[3], occ, affList);
-                                setNVMValue(usrCtrl.ReservedAdditionVars[4], lux, affList);
-                                setNVMValue(usrCtrl.ReservedAdditionVars[5], minLev, affList);
+                                // Slots 4 and 5 exist only with the light adjustor (parameter 10 "Y").
+                                if (usrCtrl.ReservedAdditionVars.Count > 5)
+                                {
+                                    setNVMValue(usrCtrl.ReservedAdditionVars[4], lux, affList);
+                                    setNVMValue(usrCtrl.ReservedAdditionVars[5], minLev, affList);
+                                }
                             }
                         }
                     }

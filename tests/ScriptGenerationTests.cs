@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using mivanor.agv4.dali;
+using mivanor.agv4.dali.config;
+using mivanor.agv4.dali.config.codegen;
+using mivanor.agv4.dali.extFlash;
+using mivanor.agv4.dali.objs;
+using mivanor.agv4.smartengine;
+using standin;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Issue 13: UI script generation (the V4 generator and the smart-engine compiler).</summary>
+    public class ScriptGenerationTests : IDisposable
+    {
+        readonly GatewayServer stand = new GatewayServer(0) { DiscoveryPort = 0, MDnsPort = 0 };
+        readonly MivanorGateway gw;
+
+        public ScriptGenerationTests()
+        {
+            stand.Start();
+            gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", stand.Port, "admin", "PASS", 2);
+            gw.AccessLayer.setOnline();
+            Assert.True(gw.signIn("admin", "PASS"));
+        }
+
+        public void Dispose()
+        {
+            gw.closeConnection();
+            stand.Stop();
+        }
+
+        static UICnfRegion region(string name, int fade, DALI102Gear[] gears, int[] scenes, string[] names, int[] levels)
+        {
+            UICnfRegion rg = new UICnfRegion { Name = name, FadingSpeed = fade };
+            foreach (DALI102Gear g in gears)
+            {
+                rg.MemberUIs.Add(new UICnfDeviceAccessParameter { MemberGear = g, OwnerRegion = rg });
+            }
+            rg.ScenesID.AddRange(scenes);
+            rg.SceneName.AddRange(names);
+            rg.ScenesDefault.AddRange(levels);
+            return rg;
+        }
+
+        /// <summary>
+        /// Two regions on channel A: Lobby (gears 0 and 1, a two-state button) and Office (gear 2,
+        /// a one-state button recalling scene 3 and an occupancy sensor with a light sensor).
+        /// </summary>
+        MivanorConfiguration configuration(out UICnfRegionUserInputControl occupancy)
+        {
+            DALIChannelControl ch = gw.Channels[0];
+            bool cancel = false;
+            DALI103Inputs buttons = ch.Cache.Inputs[0], sensor = ch.Cache.Inputs[1];
+            Assert.True(gw.DALIQuicks.loadDALI103AllAttributes(ch, buttons, ref cancel, "%1%"));
+            Assert.True(gw.DALIQuicks.loadDALI103AllAttributes(ch, sensor, ref cancel, "%1%"));
+
+            UICnfRegion lobby = region("Lobby", 4, new[] { ch.Cache.Gears[0], ch.Cache.Gears[1] }, new[] { 1, 2 }, new[] { "Bright", "Dim" }, new[] { 254, 80 });
+            UICnfRegionUserInputControl two = new UICnfRegionUserInputControl(UICnfUserInputControls.ControlTypes.TwoState);
+            two.InputInstance.Add(buttons.Instances[0]);
+            lobby.UserInputControls.Add(two);
+
+            UICnfRegion office = region("Office", 6, new[] { ch.Cache.Gears[2] }, new[] { 3 }, new[] { "Work" }, new[] { 200 });
+            UICnfRegionUserInputControl one = new UICnfRegionUserInputControl(UICnfUserInputControls.ControlTypes.OneState);
+            one.InputInstance.Add(buttons.Instances[1]);
+            one.ControlCommand[0] = "S3";
+            office.UserInputControls.Add(one);
+            occupancy = new UICnfRegionUserInputControl(UICnfUserInputControls.ControlTypes.SmartOccupancy);
+            occupancy.InputInstance.Add(sensor.Instances[0]);
+            occupancy.LightInstance.Add(sensor.Instances[1]);
+            occupancy.ControlAdditionParameters.AddRange(new[] { "0", "OCC", "254", "80", "0", "300", "600", "4", "50", "50", "N" });
+            office.UserInputControls.Add(occupancy);
+
+            gw.UIConfig.Regions.Add(lobby);
+            gw.UIConfig.Regions.Add(office);
+            MivanorConfiguration cnf = new MivanorConfiguration();
+            cnf.addOneGateway(gw);
+            return cnf;
+        }
+
+        [Fact]
+        public void V4GenerationUploadsScriptInputsLuminairesAndPhoneUI()
+        {
+            UICnfRegionUserInputControl occupancy;
+            MivanorConfiguration cnf = configuration(out occupancy);
+            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
+            bool cancel = false;
+            Assert.True(v4.step1Initialize());
+            Assert.True(v4.step2ClearResource(ref cancel));
+            Assert.True(v4.step3GenerateRegionAndInputVariables());
+            Assert.True(v4.step4ClearnupInputInstances(ref cancel));
+            Assert.True(v4.step5SetupInputInstances(ref cancel));
+            Assert.True(v4.step6GenerateCodes(ref cancel));
+            Assert.Equal(-1, v4.step7CompileCodes(true, ref cancel));
+            Assert.True(v4.step8GenerateSimpleUIDescriptorSmartPhone(cnf, ref cancel, new Progress()));
+            Assert.True(v4.stepSaveCodeToGateway(ref cancel, false));
+            Assert.True(v4.stepUpdateLuminaires(ref cancel, false, true, true, true, true));
+            Assert.True(v4.stepLastRestartEngine(true, ref cancel));
+
+            // thread 0 runs the compiled script from flash
+            byte[] code = new SerialSmartEngineCompiler().compileCodes(v4.Codes.ToString()).Codes.ToArray();
+            ThreadRecord t0 = stand.Threads[0];
+            Assert.True(t0.AutoStart);
+            Assert.True(t0.CodeSize >= code.Length);
+            Assert.Equal(code, stand.Flash.Skip((int)t0.CodeStartAddress).Take(code.Length).ToArray());
+            Assert.Equal(1, stand.EngineRestartCount);
+            // occupancy start values in NVM: max level, off level, stay-on time
+            Assert.Equal(new uint[] { 254, 0, 600 }, occupancy.ReservedAdditionVars.Skip(1).Take(3).Select(v => stand.NVMVariables[v]).ToArray());
+
+            // inputs report device/instance events; the unused button instances are off
+            SimInput buttons = stand.Channels[0].FindInput(0);
+            Assert.Equal(2, buttons.Instances[0].EventScheme);
+            Assert.True(buttons.Instances[1].Enabled);
+            Assert.False(buttons.Instances[2].Enabled);
+
+            // luminaires: group, fade and scenes of their region
+            UICnfRegion lobby = gw.UIConfig.Regions[0], office = gw.UIConfig.Regions[1];
+            Assert.NotEqual(lobby.DALIGroupNo, office.DALIGroupNo);
+            SimGear g1 = stand.Channels[0].FindGear(1), g2 = stand.Channels[0].FindGear(2);
+            Assert.Equal(1 << lobby.DALIGroupNo, g1.Groups);
+            Assert.Equal(4, g1.FadeTime);
+            Assert.Equal(80, g1.Scenes[2]);
+            Assert.Equal(1 << office.DALIGroupNo, g2.Groups);
+            Assert.Equal(200, g2.Scenes[3]);
+
+            // external flash: zipped configuration, phone UI, editable texts
+            int cnfLength = BitConverter.ToInt32(stand.ExternalFlash, 8), uiLength = BitConverter.ToInt32(stand.ExternalFlash, 16);
+            using (ZipArchive zip = new ZipArchive(new MemoryStream(stand.ExternalFlash, MivanorExternalFlash.CONFIG_OFFSET, cnfLength)))
+            using (StreamReader rd = new StreamReader(zip.GetEntry("FullConfig2.txt").Open()))
+            {
+                Assert.Contains("Office", rd.ReadToEnd());
+            }
+            string ui = Encoding.UTF8.GetString(stand.ExternalFlash, MivanorExternalFlash.UI_OFFSET, uiLength);
+            Assert.Contains("data-scene=\"3\" data-text=\"" + v4.EditableText.IndexOf("Work") + "\">Work<", ui);
+
+            // a statement the compiler cannot read gives its line from step 7
+            int lines = v4.Codes.ToString().Split('\n').Length - 1;
+            v4.Codes.AppendLine("LAMP.BLINK(3)");
+            Assert.Equal(lines, v4.step7CompileCodes(true, ref cancel));
+        }
+    }
+}
