@@ -143,5 +143,106 @@ namespace Tests
             v4.Codes.AppendLine("LAMP.BLINK(3)");
             Assert.Equal(lines, v4.step7CompileCodes(true, ref cancel));
         }
+
+        /// <summary>Every statement form the generators write compiles.</summary>
+        const string AllForms =
+            "#@DECLARATION\n" +
+            "## memo\n" +
+            "INT #RGVAR_0 @RAM[0]\n" +
+            "INT #RGNVR_0 @NVM[0]\n" +
+            "SHORT #xChl2D0_0 @RAM[1,1]\n" +
+            "#@END\n" +
+            "'##comment\n" +
+            "#RGVAR_0 = #RGNVR_0\n" +
+            "Wait (2S)\n" +
+            "TRACE.CLEARALL()\n" +
+            "@TraceEndlessCheck:\n" +
+            "TRACE.ISMORE()\n" +
+            "IF (LV#12 != 0) GOTO @CheckDALIEvents\n" +
+            "SYS.SECONDTICK(LV#10)\n" +
+            "Timer.GetCounter (0) \n" +
+            "If (LV#12 != 0) \n" +
+            "GOTO @TraceEndlessCheck\n" +
+            "Timer.Create ( 0 , 15s) \n" +
+            "@CheckDALIEvents:\n" +
+            "TRACE.GETNEXT()\n" +
+            "LV#14 = LV#14 & 0xFFFF \n" +
+            "if (LV#14 == 0x018) GOTO @TRACE_3B_INCOME#_0\n" +
+            "if (LV#14 == 0x010) Call @TRACE_2B_INCOME_0\n" +
+            "@TRACE_3B_INCOME#_0:\n" +
+            "IF ((LV#15 == 0x8001) || (LV#15 == 0x8000)) {\n" +
+            "#RGVAR_0 = 1\n" +
+            "} \n" +
+            "ELSE IF (LV#15 == 0x8401) {\n" +
+            "DALI.SEND(0, 16, 0x8313)\n" +
+            "Dali.Send(1,16,LV#5)\n" +
+            "} \n" +
+            "ELSE {\n" +
+            "DALI.SENDTWICE(0, 24, 0x81A001)\n" +
+            "} \n" +
+            "  if (#RGVAR_0 == 0) \n" +
+            "  { \n" +
+            "#RGVAR_0 = 254 \n" +
+            "  } \n" +
+            "if (#RGVAR_0 != 1) {\n" +
+            "DALI.SETFADETIME(0, 1, 4)\n" +
+            "} else {\n" +
+            "DALI.GETINSTVALUEX2(0,1,1)\n" +
+            "}\n" +
+            "LV#2 = LV#12 >> 6\n" +
+            "LV#3 = LV#2 * 10\n" +
+            "LV#9 = #RGVAR_0 + 0x8200\n" +
+            "LV#1 = LV#1 - 3\n" +
+            "LV#6 = LV#6 | 0x100\n" +
+            "#xChl2D0_0 = LV#15 & 0x00FF\n" +
+            "GOTO @TraceEndlessCheck\n" +
+            "@TRACE_2B_INCOME_0:\n" +
+            "RETURN\n" +
+            "TERMINATE()\n";
+
+        [Fact]
+        public void CompilerReadsEveryStatementForm()
+        {
+            SerialSmartEngineCompiler c = new SerialSmartEngineCompiler();
+            c.compileCodes(AllForms);
+            Assert.Empty(c.CompileErrorLines);
+            Assert.Equal(16, c.getExtendVariableSize());
+        }
+
+        [Fact]
+        public void CompilerJumpsOfIfElse()
+        {
+            SerialSmartEngineCompiler c = new SerialSmartEngineCompiler();
+            List<uint> w = c.compileCodes("IF (LV#1 == 5) {\nLV#2 = 1\n} ELSE {\nLV#2 = 2\n}\nRETURN\n").converCodesToInts();
+            // jump if not equal (LV#1, 5) to the ELSE part at word 11; the IF part jumps to the end at 15
+            Assert.Equal(new uint[] { 0x05010000, 0x10000001, 0, 5, 11 }, w.Take(5).ToArray());
+            Assert.Equal(new uint[] { 0x03000000, 15 }, w.Skip(9).Take(2).ToArray());
+            Assert.Equal(0x07000000u, w[15]);
+        }
+
+        [Fact]
+        public void CompilerErrorLines()
+        {
+            SerialSmartEngineCompiler c = new SerialSmartEngineCompiler();
+            c.compileCodes("#@DECLARATION\nINT #A @RAM[0]\n#@END\n#A = #B\nGOTO @Nowhere\nLAMP.BLINK(3)\n@X:\n@X:\nIF (#A == 1) {\nDALI.SEND(0, 16)\n");
+            Assert.Equal(new[] { 3, 4, 5, 7, 8, 9 }, c.CompileErrorLines.ToArray());
+        }
+
+        [Fact]
+        public void TokenBlockThroughFlashAndBack()
+        {
+            ScriptTokenBlock block = new SerialSmartEngineCompiler().compileCodes(AllForms);
+            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
+            v4.Codes.Append(AllForms);
+            bool cancel = false;
+            Assert.Equal(-1, v4.step7CompileCodes(true, ref cancel));
+
+            ThreadConfiguration t0 = gw.SmartEngineV4.getThreadConfigs(0);
+            List<byte> read = new List<byte>();
+            Assert.True(gw.SmartEngineV4.readAllFlashStorage(t0.CodeStartAddress, t0.CodeSize, read));
+            ScriptTokenBlock back = new ScriptTokenBlock();
+            back.Codes.AddRange(read.Take(block.Codes.Count));
+            Assert.Equal(block.converCodesToInts(), back.converCodesToInts());
+        }
     }
 }
