@@ -49,8 +49,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Two regions on channel A: Lobby (gears 0 and 1, a two-state button) and Office (gear 2,
-        /// a one-state button recalling scene 3 and an occupancy sensor with a light sensor).
+        /// Two regions on channel A: Lobby (gears 0 and 1, a two-state button, a dimmer) and Office
+        /// (gear 2, a one-state button recalling scene 3, an occupancy sensor with a light sensor).
         /// </summary>
         MivanorConfiguration configuration(out UICnfRegionUserInputControl occupancy)
         {
@@ -64,6 +64,10 @@ namespace Tests
             UICnfRegionUserInputControl two = new UICnfRegionUserInputControl(UICnfUserInputControls.ControlTypes.TwoState);
             two.InputInstance.Add(buttons.Instances[0]);
             lobby.UserInputControls.Add(two);
+            UICnfRegionUserInputControl dimmer = new UICnfRegionUserInputControl(UICnfUserInputControls.ControlTypes.Dimmer);
+            dimmer.InputInstance.Add(buttons.Instances[2]);
+            dimmer.ControlAdditionParameters.AddRange(new[] { "ONE", "NOCCT", "10", "10", "254", "254", "2700K", "6500K", "4" });
+            lobby.UserInputControls.Add(dimmer);
 
             UICnfRegion office = region("Office", 6, new[] { ch.Cache.Gears[2] }, new[] { 3 }, new[] { "Work" }, new[] { 200 });
             UICnfRegionUserInputControl one = new UICnfRegionUserInputControl(UICnfUserInputControls.ControlTypes.OneState);
@@ -116,7 +120,7 @@ namespace Tests
             SimInput buttons = stand.Channels[0].FindInput(0);
             Assert.Equal(2, buttons.Instances[0].EventScheme);
             Assert.True(buttons.Instances[1].Enabled);
-            Assert.False(buttons.Instances[2].Enabled);
+            Assert.False(buttons.Instances[3].Enabled);
 
             // luminaires: group, fade and scenes of their region
             UICnfRegion lobby = gw.UIConfig.Regions[0], office = gw.UIConfig.Regions[1];

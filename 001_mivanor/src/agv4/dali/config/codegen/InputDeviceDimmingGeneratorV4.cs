@@ -611,7 +611,7 @@ namespace mivanor.agv4.dali.config.codegen
                 sbder.AppendLine("#RGVAR_" + usrCtrl.ControlRegion.ReservedRegionStateVar.ToString() + " = #RGVAR_" + iVarDimValue.ToString() + " ");
                 sbder.AppendLine("  if (#RGVAR_" + usrCtrl.ControlRegion.ReservedRegionStateVar.ToString() + " == 0) ");
                 sbder.AppendLine("  { ");
-                sbder.AppendLine("    #RGVAR_" + usrCtrl.ControlRegion.ReservedRegionStateVar.ToString() + " == 254 ");
+                sbder.AppendLine("    #RGVAR_" + usrCtrl.ControlRegion.ReservedRegionStateVar.ToString() + " = 254 ");
                 sbder.AppendLine("  } ");
 
 

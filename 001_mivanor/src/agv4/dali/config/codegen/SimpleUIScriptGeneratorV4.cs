@@ -167,8 +167,8 @@ namespace mivanor.agv4.dali.config.codegen
             {
                 UICnfRegion rg = gateway.UIConfig.Regions[i];
                 // Regions that do not use a bus group always end with DALIGroupNo -1. Regions with
-                // an in-range, unclashing number keep it, and they are not written to
-                // groupedUISTable here, so a later region can still pick the same number.
+                // an in-range, unclashing number keep it and record it in groupedUISTable, so no
+                // later region picks the same number.
                 if (rg.UseDALIGroup)
                 {
                     // get group
@@ -200,6 +200,10 @@ namespace mivanor.agv4.dali.config.codegen
                                 // no use anyway, clear for quaranteed
                                 break;
                             }
+                        }
+                        if (rg.DALIGroupNo != -1)
+                        {
+                            groupedUISTable.AddRange(currGroupUI);
                         }
                     }
                     else
@@ -1892,7 +1896,7 @@ namespace mivanor.agv4.dali.config.codegen
                     otBufValue.Append(chv[i]);
                 }
                 otBuf.Append("\"");
-                otBuf.Append(value);
+                otBuf.Append(otBufValue);
                 otBuf.Append("\"");
             }
             if (addCommon)
@@ -1967,7 +1971,7 @@ namespace mivanor.agv4.dali.config.codegen
         {
             List<string> tmpbuf = new List<string>();
             StringBuilder sb = new StringBuilder();
-            sb.Append("{T:1,");
+            sb.Append("{T:1");
             for (int i = 0; i < gateway.UIConfig.Regions.Count; i ++)
             {
                 UICnfRegion rg = gateway.UIConfig.Regions[i];
@@ -1980,10 +1984,7 @@ namespace mivanor.agv4.dali.config.codegen
                     continue;
                 }
 
-                if (i > 0)
-                {
-                    sb.Append(",");
-                }
+                sb.Append(",");
                 // goes like {T:1,R1:...,R2:...},"R2":xxxxx
                 tmpbuf.Clear();
                 for (int j = 0; j < rg.MemberUIs.Count; j ++)
@@ -2032,6 +2033,7 @@ namespace mivanor.agv4.dali.config.codegen
                 saveToStringBuilder(sb, "S", tmpbuf.ToArray(), false);
                 sb.Append("}");
             }
+            sb.Append("}");
 
             byte[] data = System.Text.Encoding.UTF8.GetBytes(sb.ToString());
             // The text is parsed once here before it is written.

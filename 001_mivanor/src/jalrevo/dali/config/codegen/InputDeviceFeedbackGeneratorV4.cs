@@ -34,7 +34,7 @@ namespace mivanor.agv4.dali.config.codegen
                     }
                 }
                 int cmdword;
-                if((dali103InputInstance.Feedback.ActiveBrightness & 0x02) != 0)
+                if((dali103InputInstance.Feedback.Capability & DALI103Feedback.CAPABLE_BRIGHTNESS) != 0)
                 {
                     cmdword = 0xC13000 | procvals[0];
                     sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
@@ -43,7 +43,7 @@ namespace mivanor.agv4.dali.config.codegen
                     // send would not be acted on.
                     sbder.AppendLine("DALI.SENDTWICE(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                 }
-                if((dali103InputInstance.Feedback.InactiveBrightness & 0x04) != 0)
+                if((dali103InputInstance.Feedback.Capability & DALI103Feedback.CAPABLE_COLOR) != 0)
                 {
                     cmdword = 0xC13000 | ((procvals[1] & 0x03) 
                         | ((procvals[2] & 0x03) << 2) | ((procvals[3] & 0x03) << 4));
@@ -151,6 +151,8 @@ namespace mivanor.agv4.dali.config.codegen
                 }
                 else
                 {
+                    cmdtarget = ((((int)usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
+                        | (((int)usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
                     for(int i = 0; i < usrCtrl.ControlCommandStateNumber.Count; i++)
                     {
                         // The first state that has a matching feedback entry writes that feedback
