@@ -148,6 +148,24 @@ namespace Tests
             Assert.Equal(lines, v4.step7CompileCodes(true, ref cancel));
         }
 
+        [Fact]
+        public void OneInstancePaddleSendsItsOffAndOnCommands()
+        {
+            UICnfRegionUserInputControl occupancy;
+            configuration(out occupancy);
+            gw.UIConfig.Regions[0].UserInputControls[0].InputBehaviour = UICnfUserInputControls.InputBehaviours.Paddles;
+            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
+            bool cancel = false;
+            Assert.True(v4.step3GenerateRegionAndInputVariables());
+            Assert.True(v4.step4ClearnupInputInstances(ref cancel));
+            Assert.True(v4.step6GenerateCodes(ref cancel));
+
+            int level = gw.UIConfig.Regions[0].DALIGroupNo << 9 | 0x8000;
+            string nl = Environment.NewLine;
+            Assert.Contains("IF (LV#15 == 0x8001) {" + nl + "#RGVAR_0 = 0" + nl + "DALI.SEND(0, 16, 0x" + level.ToString("X2") + ")", v4.Codes.ToString());
+            Assert.Contains("ELSE IF (LV#15 == 0x8000) {" + nl + "#RGVAR_0 = 1" + nl + "DALI.SEND(0, 16, 0x" + (level | 254).ToString("X2") + ")", v4.Codes.ToString());
+        }
+
         /// <summary>Every statement form the generators write compiles.</summary>
         const string AllForms =
             "#@DECLARATION\n" +

@@ -207,12 +207,14 @@ namespace mivanor.agv4.dali.config.codegen
         /// <summary>
         /// Fixed-state control: the state register is stored before any command is sent, then the
         /// DALI commands for this index, then the feedback. Returns false without emitting anything
-        /// when the control is not OneState. instaceIndex must be valid for both
+        /// when the control is neither OneState nor TwoState (a one-instance paddle, whose index
+        /// picks its Off or On command). instaceIndex must be valid for both
         /// ControlCommandStateNumber and ControlCommand.
         /// </summary>
         static internal bool generateOneStateDALICommandsAndFeedback(UICnfRegionUserInputControl usrCtrl, int instaceIndex, StringBuilder sbder, int NVRSaveDelayTime)
         {
-            if (usrCtrl.ControlType != UICnfUserInputControls.ControlTypes.OneState)
+            if (usrCtrl.ControlType != UICnfUserInputControls.ControlTypes.OneState
+                && usrCtrl.ControlType != UICnfUserInputControls.ControlTypes.TwoState)
                 return false;
             int val = usrCtrl.ControlCommandStateNumber[instaceIndex];
             updateRegisterValue(sbder, usrCtrl.ControlRegion.ReservedRegionStateVar, val, NVRSaveDelayTime);
