@@ -166,6 +166,23 @@ namespace Tests
             Assert.Contains("ELSE IF (LV#15 == 0x8000) {" + nl + "#RGVAR_0 = 1" + nl + "DALI.SEND(0, 16, 0x" + (level | 254).ToString("X2") + ")", v4.Codes.ToString());
         }
 
+        [Fact]
+        public void V3PhoneUIKeepsOnlyTheNamesAskedFor()
+        {
+            UICnfRegionUserInputControl occupancy;
+            MivanorConfiguration cnf = configuration(out occupancy);
+            AGV3UIScriptGeneratorV3 v3 = new AGV3UIScriptGeneratorV3(cnf, gw);
+            bool cancel = false;
+            Assert.True(v3.step8GenerateSimpleUIDescriptor(ref cancel, false, true, false));
+
+            Assert.Equal(new[] { "Bright", "Dim", "Work" }, v3.EditableText.ToArray());
+            int uiLength = BitConverter.ToInt32(stand.ExternalFlash, 16);
+            string ui = Encoding.UTF8.GetString(stand.ExternalFlash, MivanorExternalFlash.UI_OFFSET, uiLength);
+            Assert.Contains("<h2>R1</h2>", ui);
+            Assert.Contains("<button data-scene=\"2\" data-text=\"1\">Dim</button>", ui);
+            Assert.Equal(4, stand.ExternalFlash[MivanorExternalFlash.PARAM_OFFSET + 2 * MivanorExternalFlash.PARAM_SLOT_SIZE]);
+        }
+
         /// <summary>Every statement form the generators write compiles.</summary>
         const string AllForms =
             "#@DECLARATION\n" +

@@ -58,7 +58,8 @@ namespace mivanor.agv4.dali.config.codegen
             }
             MivanorExternalFlash disk = gateway.SmartEngineV4.FlashDisk;
             byte[] cnfBytes = cnfFile.compressContent().ToArray();
-            if (!disk.initExtFlash(false)) return false;
+            // false only says the disk has no directory yet; writing a file gives it one
+            disk.initExtFlash(false);
             if (!disk.writeConfigureFile(cnfBytes.Length, cnfBytes, null)) return false;
             if (!disk.writeSmartPhoneUIFile((int)htmlOut.Length, htmlOut.GetBuffer(), null)) return false;
             if (!disk.initParameters(false, null)) return false;
