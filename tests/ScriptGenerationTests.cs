@@ -175,12 +175,15 @@ namespace Tests
             bool cancel = false;
             Assert.True(v3.step8GenerateSimpleUIDescriptor(ref cancel, false, true, false));
 
-            Assert.Equal(new[] { "Bright", "Dim", "Work" }, v3.EditableText.ToArray());
+            // editable texts: the scene names only, one a parameter slot (length, then the text)
+            Func<int, string> slot = i => Encoding.UTF8.GetString(stand.ExternalFlash,
+                MivanorExternalFlash.PARAM_OFFSET + i * MivanorExternalFlash.PARAM_SLOT_SIZE + 1,
+                stand.ExternalFlash[MivanorExternalFlash.PARAM_OFFSET + i * MivanorExternalFlash.PARAM_SLOT_SIZE]);
+            Assert.Equal(new[] { "Bright", "Dim", "Work" }, Enumerable.Range(0, 3).Select(slot).ToArray());
             int uiLength = BitConverter.ToInt32(stand.ExternalFlash, 16);
             string ui = Encoding.UTF8.GetString(stand.ExternalFlash, MivanorExternalFlash.UI_OFFSET, uiLength);
             Assert.Contains("<h2>R1</h2>", ui);
             Assert.Contains("<button data-scene=\"2\" data-text=\"1\">Dim</button>", ui);
-            Assert.Equal(4, stand.ExternalFlash[MivanorExternalFlash.PARAM_OFFSET + 2 * MivanorExternalFlash.PARAM_SLOT_SIZE]);
         }
 
         /// <summary>Every statement form the generators write compiles.</summary>

@@ -24,26 +24,26 @@ namespace mivanor.agv4.smartengine
     /// </summary>
     public class SerialSmartEngineCompiler
     {
-        public const int OP_ASSIGN = 0x01;
-        public const int OP_CALC = 0x02;
-        public const int OP_JUMP = 0x03;
-        public const int OP_JUMP_IF_NOT = 0x05;
-        public const int OP_CALL = 0x06;
-        public const int OP_RETURN = 0x07;
-        public const int OP_TERMINATE = 0x08;
-        public const int OP_FUNCTION = 0x10;
+        const int OP_ASSIGN = 0x01;
+        const int OP_CALC = 0x02;
+        const int OP_JUMP = 0x03;
+        const int OP_JUMP_IF_NOT = 0x05;
+        const int OP_CALL = 0x06;
+        const int OP_RETURN = 0x07;
+        const int OP_TERMINATE = 0x08;
+        const int OP_FUNCTION = 0x10;
 
-        public const uint KIND_IMMEDIATE = 0;
-        public const uint KIND_LOCAL = 1;
-        public const uint KIND_RAM = 2;
-        public const uint KIND_NVM = 3;
+        const uint KIND_IMMEDIATE = 0;
+        const uint KIND_LOCAL = 1;
+        const uint KIND_RAM = 2;
+        const uint KIND_NVM = 3;
 
-        public const int LOCAL_VARIABLES = 16;
+        const int LOCAL_VARIABLES = 16;
 
-        public static readonly string[] Operators = { "+", "-", "*", "/", "&", "|", "^", "<<", ">>" };
-        public static readonly string[] Comparers = { "==", "!=", "<", ">", "<=", ">=" };
+        static readonly string[] Operators = { "+", "-", "*", "/", "&", "|", "^", "<<", ">>" };
+        static readonly string[] Comparers = { "==", "!=", "<", ">", "<=", ">=" };
         /// <summary>Runtime functions with their argument count; the function code is index + 1.</summary>
-        public static readonly string[] Functions = { "TRACE.CLEARALL", "TRACE.ISMORE", "TRACE.GETNEXT", "SYS.SECONDTICK",
+        static readonly string[] Functions = { "TRACE.CLEARALL", "TRACE.ISMORE", "TRACE.GETNEXT", "SYS.SECONDTICK",
             "TIMER.CREATE", "TIMER.GETCOUNTER", "WAIT", "DALI.SEND", "DALI.SENDTWICE", "DALI.SETFADETIME", "DALI.GETINSTVALUEX2" };
         static readonly int[] FunctionArgs = { 0, 0, 0, 1, 2, 1, 1, 3, 3, 3, 3 };
 

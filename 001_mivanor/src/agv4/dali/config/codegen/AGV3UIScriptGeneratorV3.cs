@@ -15,9 +15,9 @@ namespace mivanor.agv4.dali.config.codegen
     /// </summary>
     public class AGV3UIScriptGeneratorV3
     {
-        public MivanorConfiguration cnfFile;
-        public MivanorGateway gateway;
-        public List<string> EditableText = new List<string>();
+        MivanorConfiguration cnfFile;
+        MivanorGateway gateway;
+        List<string> EditableText = new List<string>();
         public StringBuilder Codes;
 
         readonly SimpleUIScriptGeneratorV4 v4;
