@@ -5,8 +5,6 @@ using mivanor.agv4.dali;
 using mivanor.agv4.dali.config;
 using mivanor.agv4.dali.ems;
 using mivanor.agv4.dali.objs;
-using mivanor.agv4.dali.objs.interf;
-using mivanor.agv4.dali.utils;
 using mivanor.agv4.uipages.simpleui.util;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using mivanor.agv4.dali;
-using mivanor.agv4.dali.input.config;
 using mivanor.agv4.dali.config;
 using mivanor.agv4.configurator.daliforms;
 
