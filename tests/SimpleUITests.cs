@@ -47,7 +47,8 @@ namespace Tests
         /// Saves, as the configurator does (MivanorConfiguration.saveToStream), a configuration
         /// with the stand-in at port signed in as admin, its regions "Desk" (gears A0 and A1,
         /// DALI group 0, scenes 0 and 1) and "Colour" (gear A2 alone) on the floor "Level 1" with
-        /// a plan picture; gear A0 has the EMS and energy-meter options.
+        /// a plan picture; gear A0 has the EMS and energy-meter options. The scene levels 1 are the
+        /// stand-in's, as the configurator loads them.
         /// </summary>
         public static void saveConfiguration(int port, string path)
         {
@@ -62,6 +63,8 @@ namespace Tests
             gears[2].DisplayName = "Tunable";
             gears[0].EMSData.OutputLumenAtMax = 3600;
             gears[0].EMSData.InputPowerAtMax = 30;
+            gears[0].Scenes[1] = 200;
+            gears[1].Scenes[1] = 0;
 
             UICnfRegion desk = new UICnfRegion { Name = "Desk", DALIGroupNo = 0 };
             desk.SceneName.AddRange(new[] { "Bright", "Dim" });
@@ -183,6 +186,86 @@ namespace Tests
                     win.Close();
                 }
             });
+        }
+
+        // ------------------------------------------------------------------ floor page
+
+        [Fact]
+        public void FloorPageRecallsARegionSceneOnTheStandInAndRedrawsTheLamps()
+        {
+            withMainPage((d, win, main) =>
+            {
+                FloorControlPage floor = (FloorControlPage)main.SelectedPage;
+                UiDriver.Click(((Button[])UiDriver.Field(floor, "RegionButtons"))[1]);
+                PictureBox plan = ctl<PictureBox>(floor, "pictureBox1");
+                Image before = plan.Image;
+                Button[] scenes = (Button[])UiDriver.Field(floor, "SceneButtons");
+                Assert.Equal(new[] { "Bright", "Dim" }, scenes.Select(b => b.Text));
+                UiDriver.Click(scenes[1]);
+                Assert.Equal(200, stand.Channels[0].Gears[0].ActualLevel);
+                Assert.Equal(0, stand.Channels[0].Gears[1].ActualLevel);
+                UICnfRegion desk = ((UICnfFloorPlan)UiDriver.Field(floor, "selFloor")).Regions[0];
+                Assert.Equal(200, desk.MemberUIs[0].MemberGear.ArcLevel);
+                Assert.Equal(1, desk.ReservedLastUsedScene);
+                Assert.NotSame(before, plan.Image);
+            });
+        }
+
+        [Fact]
+        public void HoveringALampShowsItsDetailsWithItsEMSValues()
+        {
+            withMainPage((d, win, main) =>
+            {
+                FloorControlPage floor = (FloorControlPage)main.SelectedPage;
+                UICnfDeviceAccessParameter lamp = ((UICnfFloorPlan)UiDriver.Field(floor, "selFloor")).Regions[0].MemberUIs[0];
+                Assert.True(UiDriver.Pump(() => lamp.ReservedLastEMSChangeTime != DateTime.MinValue));
+                PictureBox plan = ctl<PictureBox>(floor, "pictureBox1");
+                int xo = (int)UiDriver.Field(floor, "PictureXOff"), yo = (int)UiDriver.Field(floor, "PictureYOff");
+                int x = (lamp.FloorLocationX - (int)UiDriver.Field(floor, "AreaXOff")) * (plan.Width - xo * 2) / (int)UiDriver.Field(floor, "AreaWidth") + xo;
+                int y = (lamp.FloorLocationY - (int)UiDriver.Field(floor, "AreaYOff")) * (plan.Height - yo * 2) / (int)UiDriver.Field(floor, "AreaHeight") + yo;
+                typeof(Control).GetMethod("OnMouseMove", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(plan, new object[] { new MouseEventArgs(MouseButtons.None, 0, x, y, 0) });
+                TextBox details = ctl<TextBox>(floor, "lumiDetails");
+                Assert.True(details.Visible);
+                string[] lines = details.Text.Split(new[] { "\r\n" }, StringSplitOptions.None);
+                Assert.Equal("Downlight", lines[0]);
+                Assert.Equal("Region: Desk", lines[1]);
+                Assert.Equal("Lumen: 3600lm 100%", lines[2]);
+                Assert.Equal("Status: Good", lines[3]);
+                Assert.StartsWith("Input: 230.", lines[6]);
+            });
+        }
+
+        // ------------------------------------------------------------------ energy and EMS pages
+
+        [Fact]
+        public void EnergyAndEMSDetailPagesShowTheGearsEMSValues()
+        {
+            withMainPage((d, win, main) =>
+            {
+                main.showPage(1);
+                EMSEnergySubPage energy = (EMSEnergySubPage)main.SelectedPage;
+                Label input = ctl<Label>(energy, "inpPower");
+                Assert.True(UiDriver.Pump(() => input.Text != "0W" && input.Text != "0.00W"), input.Text);
+                DALI102Gear gear = ((UICnfFloorPlan)UiDriver.Field(((Control[])UiDriver.Field(main, "pages"))[0], "selFloor")).Regions[0].MemberUIs[0].MemberGear;
+                Assert.Equal(gear.EMSData.getInputActivePower().ToString("0.00") + "W", input.Text);
+                Assert.NotNull(ctl<PictureBox>(energy, "picBoxA1").Image);
+
+                main.showPage(2);
+                Control detail = main.SelectedPage;
+                Func<bool> shown = () => texts(detail).Any(t => t.Contains("230.20V AC"));
+                Assert.True(UiDriver.Pump(shown), string.Join("|", texts(detail)));
+                Assert.Contains(texts(detail), t => t.Contains("Downlight (100%)"));
+            });
+        }
+
+        static IEnumerable<string> texts(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c.Text;
+                foreach (string t in texts(c)) yield return t;
+            }
         }
     }
 }

@@ -31,7 +31,10 @@ namespace mivanor.agv4.uipages.daemons
                 ModBusTCPServerDaemon.uiFile = file.mainUIFile();
             }
             else
+            {
+                ModBusTCPServerDaemon.cnfFile = null;
                 ModBusTCPServerDaemon.uiFile = null;
+            }
             if (serverListener != null)
             {
                 ModBusTCPServerDaemon.shutdown();
@@ -103,7 +106,7 @@ namespace mivanor.agv4.uipages.daemons
 
                     if (ModBusTCPServerDaemon.cnfFile != null)
                     {
-                        ModBusTCPServerDaemon.cnfFile.mainUIFile();
+                        ModBusTCPServerDaemon.uiFile = ModBusTCPServerDaemon.cnfFile.mainUIFile();
                     }
                     if (modbusFunctionCode == 0x03)
                     {

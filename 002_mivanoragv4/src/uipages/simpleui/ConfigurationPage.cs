@@ -314,7 +314,7 @@ namespace mivanor.agv4.uipages.simpleui
                 }
                 else
                 {
-                    foreach (Control it in ModBus) it.Visible = true;
+                    foreach (Control it in ModBus) it.Visible = false;
                 }
                 foreach (Control it in WebServer) it.Visible = false;
             }

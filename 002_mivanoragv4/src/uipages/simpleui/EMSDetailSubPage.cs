@@ -88,18 +88,18 @@ namespace mivanor.agv4.uipages.simpleui
         {
             DisplayLanguage.roundDisplayTextByTag(this);
             tmpStr1 = DisplayLanguage.getDisplayText("P5_T81", tmpStr1);
-            tmpStr2 = DisplayLanguage.getDisplayText("P5_T82", tmpStr1);
-            tmpStr3 = DisplayLanguage.getDisplayText("P5_T83", tmpStr1);
-            tmpStr4 = DisplayLanguage.getDisplayText("P5_T84", tmpStr1);
-            tmpStr5 = DisplayLanguage.getDisplayText("P5_T85", tmpStr1);
-            tmpStr6 = DisplayLanguage.getDisplayText("P5_T86", tmpStr1);
-            tmpStr7 = DisplayLanguage.getDisplayText("P5_T97", tmpStr1);
-            tmpStr8 = DisplayLanguage.getDisplayText("P5_T88", tmpStr1);
-            tmpStr9 = DisplayLanguage.getDisplayText("P5_T89", tmpStr1);
-            tmpStr10 = DisplayLanguage.getDisplayText("P5_T90", tmpStr1);
+            tmpStr2 = DisplayLanguage.getDisplayText("P5_T82", tmpStr2);
+            tmpStr3 = DisplayLanguage.getDisplayText("P5_T83", tmpStr3);
+            tmpStr4 = DisplayLanguage.getDisplayText("P5_T84", tmpStr4);
+            tmpStr5 = DisplayLanguage.getDisplayText("P5_T85", tmpStr5);
+            tmpStr6 = DisplayLanguage.getDisplayText("P5_T86", tmpStr6);
+            tmpStr7 = DisplayLanguage.getDisplayText("P5_T87", tmpStr7);
+            tmpStr8 = DisplayLanguage.getDisplayText("P5_T88", tmpStr8);
+            tmpStr9 = DisplayLanguage.getDisplayText("P5_T89", tmpStr9);
+            tmpStr10 = DisplayLanguage.getDisplayText("P5_T90", tmpStr10);
             // The "All" button text is read from tmpStr11 by changeAppearance, so the texts must
             // be loaded before the call at the end.
-            tmpStr11 = DisplayLanguage.getDisplayText("P5_T4", tmpStr1);
+            tmpStr11 = DisplayLanguage.getDisplayText("P5_T4", tmpStr11);
             DisplayLanguage.setDisplayText(OptStrings, "P5_T91");
 
             changeAppearance();

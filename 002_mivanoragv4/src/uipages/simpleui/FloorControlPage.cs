@@ -555,7 +555,7 @@ namespace mivanor.agv4.uipages.simpleui
 			{
 				// The dimming level scaled by UIOutputLumenAtMax. When that truncates to 0, for
 				// example with no lumen rating configured, only the level text is shown.
-				int num = (int)(mivanor.agv4.dali.objs.DALI102Gear.getDimmingPercentage(dev.MemberGear.ArcLevel) * (float)dev.UIOutputLumenAtMax);
+				int num = (int)(mivanor.agv4.dali.objs.DALI102Gear.getDimmingPercentage(dev.MemberGear.ArcLevel) / 100.0 * (float)dev.UIOutputLumenAtMax);
 				if (num > 0)
 				{
 					text2 = num + "lm " + mivanor.agv4.dali.objs.DALI102Gear.getDimmingPercentageInText(dev.MemberGear.ArcLevel);
@@ -570,7 +570,7 @@ namespace mivanor.agv4.uipages.simpleui
 			if (text2 != tmpST6 && dev.UIControlOptions.Contains(mivanor.agv4.dali.config.UICnfDeviceAccessParameter.UIControlOption.Color))
 			{
 				int num2 = dev.MemberGear.DT8Color.currentCTinKelvin();
-				num2 = num2 - num2 % 100 + ((num2 % 100 > 50) ? 1 : 0);
+				num2 = num2 - num2 % 100 + ((num2 % 100 > 50) ? 100 : 0);
 				text2 = text2 + " " + num2 + "k";
 			}
 			string text3 = "";

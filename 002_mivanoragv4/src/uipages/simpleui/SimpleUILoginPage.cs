@@ -13,7 +13,8 @@ namespace mivanor.agv4.uipages.simpleui
     /// The simple UI's login page: shows the last connection (ConfigurationFile's registry
     /// record) and opens either the last configuration (ConfigurationFile.openLastFile) or a
     /// configuration file saved by the configurator. The file's first gateway is connected as its
-    /// connection type says (test, then sign-in with the file's user when the gateway asks); a
+    /// connection type says (test, then sign-in with the file's user when the gateway asks, then
+    /// its device information is read); a
     /// new file becomes the last configuration (saveNewUIConfigurationFile) and the connection is
     /// recorded (saveFileTypes). Then the window shows MainAccessPage.
     /// </summary>
@@ -147,6 +148,7 @@ namespace mivanor.agv4.uipages.simpleui
                 return false;
             }
             lbMessage.Text = "";
+            gw.SmartEngineV4.readDeviceInformation(gw.Cache.DeviceInformation);
             if (newFile) ConfigurationFile.saveNewUIConfigurationFile(cnf);
             ConfigurationFile.saveFileTypes(gw.getGatewayType(), gw.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_CONNECTION),
                 user, pass, gw);

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using mivanor.agv4.dali;
 using mivanor.agv4.uipages.daemons;
 using mivanor.agv4.uipages.simpleui.util;
@@ -20,6 +21,9 @@ namespace mivanor.agv4.uipages.simpleui
         public SimpleUIMainProgram()
         {
             DaemonServer.ServiceAllStop = false;
+            // The settings page reads the autorun value from the Run key that every Windows user
+            // has; a registry without it (Mono's) gets it here.
+            Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run").Close();
             initLanguagePacks();
             if (ConfigurationFile.getDisplayFace() == ConfigurationFile.FaceColorOptions[1]) ColorUtil.changeToLightFace();
             else ColorUtil.changeToDarkFace();

@@ -59,13 +59,16 @@ namespace mivanor.agv4.uipages.simpleui.util
 
         /// <summary>
         /// Paints ctrl and every control below it in the face colours; text boxes keep their own
-        /// back colour so they stay readable.
+        /// colours so they stay readable.
         /// </summary>
         public static void updateControlColors(Control ctrl)
         {
             if (ctrl == null) return;
-            if (!(ctrl is TextBoxBase)) ctrl.BackColor = BackColor;
-            ctrl.ForeColor = TextColor;
+            if (!(ctrl is TextBoxBase))
+            {
+                ctrl.BackColor = BackColor;
+                ctrl.ForeColor = TextColor;
+            }
             Button btn = ctrl as Button;
             if (btn != null && btn.FlatStyle == FlatStyle.Flat)
             {

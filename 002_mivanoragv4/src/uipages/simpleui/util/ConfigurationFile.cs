@@ -280,11 +280,9 @@ namespace mivanor.agv4.uipages.simpleui.util {
 		///   2) save to registry
 		public static void saveScreenAlwaysOn (Boolean enable) {
 			RegistryKey root = Registry.CurrentUser;
-			// This writes under the key from CommonAttributes, while getScreenAlwaysOn reads from
-			// this class's LastConnectionRegKey.
-			RegistryKey key = root.OpenSubKey(mivanor.agv4.configurator.CommonAttributes.LastConnectionRegKey, true);
+			RegistryKey key = root.OpenSubKey(LastConnectionRegKey, true);
 			if (key == null)
-				key = root.CreateSubKey(mivanor.agv4.configurator.CommonAttributes.LastConnectionRegKey, true);
+				key = root.CreateSubKey(LastConnectionRegKey, true);
 			if (key != null) {
 				// A Boolean is stored by SetValue as a string, so the reader has to accept
 				// "True"/"False" text as well as a Boolean.
