@@ -7,11 +7,13 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using mivanor.agv4.dali;
+using mivanor.agv4.dali.api;
 using mivanor.agv4.dali.config;
 using mivanor.agv4.dali.ems;
 using mivanor.agv4.dali.objs;
 using mivanor.agv4.uipages.daemons;
 using mivanor.agv4.uipages.simpleui;
+using mivanor.agv4.uipages.simpleui.msgbox;
 using mivanor.agv4.uipages.simpleui.util;
 using standin;
 using Xunit;
@@ -142,7 +144,9 @@ namespace Tests
             withMainPage((d, win, main) =>
             {
                 Assert.IsType<FloorControlPage>(main.SelectedPage);
-                Assert.True(win.CurrentPage is MainAccessPage);
+                RegistryKey key = Registry.CurrentUser.OpenSubKey(ConfigurationFile.LastConnectionRegKey);
+                Assert.Equal("admin", key.GetValue("ConnUser"));
+                Assert.Equal(stand.UUID1 + "." + stand.UUID2, key.GetValue("ConnUUID"));
             });
             UiDriver.Run(d =>
             {
@@ -243,12 +247,13 @@ namespace Tests
         {
             withMainPage((d, win, main) =>
             {
+                UICnfDeviceAccessParameter lamp = ((UICnfFloorPlan)UiDriver.Field(main.SelectedPage, "selFloor")).Regions[0].MemberUIs[0];
+                Assert.True(UiDriver.Pump(() => lamp.ReservedLastEMSChangeTime != DateTime.MinValue));
                 main.showPage(1);
                 EMSEnergySubPage energy = (EMSEnergySubPage)main.SelectedPage;
                 Label input = ctl<Label>(energy, "inpPower");
-                Assert.True(UiDriver.Pump(() => input.Text != "0W" && input.Text != "0.00W"), input.Text);
-                DALI102Gear gear = ((UICnfFloorPlan)UiDriver.Field(((Control[])UiDriver.Field(main, "pages"))[0], "selFloor")).Regions[0].MemberUIs[0].MemberGear;
-                Assert.Equal(gear.EMSData.getInputActivePower().ToString("0.00") + "W", input.Text);
+                string expected = lamp.MemberGear.EMSData.getInputActivePower().ToString("0.00") + "W";
+                Assert.True(UiDriver.Pump(() => input.Text == expected), input.Text + " " + expected);
                 Assert.NotNull(ctl<PictureBox>(energy, "picBoxA1").Image);
 
                 main.showPage(2);
@@ -257,6 +262,169 @@ namespace Tests
                 Assert.True(UiDriver.Pump(shown), string.Join("|", texts(detail)));
                 Assert.Contains(texts(detail), t => t.Contains("Downlight (100%)"));
             });
+        }
+
+        // ------------------------------------------------------------------ settings page
+
+        /// <summary>Clicks the option label name and then entry index of the popup list it opens.</summary>
+        static void choose(Control page, string name, int index)
+        {
+            UiDriver.Click(ctl<Control>(page, name));
+            MenuStripPopupForm popup = Application.OpenForms.OfType<MenuStripPopupForm>().Last();
+            UiDriver.Click(ctl<Button>(popup, "item" + index));
+        }
+
+        [Fact]
+        public void SettingsPageShowsTheConnectionStaysOfflineReconnectsAndChangesTheGateway()
+        {
+            withMainPage((d, win, main) =>
+            {
+                main.showPage(3);
+                ConfigurationPage settings = (ConfigurationPage)main.SelectedPage;
+                MivanorGateway gw = (MivanorGateway)((MivanorConfiguration)UiDriver.Field(settings, "cnfFile")).Gateways[0];
+                Assert.Equal(stand.DeviceName, ctl<Control>(settings, "label3").Text.Trim());
+                Assert.Equal("Simple IP - (Active)", ctl<Control>(settings, "label10").Text);
+                choose(settings, "label10", 0);
+                Assert.True(gw.isOffline());
+                settings.setConfigurationFile((MivanorConfiguration)UiDriver.Field(settings, "cnfFile"), gw.UIConfig);
+                Assert.Equal("Simple IP - (Offline)", ctl<Control>(settings, "label10").Text);
+                choose(settings, "label10", 1);
+                Assert.False(gw.isOffline());
+                Assert.Contains(gw.lastTestConnection(), new[] { TestConnectionResult.PASSED, TestConnectionResult.LOGIN_PASSED });
+
+                UiDriver.Click(ctl<Button>(settings, "regAll"));
+                Assert.IsType<SimpleUILoginPage>(win.CurrentPage);
+                Assert.True(gw.isOffline());
+            });
+        }
+
+        [Fact]
+        public void SettingsPageOptionsAreKeptForTheNextStart()
+        {
+            withMainPage((d, win, main) =>
+            {
+                main.showPage(3);
+                ConfigurationPage settings = (ConfigurationPage)main.SelectedPage;
+                choose(settings, "label15", 1);
+                Assert.Equal("Light", ConfigurationFile.getDisplayFace());
+                Assert.Equal(ColorUtil.LightColorsList[0], main.BackColor);
+                choose(settings, "label7", 2);
+                Assert.Equal("2", ConfigurationFile.getDisplayLanguage());
+                Assert.Equal("日本語", ctl<Control>(settings, "label7").Text);
+
+                ctl<CheckBox>(settings, "alwaysOn").Checked = false;
+                Assert.False(ConfigurationFile.getScreenAlwaysOn());
+                ctl<CheckBox>(settings, "ckActiveSync").Checked = !ConfigurationFile.getActiveSyncStatusOn();
+                bool sync = ctl<CheckBox>(settings, "ckActiveSync").Checked;
+                Assert.Equal(sync, ConfigurationFile.getActiveSyncStatusOn());
+                ctl<TextBox>(settings, "actSynTime").Text = "250";
+                Assert.Equal(250, ConfigurationFile.getActiveSyncTimeSpeed());
+
+                RegistryKey run = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+                ctl<CheckBox>(settings, "ckRunOnStart").Checked = true;
+                Assert.Equal("\"" + Application.ExecutablePath + "\" UI", run.GetValue("MivanorGreen_AG04"));
+                ctl<CheckBox>(settings, "ckRunOnStart").Checked = false;
+                Assert.Null(run.GetValue("MivanorGreen_AG04"));
+            });
+            ColorUtil.changeToDarkFace();
+        }
+
+        [Fact]
+        public void ReadAllLuminaireStatesLoadsTheMembersAndSetsTheGroupScenesToTheirMean()
+        {
+            withMainPage((d, win, main) =>
+            {
+                main.showPage(3);
+                ConfigurationPage settings = (ConfigurationPage)main.SelectedPage;
+                UIConfiguration ui = (UIConfiguration)UiDriver.Field(settings, "uiFile");
+                DALI102Gear a1 = ui.Regions[0].MemberUIs[1].MemberGear;
+                a1.MaxLevel = 0;
+                UiDriver.ClickLater(ctl<Control>(settings, "label14"));
+                Assert.True(UiDriver.Pump(() => a1.MaxLevel == 254 && !Application.OpenForms.OfType<CancellableProcessForm>().Any(), 30000));
+                DALI102Gear group0 = ((APIDALIChannelControl)a1.OwnerChannel).Cache.GearGroups[0];
+                Assert.Equal((254 + 254) / 2, group0.Scenes[0]);
+                Assert.Equal((200 + 0) / 2, group0.Scenes[1]);
+            });
+        }
+
+        // ------------------------------------------------------------------ rules
+
+        [Fact]
+        public void EMSSummarySumsTheListedGearsRecordsPerSavePeriod()
+        {
+            DALI102Gear a = new DALI102Gear(null), b = new DALI102Gear(null), other = new DALI102Gear(null);
+            a.EMSData.OutputLumenAtMax = 1000;
+            a.EMSData.InputPowerAtMax = 40;
+            DateTime t = new DateTime(2026, 3, 1, 10, 0, 0);
+            List<EMSRecord> records = new List<EMSRecord>
+            {
+                new EMSRecord { Gear = a, RecordTime = t.AddMinutes(1), InputPower = 20, OutputPower = 16, ArcLevel = 254, DriverTemperature = 40, InputVoltage = 230 },
+                new EMSRecord { Gear = b, RecordTime = t.AddMinutes(2), InputPower = 0.5, OutputPower = 0, ArcLevel = 0, DriverTemperature = 30, InputVoltage = 220 },
+                new EMSRecord { Gear = other, RecordTime = t.AddMinutes(3), InputPower = 99, ArcLevel = 254 },
+                new EMSRecord { Gear = a, RecordTime = t.AddMinutes(16), InputPower = 10, OutputPower = 8, ArcLevel = 254, ColorTemperature = 250 },
+            };
+            List<EMSSummaryData> sums = EMSSummaryData.analysisGernalEMSRecordsOfAll(new List<DALI102Gear> { a, b }, records, 15, 10);
+            Assert.Equal(2, sums.Count);
+            EMSSummaryData first = sums[0];
+            Assert.Equal(t, first.StartTime);
+            Assert.Equal(2, first.RecordCount);
+            Assert.Equal(20.5, first.InputPower, 6);
+            Assert.Equal(0.5, first.StandbyPower, 6);
+            Assert.Equal(4, first.ConversionLossPower, 6);
+            Assert.Equal(20.5 * 0.25, first.InputEnergy, 6);
+            Assert.Equal(1000, first.OutputLumenHour, 6);
+            Assert.Equal(15 * 60, first.LumenUsedTime);
+            Assert.Equal(2 * 15 * 60, first.DriverUsedTime);
+            Assert.Equal(40, first.HighestDriverTemperature);
+            Assert.Equal(225, first.InputVoltage, 6);
+            Assert.Equal(250, sums[1].DimmingCTInKelvin);
+            Assert.True(sums[1].isOnTheSameDate(t.AddHours(5)));
+            Assert.Single(EMSSummaryData.analysisGernalEMSRecordsOfAll(new List<DALI102Gear> { a, b }, records, 15, 1));
+        }
+
+        [Fact]
+        public void AdvancedServiceParametersComeBackFromTheRegistry()
+        {
+            UIConfiguration ui = new UIConfiguration();
+            UICnfRegion r0 = new UICnfRegion(), r1 = new UICnfRegion();
+            ui.Regions.Add(r0);
+            ui.Regions.Add(r1);
+            UICnfAdvCtrl_MiddayRestCCT mid = new UICnfAdvCtrl_MiddayRestCCT { StartTime = "12:30", StartCCTLv = "3000K", EndTime = "13:45", EndScene = 3 };
+            mid.ControlRegions.Add(r1);
+            AdvanceMiddayRestCCTParameters saved = new AdvanceMiddayRestCCTParameters();
+            Assert.False(saved.getParametersFromRegistry());
+            saved.copyFrom(ui, mid);
+            saved.Active = true;
+            saved.saveParametersToRegistry();
+            AdvanceMiddayRestCCTParameters back = new AdvanceMiddayRestCCTParameters();
+            Assert.True(back.getParametersFromRegistry());
+            Assert.True(back.Active);
+            Assert.Equal(new[] { 12, 30, 3000, 13, 45, 3 }, new[] { back.StartHour, back.StartMinute, back.StartCCTLv, back.EndHour, back.EndMinute, back.EndScene });
+            Assert.Equal(new List<int> { 1 }, back.RegionIndexs);
+
+            UICnfAdvCtrl_OfficeOffControl off = new UICnfAdvCtrl_OfficeOffControl { TurnOffTime = "18:05", LastTurnOffTime = "02:10", TurnOffCCTLv = "4000K" };
+            off.ControlRegions.Add(r0);
+            AdvanceOfficeOffControlParameters o1 = new AdvanceOfficeOffControlParameters();
+            o1.copyFrom(ui, off);
+            o1.saveParametersToRegistry();
+            AdvanceOfficeOffControlParameters o2 = new AdvanceOfficeOffControlParameters();
+            Assert.True(o2.getParametersFromRegistry());
+            Assert.Equal(new[] { 18, 5, 2, 10, 4000 }, new[] { o2.TurnOffHour, o2.TurnOffMinute, o2.LastHour, o2.LastMinute, o2.TurnOffCCT });
+            Assert.Equal(new List<int> { 0 }, o2.RegionIndexs);
+
+            AdvanceEnergyManagerParameters e1 = new AdvanceEnergyManagerParameters();
+            e1.copyFrom(ui, new UICnfAdvCtrl_EnergyManagement { ReadPeriod = 5, ReadSpeed = 2, CO2eKW = "0.42" });
+            e1.saveParametersToRegistry();
+            AdvanceEnergyManagerParameters e2 = new AdvanceEnergyManagerParameters();
+            Assert.True(e2.getParametersFromRegistry());
+            Assert.Equal(new object[] { 5, 2, "0.42" }, new object[] { e2.EMSSavePeriod, e2.EMSReadSpeed, e2.CO2eKW });
+
+            AdvanceModBusTCPParameters m1 = new AdvanceModBusTCPParameters { TCPPort = 1502, Active = true };
+            m1.saveParametersToRegistry();
+            AdvanceModBusTCPParameters m2 = new AdvanceModBusTCPParameters();
+            Assert.True(m2.getParametersFromRegistry());
+            Assert.Equal(1502, m2.TCPPort);
+            Assert.True(m2.Active);
         }
 
         static IEnumerable<string> texts(Control root)

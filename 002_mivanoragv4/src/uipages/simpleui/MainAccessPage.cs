@@ -17,7 +17,6 @@ namespace mivanor.agv4.uipages.simpleui
         private readonly MivanorConfiguration cnfFile;
         private readonly UIConfiguration uiFile;
         private Panel pnlMenu;
-        private Panel pnlPage;
         private Button[] menuButtons;
         private Control[] pages;
         private int selected = -1;
@@ -31,15 +30,12 @@ namespace mivanor.agv4.uipages.simpleui
             pnlMenu.Name = "pnlMenu";
             pnlMenu.Dock = DockStyle.Left;
             pnlMenu.Width = 180;
-            pnlPage = new Panel();
-            pnlPage.Name = "pnlPage";
-            pnlPage.Dock = DockStyle.Fill;
-            pnlPage.AutoScroll = true;
-            this.Controls.Add(pnlPage);
-            this.Controls.Add(pnlMenu);
             this.Name = "MainAccessPage";
             this.Size = new Size(1280, 800);
+            this.AutoScroll = true;
 
+            // The pages are children of this page itself: the settings page hands a language
+            // change to its parent's renewDisplayFace.
             pages = new Control[] { new FloorControlPage(), new EMSEnergySubPage(), new EMSDetailSubPage(), new ConfigurationPage() };
             menuButtons = new Button[pages.Length];
             for (int i = 0; i < pages.Length; i++)
@@ -54,8 +50,9 @@ namespace mivanor.agv4.uipages.simpleui
                 pnlMenu.Controls.Add(btn);
                 pages[i].Visible = false;
                 pages[i].Dock = DockStyle.Fill;
-                pnlPage.Controls.Add(pages[i]);
+                this.Controls.Add(pages[i]);
             }
+            this.Controls.Add(pnlMenu);
             renewDisplayFace();
             showPage(0);
         }
@@ -98,7 +95,6 @@ namespace mivanor.agv4.uipages.simpleui
         {
             this.BackColor = ColorUtil.BackColor;
             pnlMenu.BackColor = ColorUtil.BackColor;
-            pnlPage.BackColor = ColorUtil.BackColor;
             for (int i = 0; i < menuButtons.Length; i++)
                 ColorUtil.generateButtonObject(menuButtons[i], menuTexts[i], true);
             ((FloorControlPage)pages[0]).changeAppearance();
