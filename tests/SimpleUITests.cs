@@ -49,7 +49,7 @@ namespace Tests
         /// Saves, as the configurator does (MivanorConfiguration.saveToStream), a configuration
         /// with the stand-in at port signed in as admin, its regions "Desk" (gears A0 and A1,
         /// DALI group 0, scenes 0 and 1) and "Colour" (gear A2 alone) on the floor "Level 1" with
-        /// a plan picture; gear A0 has the EMS and energy-meter options. The scene levels 1 are the
+        /// a plan picture, and ModBus TCP enabled; gear A0 has the EMS and energy-meter options. The scene levels 1 are the
         /// stand-in's, as the configurator loads them.
         /// </summary>
         public static void saveConfiguration(int port, string path)
@@ -105,6 +105,7 @@ namespace Tests
                 floor.LightImage = ms.ToArray();
             }
             gw.UIConfig.Floors.Add(floor);
+            gw.UIConfig.AdvModBusTCP.Enabled = true;
 
             MivanorConfiguration cfg = new MivanorConfiguration();
             cfg.addOneGateway(gw);

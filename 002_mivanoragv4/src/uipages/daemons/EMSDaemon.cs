@@ -35,15 +35,15 @@ namespace mivanor.agv4.uipages.daemons
         private static Thread readThread = null;
 
         /// <summary>
-        /// Starts the reader for the configuration's UI file (once; a later call only changes the
-        /// file). Readings pause for pauseMs between two passes.
+        /// Starts the reader for the configuration's UI file (once while it runs; a later call
+        /// only changes the file). Readings pause for pauseMs between two passes.
         /// </summary>
         public static void startDaemon(MivanorConfiguration cnf, int pauseMs = 1000)
         {
             lock (typeof(EMSDaemon))
             {
                 uiFile = cnf.mainUIFile();
-                if (readThread != null) return;
+                if (readThread != null && readThread.IsAlive) return;
                 readThread = new Thread(() => readLoop(pauseMs));
                 readThread.IsBackground = true;
                 readThread.Start();

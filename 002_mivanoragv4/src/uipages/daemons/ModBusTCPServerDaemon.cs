@@ -249,16 +249,17 @@ namespace mivanor.agv4.uipages.daemons
                     }
                 }
                 mivanor.agv4.dali.DALIChannelControl cC = null;
+                int chIdx = unitID - 0x20;
                 for (int idx = 0; idx < ModBusTCPServerDaemon.cnfFile.Gateways.Count; ++idx)
                 {
-                    if (unitID < ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels.Length)
+                    if (chIdx < ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels.Length)
                     {
-                        cC = ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels[unitID];
+                        cC = ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels[chIdx];
                         break;
                     }
                     else
                     {
-                        unitID -= ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels.Length;
+                        chIdx -= ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels.Length;
                     }
                 }
                 if (cC == null)
@@ -647,16 +648,17 @@ namespace mivanor.agv4.uipages.daemons
                     }
                 }
                 mivanor.agv4.dali.DALIChannelControl cC = null;
+                int chIdx = unitID - 0x20;
                 for (int idx = 0; idx < ModBusTCPServerDaemon.cnfFile.Gateways.Count; ++idx)
                 {
-                    if (unitID < ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels.Length)
+                    if (chIdx < ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels.Length)
                     {
-                        cC = ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels[unitID];
+                        cC = ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels[chIdx];
                         break;
                     }
                     else
                     {
-                        unitID -= ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels.Length;
+                        chIdx -= ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels.Length;
                     }
                 }
                 if (cC == null)

@@ -707,7 +707,7 @@ namespace mivanor.agv4.uipages.simpleui
                 ConfigurationFile.ModBusTCPParameters.TCPPort = val;
                 if (ConfigurationFile.ModBusTCPParameters.Active)
                 {
-                    ModBusTCPServerDaemon.startServer("", ConfigurationFile.ModBusTCPParameters.TCPPort, null);
+                    ModBusTCPServerDaemon.startServer("", ConfigurationFile.ModBusTCPParameters.TCPPort, cnfFile);
                 }
                 ConfigurationFile.saveModBusTCPParameters();
             }
@@ -720,7 +720,7 @@ namespace mivanor.agv4.uipages.simpleui
             // The server runs only when the ModBus feature is enabled in the UI file and the
             // option is active. Otherwise it is stopped. The flag is saved either way.
             if (uiFile.AdvModBusTCP.Enabled && ConfigurationFile.ModBusTCPParameters.Active)
-                ModBusTCPServerDaemon.startServer("", ConfigurationFile.ModBusTCPParameters.TCPPort, null);
+                ModBusTCPServerDaemon.startServer("", ConfigurationFile.ModBusTCPParameters.TCPPort, cnfFile);
             else
                 ModBusTCPServerDaemon.stopServer();
 
