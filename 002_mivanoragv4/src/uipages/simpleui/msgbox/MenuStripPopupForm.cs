@@ -30,7 +30,7 @@ namespace mivanor.agv4.uipages.simpleui.msgbox
             this.KeyPreview = true;
             this.BackColor = ColorUtil.TextColor;
             this.Padding = new Padding(1);
-            int h = 40;
+            int h = Math.Max(40, sender.Font.Height + 12);
             for (int i = items.Length - 1; i >= 0; i--)
             {
                 Button btn = new Button();
