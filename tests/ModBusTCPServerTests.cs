@@ -177,5 +177,27 @@ namespace Tests
                 Assert.Throws<SocketException>(() => new TcpClient().Connect(IPAddress.Loopback, port));
             });
         }
+
+        [Fact]
+        public void ModBusLeftOnServesAgainWhenTheNextStartOpensTheLastConfiguration()
+        {
+            withModBus((settings, ui) => Assert.Single(read(0x20, 0x40, 1)));
+            Assert.Throws<SocketException>(() => new TcpClient().Connect(IPAddress.Loopback, port));
+            UiDriver.Run(d =>
+            {
+                SimpleUIMainProgram win = new SimpleUIMainProgram();
+                win.Show();
+                try
+                {
+                    Assert.True(((SimpleUILoginPage)win.CurrentPage).openLastConfiguration());
+                    write(0x20, 0x40, 77);
+                    Assert.Equal(77, stand.Channels[0].Gears[1].ActualLevel);
+                }
+                finally
+                {
+                    win.Close();
+                }
+            });
+        }
     }
 }

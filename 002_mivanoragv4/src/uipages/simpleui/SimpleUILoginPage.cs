@@ -98,11 +98,16 @@ namespace mivanor.agv4.uipages.simpleui
         }
 
         /// <summary>
-        /// Opens the last configuration and logs in to its gateway; false (with the page's
-        /// message) when it cannot be read or the gateway does not answer.
+        /// Opens the last configuration, with the service settings of the last run, and logs in
+        /// to its gateway; false (with the page's message) when it cannot be read or the gateway
+        /// does not answer.
         /// </summary>
         public bool openLastConfiguration()
         {
+            ConfigurationFile.getMiddayRestCCTParameters();
+            ConfigurationFile.getCircadianParameters();
+            ConfigurationFile.getOfficeOffControlParameters();
+            ConfigurationFile.getModBusTCPParameters();
             MivanorGateway gw = ConfigurationFile.openLastFile();
             if (gw == null)
             {

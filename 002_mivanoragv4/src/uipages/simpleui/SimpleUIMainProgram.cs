@@ -71,24 +71,28 @@ namespace mivanor.agv4.uipages.simpleui
         }
 
         /// <summary>
-        /// Shows the login page in place of the current page.
+        /// Shows the login page in place of the current page (the ModBus TCP server stops).
         /// </summary>
         public void changeToLoginPage()
         {
             EMSDaemon.ActiveEMSRegion = null;
             EMSDaemon.OnPageReadAll = false;
+            ModBusTCPServerDaemon.stopServer();
             cnfFile = null;
             showPage(new SimpleUILoginPage());
         }
 
         /// <summary>
         /// Shows the pages of cnf, whose first gateway the login page has connected, and starts
-        /// the EMS reader on it.
+        /// the EMS reader on it, and the ModBus TCP server when it was left on and the file
+        /// enables it.
         /// </summary>
         public void changeToMainPage(MivanorConfiguration cnf)
         {
             cnfFile = cnf;
             EMSDaemon.startDaemon(cnf);
+            if (ConfigurationFile.ModBusTCPParameters.Active && cnf.mainUIFile().AdvModBusTCP.Enabled)
+                ModBusTCPServerDaemon.startServer("", ConfigurationFile.ModBusTCPParameters.TCPPort, cnf);
             showPage(new MainAccessPage(cnf));
         }
 
@@ -119,6 +123,7 @@ namespace mivanor.agv4.uipages.simpleui
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             DaemonServer.ServiceAllStop = true;
+            ModBusTCPServerDaemon.stopServer();
             if (cnfFile != null)
             {
                 foreach (MivanorGateway gw in cnfFile.Gateways) gw.closeConnection();
