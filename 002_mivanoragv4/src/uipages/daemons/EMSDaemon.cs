@@ -100,7 +100,7 @@ namespace mivanor.agv4.uipages.daemons
         /// <summary>
         /// One reading of dev's gear; nothing when its gateway is offline or not connected.
         /// </summary>
-        public static void readGear(UICnfDeviceAccessParameter dev)
+        private static void readGear(UICnfDeviceAccessParameter dev)
         {
             DALI102Gear gear = dev.MemberGear;
             DALIChannelControl ch = gear.OwnerChannel;
