@@ -254,10 +254,6 @@ namespace mivanor.agv4.implement.ble
                         break;
                     }
                 }
-                else
-                {
-                    x.GetResults();
-                }
             }
             if (autoSignIn)
             {
@@ -994,7 +990,7 @@ namespace mivanor.agv4.implement.ble
                 {
                     simulatecrp = new byte[8];
                     simulatecrp[2] = (byte)(8);
-                    simulatecrp[3] = (byte)channel;
+                    simulatecrp[3] = (byte)(channel | 0x80);
                     simulatecrp[4] = (byte)serial;
                     simulatecrp[5] = (byte)(serial >> 8);
                     simulatecrp[6] = (byte)AccessReply.ReplyError_BadData;
@@ -1004,7 +1000,7 @@ namespace mivanor.agv4.implement.ble
                 {
                     simulatecrp = new byte[10 + replies.Count];
                     simulatecrp[2] = (byte)(10 + replies.Count);
-                    simulatecrp[3] = (byte)channel;
+                    simulatecrp[3] = (byte)(channel | 0x80);
                     simulatecrp[4] = (byte)serial;
                     simulatecrp[5] = (byte)(serial >> 8);
                     simulatecrp[6] = (byte)0;
@@ -1057,7 +1053,7 @@ namespace mivanor.agv4.implement.ble
             {
                 return false;
             }
-            return (cps[4] & 2) != 0;
+            return (cps[6] & 2) != 0;
         }
 
         public bool signIn(string username, string password)
@@ -1267,17 +1263,17 @@ namespace mivanor.agv4.implement.ble
             for (int i = 2; i < pkg.Count; i++)
             {
                 hashvalue1 = (hashvalue1 << 1) ^ ((uint)pkg[i]);
-                hashvalue2 = (hashvalue2 + pkg[i]) ^ 0xaa;
-                hashvalue3 = (hashvalue3 + 0x95) ^ pkg[i];
+                hashvalue2 = (hashvalue2 + pkg[i]) ^ 0x55AA;
+                hashvalue3 = (hashvalue3 + 0x3495) ^ pkg[i];
                 hashvalue4 = hashvalue4 + pkg[i];
             }
             hashvalue1 = hashvalue1 ^ hashvalue2;
             hashvalue3 = hashvalue3 ^ hashvalue4;
             hashvalue2 = hashvalue3 + hashvalue4;
-            uint serialnumber = sendCodes(255, pkg);
-            if (checkResponse(255, serialnumber, out randomkey, out time, 1000))
+            uint serialnumber = sendCodes(0, pkg);
+            if (checkResponse(0, serialnumber, out randomkey, out time, 1000))
             {
-                if (randomkey.Length <= 2)
+                if (randomkey.Length <= 20)
                 {
                     return false;
                 }
@@ -1290,7 +1286,14 @@ namespace mivanor.agv4.implement.ble
                     succeed = succeed && (randomkey[9] == ((hashvalue2 >> 8) & 0xff));
                     succeed = succeed && (randomkey[10] == (hashvalue3 & 0xff));
                     succeed = succeed && (randomkey[11] == ((hashvalue3 >> 8) & 0xff));
-                    for (int i = 0; i < expRpl.Length; i++)
+                    hashvalue4 *= hashvalue3;
+                    hashvalue2 *= hashvalue3;
+                    for (int i = 0; i < 4; i++)
+                    {
+                        randomkey[12 + i] ^= (byte)(hashvalue4 >> (8 * i));
+                        randomkey[16 + i] ^= (byte)(hashvalue2 >> (8 * i));
+                    }
+                    for (int i = 0; i < 8 && i < expRpl.Length; i++)
                     {
                         succeed = succeed && (expRpl[i] == randomkey[i + 6 + 6]);
                     }

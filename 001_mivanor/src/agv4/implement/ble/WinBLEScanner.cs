@@ -156,7 +156,7 @@ namespace mivanor.agv4.implement.ble
 
 
                     Thread.Sleep(50);
-                    if (asyncOper.Status != AsyncStatus.Completed || !asyncOper.AsTask().IsCompleted)
+                    if (sub2.Status != AsyncStatus.Completed || !sub2.AsTask().IsCompleted)
                     {
                         return new GattDeviceService[0];
                     }
@@ -192,7 +192,7 @@ namespace mivanor.agv4.implement.ble
                         asyncOper2.AsTask().Wait();
                         Thread.Sleep(50);
 
-                        if (asyncOper.Status != AsyncStatus.Completed || !asyncOper.AsTask().IsCompleted)
+                        if (asyncOper2.Status != AsyncStatus.Completed || !asyncOper2.AsTask().IsCompleted)
                         {
                             return new GattDeviceService[0];
                         }
@@ -352,7 +352,7 @@ namespace mivanor.agv4.implement.ble
         /// <summary>
         /// Scan timer. It runs for up to 10 × 500 ms = 5 s and adds 9 to the progress on each pass,
         /// ending at 90. It exits early once the deadline passes with no new device added. After
-        /// that it starts service reading if no reader is running, and stops the watcher.
+        /// that it stops the watcher, and starts service reading if no reader is running.
         /// </summary>
         private void stopScannerAfterSeconds()
         {
@@ -372,21 +372,20 @@ namespace mivanor.agv4.implement.ble
 
             if (askCancel) return;
 
+            if (deviceWatcher != null)
+            {
+                // Setting deviceWatcher to null is the signal readBLEServices uses to begin the
+                // gateway phase, so it is given before a reader is started.
+                deviceWatcher.Stop();
+                deviceWatcher = null;
+            }
+
+            if (askCancel) return;
+
             if (readServiceThread==null)
             {
                 readServiceThread = new Thread(readBLEServices);
                 readServiceThread.Start();
-            }
-            
-
-            if (askCancel) return;
-
-            if (deviceWatcher != null)
-            {
-                // Setting deviceWatcher to null is the signal readBLEServices uses to begin the
-                // gateway phase.
-                deviceWatcher.Stop();
-                deviceWatcher = null;
             }
         }
 
