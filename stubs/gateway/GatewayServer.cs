@@ -147,9 +147,10 @@ namespace standin
             acceptThread.Start();
             try
             {
-                // Discovery answer and mDNS announcement (DiscoveryResponder.cs, MdnsResponder.cs).
+                // Discovery answer, mDNS announcement and Bluetooth side (DiscoveryResponder.cs, MdnsResponder.cs, BleSide.cs).
                 if (DiscoveryPort >= 0) discovery = new DiscoveryResponder(this, DiscoveryPort);
                 if (MDnsPort >= 0) mdns = new MdnsResponder(this, MDnsPort);
+                if (BlePort >= 0) ble = new BleResponder(this, BlePort);
             }
             catch (Exception)
             {
@@ -166,6 +167,8 @@ namespace standin
             discovery = null;
             mdns?.Stop();
             mdns = null;
+            ble?.Stop();
+            ble = null;
             TcpClient[] cs;
             lock (clients) { cs = clients.ToArray(); clients.Clear(); }
             foreach (var c in cs)

@@ -1,12 +1,14 @@
 // Stand-in for the Windows Runtime Bluetooth API (Windows.Devices.Enumeration part), which Mono
-// does not have. There is no radio behind it: a DeviceWatcher starts, raises EnumerationCompleted,
-// and raises Stopped when stopped, but never reports a device (Added is never raised), so no
-// DeviceInformation ever reaches the caller. Pairing calls on a DeviceInformation report Failed.
+// does not have. A DeviceWatcher listens once on the stand-in radio (StandInRadio.cs) when started:
+// the gateway in range is reported by Added (its name, address and a signal strength of -50 dBm),
+// then EnumerationCompleted; Stopped follows Stop. Pairing and unpairing act on the radio's
+// pairing state: PairAsync raises PairingRequested and pairs when the handler accepts.
 namespace Windows.Devices.Enumeration
 {
     using System;
     using System.Collections.Generic;
     using System.Threading.Tasks;
+    using Windows.Devices.Bluetooth;
     using Windows.Foundation;
 
     public enum DeviceInformationKind
@@ -17,19 +19,30 @@ namespace Windows.Devices.Enumeration
 
     public sealed class DeviceInformation
     {
-        private DeviceInformation()
+        internal DeviceInformation(string name, ulong address)
         {
+            string hex = address.ToString("x12");
+            Id = "BluetoothLE#BluetoothLE" + hex;
+            Name = name;
+            Properties = new Dictionary<string, object>
+            {
+                { "System.Devices.Aep.SignalStrength", -50 },
+                { "System.Devices.Aep.IsConnected", false },
+                { "System.DeviceInterface.Bluetooth.DeviceAddress", hex },
+                { "System.Devices.Aep.Bluetooth.Le.IsConnectable", true },
+            };
+            Pairing = new DeviceInformationPairing(address);
         }
 
-        public string Id { get; private set; } = "";
+        public string Id { get; private set; }
 
-        public string Name { get; private set; } = "";
+        public string Name { get; private set; }
 
-        public IReadOnlyDictionary<string, object> Properties { get; private set; } = new Dictionary<string, object>();
+        public IReadOnlyDictionary<string, object> Properties { get; private set; }
 
-        public DeviceInformationPairing Pairing { get; private set; } = new DeviceInformationPairing();
+        public DeviceInformationPairing Pairing { get; private set; }
 
-        /// <summary>The watcher finds nothing: it never raises Added.</summary>
+        /// <summary>A watcher on the stand-in radio; the filter and kind are not looked at.</summary>
         public static DeviceWatcher CreateWatcher(string aqsFilter, IEnumerable<string> additionalProperties, DeviceInformationKind kind)
         {
             return new DeviceWatcher();
@@ -45,9 +58,9 @@ namespace Windows.Devices.Enumeration
     }
 
     /// <summary>
-    /// Start() raises EnumerationCompleted and Stop() raises Stopped, each on a pool thread and in
-    /// that order. Added, Updated and Removed are never raised. Start while running and Stop while
-    /// not running do nothing.
+    /// Start() listens on the radio and raises Added for the gateway in range, then
+    /// EnumerationCompleted; Stop() raises Stopped; each on a pool thread and in that order. Updated
+    /// and Removed are never raised. Start while running and Stop while not running do nothing.
     /// </summary>
     public sealed class DeviceWatcher
     {
@@ -71,7 +84,12 @@ namespace Windows.Devices.Enumeration
             {
                 if (running) return;
                 running = true;
-                pending = pending.ContinueWith(_ => EnumerationCompleted?.Invoke(this, null), TaskScheduler.Default);
+                pending = pending.ContinueWith(_ =>
+                {
+                    StandInRadio.Advertisement ad = StandInRadio.Listen();
+                    if (ad != null) Added?.Invoke(this, new DeviceInformation(ad.Name, ad.Address));
+                    EnumerationCompleted?.Invoke(this, null);
+                }, TaskScheduler.Default);
             }
         }
 
@@ -140,63 +158,91 @@ namespace Windows.Devices.Enumeration
         public DeviceUnpairingResultStatus Status { get; }
     }
 
-    /// <summary>Nothing is ever paired; unpairing reports Failed.</summary>
+    /// <summary>The radio's pairing state of one device.</summary>
     public sealed class DeviceInformationPairing
     {
-        internal DeviceInformationPairing()
+        private readonly ulong address;
+
+        internal DeviceInformationPairing(ulong address)
         {
+            this.address = address;
+            Custom = new DeviceInformationCustomPairing(address);
         }
 
         public bool IsPaired
         {
-            get { return false; }
+            get { return StandInRadio.IsPaired(address); }
         }
 
-        public DeviceInformationCustomPairing Custom { get; } = new DeviceInformationCustomPairing();
+        public DeviceInformationCustomPairing Custom { get; private set; }
 
+        /// <summary>Unpairs (and so disconnects) the device.</summary>
         public IAsyncOperation<DeviceUnpairingResult> UnpairAsync()
         {
-            return TaskAsyncOperation<DeviceUnpairingResult>.FromResult(new DeviceUnpairingResult(DeviceUnpairingResultStatus.Failed));
+            StandInRadio.Unpair(address);
+            return TaskAsyncOperation<DeviceUnpairingResult>.FromResult(new DeviceUnpairingResult(DeviceUnpairingResultStatus.Unpaired));
         }
     }
 
-    /// <summary>Pairing reports Failed; PairingRequested is never raised.</summary>
+    /// <summary>
+    /// Pairing with a confirmation: PairingRequested is raised, and the device is paired when the
+    /// handler accepts; AlreadyPaired when it was paired before.
+    /// </summary>
     public sealed class DeviceInformationCustomPairing
     {
-        internal DeviceInformationCustomPairing()
+        private readonly ulong address;
+
+        internal DeviceInformationCustomPairing(ulong address)
         {
+            this.address = address;
         }
 
         public event TypedEventHandler<DeviceInformationCustomPairing, DevicePairingRequestedEventArgs> PairingRequested;
 
         public IAsyncOperation<DevicePairingResult> PairAsync(DevicePairingKinds pairingKindsSupported, DevicePairingProtectionLevel minProtectionLevel)
         {
-            return TaskAsyncOperation<DevicePairingResult>.FromResult(new DevicePairingResult(DevicePairingResultStatus.Failed));
+            DevicePairingResultStatus st;
+            if (StandInRadio.IsPaired(address))
+            {
+                st = DevicePairingResultStatus.AlreadyPaired;
+            }
+            else
+            {
+                DevicePairingRequestedEventArgs args = new DevicePairingRequestedEventArgs();
+                PairingRequested?.Invoke(this, args);
+                st = args.Accepted && StandInRadio.Pair(address) ? DevicePairingResultStatus.Paired : DevicePairingResultStatus.Failed;
+            }
+            return TaskAsyncOperation<DevicePairingResult>.FromResult(new DevicePairingResult(st));
         }
     }
 
-    /// <summary>Never raised by the stand-in.</summary>
     public sealed class DevicePairingRequestedEventArgs
     {
-        private DevicePairingRequestedEventArgs()
+        internal DevicePairingRequestedEventArgs()
         {
         }
+
+        internal bool Accepted;
 
         public void Accept(string pin)
         {
+            Accepted = true;
         }
     }
 
-    /// <summary>Access is never granted: CurrentStatus stays Unspecified.</summary>
+    /// <summary>Access is Allowed while the device is paired.</summary>
     public sealed class DeviceAccessInformation
     {
-        internal DeviceAccessInformation()
+        private readonly ulong address;
+
+        internal DeviceAccessInformation(ulong address)
         {
+            this.address = address;
         }
 
         public DeviceAccessStatus CurrentStatus
         {
-            get { return DeviceAccessStatus.Unspecified; }
+            get { return StandInRadio.IsPaired(address) ? DeviceAccessStatus.Allowed : DeviceAccessStatus.Unspecified; }
         }
     }
 }

@@ -1,0 +1,170 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using mivanor.agv4.configurator;
+using mivanor.agv4.configurator.forms.subform;
+using mivanor.agv4.configurator.gateways;
+using mivanor.agv4.configurator.util;
+using mivanor.agv4.dali;
+using mivanor.agv4.dali.api;
+using mivanor.agv4.dali.objs;
+using mivanor.agv4.implement.ble;
+using standin;
+using Windows.Devices.Bluetooth;
+using Xunit;
+using L = mivanor.agv4.configurator.gateways.DALIGatewayOptionLister;
+
+namespace Tests
+{
+    /// <summary>
+    /// Bluetooth LE gateways (issue 8): the Bluetooth stand-in's radio reaches the gateway
+    /// stand-in's Bluetooth side; File / Connect / BLE, the serial/BLE gateway page, the channel
+    /// page and the configuration file, driven as a user does.
+    /// </summary>
+    public class BleGatewayTests : IDisposable
+    {
+        readonly GatewayServer stand = new GatewayServer(0) { DiscoveryPort = 0, MDnsPort = 0, BlePort = 0 };
+        readonly string file = Path.Combine(Path.GetTempPath(), "blegw-" + Guid.NewGuid().ToString("N") + ".cnf");
+
+        public BleGatewayTests()
+        {
+            stand.Start();
+            StandInRadio.GatewayAddress = "127.0.0.1";
+            StandInRadio.GatewayPort = stand.BlePort;
+        }
+
+        public void Dispose()
+        {
+            stand.Stop();
+            File.Delete(file);
+        }
+
+        /// <summary>The BLE scan of the dialog has ended (its bar is full) and lists a gateway (a node with details).</summary>
+        static bool listed(SelectGatewayForm f)
+        {
+            TreeView t = UiDriver.Find<TreeView>(f, "opCGWT");
+            ProgressBar bar = UiDriver.Find<ProgressBar>(f, "blsPssBar");
+            return bar.Value == bar.Maximum && t.Nodes.Count > 0 && t.Nodes[0].Nodes.Count > 0;
+        }
+
+        /// <summary>
+        /// File / Connect with BLE chosen: once the scan lists the gateway (and ready holds), Connect;
+        /// inDialog then runs while the dialog stays open. body gets the gateway added (null if none).
+        /// </summary>
+        void withMain(Action<UiDriver, ConfiguratorMainForm, MivanorGateway> body, Func<UiDriver, SelectGatewayForm, bool> inDialog = null, Func<SelectGatewayForm, bool> ready = null)
+        {
+            UiDriver.Run(d =>
+            {
+                ConfiguratorMainForm main = new ConfiguratorMainForm();
+                CommonAttributes.DALI_ListFoundDevices = true;
+                CommonAttributes.DALI_ListIncludeUnaddress = false;
+                CommonAttributes.DALI_MuteAllDevices = false;
+                main.Show();
+                try
+                {
+                    d.On<SelectGatewayForm>(f =>
+                    {
+                        RadioButton ble = UiDriver.Find<RadioButton>(f, "optGwyType1");
+                        if (!ble.Checked) { ble.Checked = true; return false; }
+                        if (!listed(f) || (ready != null && !ready(f))) return false;
+                        UiDriver.ClickLater(UiDriver.Find<Button>(f, "btnCNT"));
+                        return true;
+                    });
+                    if (inDialog != null) d.On<SelectGatewayForm>(f => inDialog(d, f));
+                    main.connect();
+                    Assert.Empty(Application.OpenForms.OfType<SelectGatewayForm>());
+                    body(d, main, main.Configuration.Gateways.SingleOrDefault());
+                }
+                finally
+                {
+                    main.Close();
+                }
+            });
+        }
+
+        static TreeNode node(TreeNodeCollection nodes, int type, object obj = null)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                L t = (L)n.Tag;
+                if (t.TreeNodeType == type && (obj == null || t.daliObject == obj)) return n;
+                TreeNode f = node(n.Nodes, type, obj);
+                if (f != null) return f;
+            }
+            return null;
+        }
+
+        /// <summary>The serial/BLE gateway page of gw.</summary>
+        static AGV4SerialGatewayOptions blePage(ConfiguratorMainForm main, MivanorGateway gw)
+        {
+            main.GatewayTree.SelectedNode = node(main.gatewayNode(gw).Nodes, L.TYPE_CONFIGURATION);
+            return (AGV4SerialGatewayOptions)main.PagePanel.Controls.Cast<Control>().Single();
+        }
+
+        static T ctl<T>(Control root, string name) where T : Control
+        {
+            return UiDriver.Find<T>(root, name);
+        }
+
+        static int[] addresses(TreeNode list)
+        {
+            return list.Nodes.Cast<TreeNode>().Select(n => ((DALI102Gear)((L)n.Tag).daliObject).ShortAddress.Address).ToArray();
+        }
+
+        // ------------------------------------------------------------------ File / Connect / BLE
+
+        [Fact]
+        public void ConnectFindsTheBleGatewayAndTheChannelPageLoadsItsGearThroughBle()
+        {
+            withMain((d, main, gw) =>
+            {
+                Assert.NotNull(gw);
+                Assert.Equal(stand.BLEAddress.ToString("X"), gw.Configurations[APIMivanorGateway.CONFIGURATOR_CONNECTION]);
+                Assert.Equal(stand.BLEName, gw.Configurations[APIMivanorGateway.CONFIGURATOR_BLENAME]);
+                Assert.True(gw.isConnected());
+                TreeNode top = main.gatewayNode(gw);
+                Assert.Contains(stand.DeviceName, top.Text);
+                Assert.NotNull(node(top.Nodes, L.TYPE_CONFIGURATION));
+                Assert.NotNull(node(top.Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0]));
+                TreeNode gears = node(top.Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]);
+                main.GatewayTree.SelectedNode = gears;
+                UiDriver.Click(ctl<Button>(main.PagePanel, "btnLALLST"));
+                Assert.Equal(new[] { 0, 1, 2, 3, 4 }, addresses(node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0])));
+                Assert.Contains(stand.Sessions, s => !s.CipherAfterSignInV2 && s.SignedIn);
+            });
+        }
+
+        [Fact]
+        public void RescanListsTheGatewayUnderItsNewBleName()
+        {
+            withMain((d, main, gw) => Assert.Equal("Hall", gw.Configurations[APIMivanorGateway.CONFIGURATOR_BLENAME]), null, f =>
+            {
+                if (stand.BLEName == "Hall") return UiDriver.Find<TreeView>(f, "opCGWT").Nodes[0].Nodes[0].Text == "BLE: Hall";
+                stand.BLEName = "Hall";
+                UiDriver.Click(UiDriver.Find<Button>(f, "btnRescan"));
+                return false;
+            });
+        }
+
+        [Fact]
+        public void ConnectWithAWrongPasswordIsRefused()
+        {
+            stand.Password = "other";
+            MivanorGateway[] chosen = null;
+            withMain((d, main, gw) =>
+            {
+                Assert.Equal(new[] { "The username or password is not correct." }, d.Messages);
+                Assert.Empty(chosen);
+                Assert.Null(gw);
+            }, (d, f) =>
+            {
+                if (d.Messages.Count == 0 || Application.OpenForms.OfType<ProcessingMessage>().Any()) return false;
+                chosen = f.selectedGateway;
+                UiDriver.ClickLater(UiDriver.Find<Button>(f, "btnCAN"));
+                return true;
+            });
+        }
+    }
+}
