@@ -166,5 +166,203 @@ namespace Tests
                 return true;
             });
         }
+
+        // ------------------------------------------------------------------ serial/BLE gateway page
+
+        [Fact]
+        public void TestConnectionReportsConnectionOkay()
+        {
+            withMain((d, main, gw) =>
+            {
+                UiDriver.Click(ctl<Button>(blePage(main, gw), "btnTSCN"));
+                Assert.Equal(new[] { "Connection okay." }, d.Messages);
+                Assert.True(ctl<CheckBox>(blePage(main, gw), "stConnected").Checked);
+            });
+        }
+
+        [Fact]
+        public void DownloadInformationShowsTheGatewayState()
+        {
+            withMain((d, main, gw) =>
+            {
+                AGV4SerialGatewayOptions p = blePage(main, gw);
+                stand.DeviceName = "Downloaded";
+                stand.BLEName = "Hall";
+                UiDriver.Click(ctl<Button>(p, "btnDWN"));
+                Assert.Equal("Downloaded", ctl<TextBox>(p, "textbox11").Text.Trim());
+                Assert.Equal("Hall", ctl<TextBox>(p, "textBox8").Text);
+                Assert.Equal(stand.Flash.Length.ToString(), ctl<TextBox>(p, "textBox3").Text);
+            });
+        }
+
+        [Fact]
+        public void ClockIsReadAndSynchronised()
+        {
+            withMain((d, main, gw) =>
+            {
+                AGV4SerialGatewayOptions p = blePage(main, gw);
+                stand.Clock = new DateTime(2031, 5, 6, 7, 8, 9);
+                UiDriver.Click(ctl<Button>(p, "btnRCLK"));
+                Assert.StartsWith("2031-05-06 07:08", ctl<TextBox>(p, "textbox14").Text);
+                UiDriver.Click(ctl<Button>(p, "btnSYCK"));
+                Assert.Equal(DateTime.Now, stand.Clock, TimeSpan.FromSeconds(5));
+            });
+        }
+
+        [Fact]
+        public void ApplyWritesTheNamesAndADownloadShowsThem()
+        {
+            withMain((d, main, gw) =>
+            {
+                AGV4SerialGatewayOptions p = blePage(main, gw);
+                ctl<TextBox>(p, "textbox11").Text = "Lobby";
+                ctl<TextBox>(p, "textBox8").Text = "Hall";
+                UiDriver.Click(ctl<Button>(p, "btnAPCN"));
+                Assert.Equal(new[] { "You are about to make changes to the gateway.\r\nPlease click on Yes to continue." }, d.Messages);
+                Assert.Equal(new[] { "Lobby", "Hall" }, new[] { stand.DeviceName, stand.BLEName });
+                gw.Cache.DeviceInformation.DeviceName = "";
+                gw.Cache.DeviceInformation.AGV4Extend.BLEDeviceName = "";
+                UiDriver.Click(ctl<Button>(p, "btnDWN"));
+                Assert.Equal(new[] { "Lobby", "Hall" }, new[] { ctl<TextBox>(p, "textbox11").Text.Trim(), ctl<TextBox>(p, "textBox8").Text });
+            });
+        }
+
+        [Fact]
+        public void SignInRequiredIsSwitchedOffAndOnByApply()
+        {
+            withMain((d, main, gw) =>
+            {
+                AGV4SerialGatewayOptions p = blePage(main, gw);
+                ctl<CheckBox>(p, "signinReq").Checked = false;
+                UiDriver.Click(ctl<Button>(p, "btnAPCN"));
+                Assert.False(stand.SignInRequired);
+                ctl<CheckBox>(p, "signinReq").Checked = true;
+                UiDriver.Click(ctl<Button>(p, "btnAPCN"));
+                Assert.True(stand.SignInRequired);
+            });
+        }
+
+        [Fact]
+        public void DaliBusIsSwitchedOffAndOn()
+        {
+            stand.Features[0] = true;
+            withMain((d, main, gw) =>
+            {
+                CheckBox bus = ctl<CheckBox>(blePage(main, gw), "daliBusOn");
+                bus.Checked = true;
+                bus.Checked = false;
+                Assert.False(stand.Features[0]);
+                bus.Checked = true;
+                Assert.True(stand.Features[0]);
+            });
+        }
+
+        [Fact]
+        public void SmartEngineIsPausedAndResumed()
+        {
+            withMain((d, main, gw) =>
+            {
+                CheckBox paused = ctl<CheckBox>(blePage(main, gw), "threadPaused");
+                paused.Checked = true;
+                Assert.True(stand.EngineSuspended);
+                paused.Checked = false;
+                Assert.False(stand.EngineSuspended);
+            });
+        }
+
+        [Fact]
+        public void ChangePasswordGivesTheGatewayTheNewPassword()
+        {
+            withMain((d, main, gw) =>
+            {
+                d.On<EnterNewGatewayPasswordForm>(f =>
+                {
+                    f.nPSWD.Text = "Secret7";
+                    ((TextBox)UiDriver.Field(f, "cPSWD")).Text = "Secret7";
+                    UiDriver.Click((Button)UiDriver.Field(f, "btnOkay"));
+                    return true;
+                });
+                UiDriver.Click(ctl<Button>(blePage(main, gw), "btnCNPSW"));
+                Assert.Equal("Secret7", stand.Password);
+                Assert.Equal("Secret7", gw.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD]);
+            });
+        }
+
+        [Fact]
+        public void ChangeConnectionMovesTheGatewayToTheDeviceChosenAndReconnects()
+        {
+            withMain((d, main, gw) =>
+            {
+                AGV4SerialGatewayOptions p = blePage(main, gw);
+                stand.BLEName = "Hall";
+                d.On<ChangeBLEGatewayPortForm>(f =>
+                {
+                    ListView l = UiDriver.Find<ListView>(f, "lvDevices");
+                    if (l.Items.Count == 0 || l.Items[0].SubItems[2].Text == "") return false;
+                    l.Items[0].Selected = true;
+                    UiDriver.Click(UiDriver.Find<Button>(f, "btnOkay"));
+                    return true;
+                });
+                UiDriver.Click(ctl<Button>(p, "btnCNCN"));
+                Assert.Equal("RF BLE - Hall (" + stand.BLEAddress.ToString("X") + ")", ctl<TextBox>(p, "cnnTxt").Text);
+                Assert.True(UiDriver.Pump(() => ctl<CheckBox>(p, "stConnected").Checked));
+                Assert.Contains(stand.Sessions, s => !s.CipherAfterSignInV2 && s.SignedIn);
+            });
+        }
+
+        [Fact]
+        public void RebootRestartsTheGateway()
+        {
+            withMain((d, main, gw) =>
+            {
+                UiDriver.Click(ctl<Button>(blePage(main, gw), "btnRBT"));
+                Assert.Equal(new[] { "You are about to reboot this gateway.\r\nPlease, click Yes to continue." }, d.Messages);
+                Assert.Equal(1, stand.RebootCount);
+            });
+        }
+
+        // ------------------------------------------------------------------ configuration file
+
+        [Fact]
+        public void SavedConfigurationWithTheBleGatewayOpensAndConnectsAfterARestart()
+        {
+            withMain((d, main, gw) => Assert.True(main.saveConfiguration(file)));
+            UiDriver.Run(d =>
+            {
+                ConfiguratorMainForm main = new ConfiguratorMainForm();
+                main.Show();
+                try
+                {
+                    Assert.True(main.openConfiguration(file));
+                    MivanorGateway back = main.Configuration.Gateways.Single();
+                    Assert.IsType<AGV4BLEAccessImp>(back.AccessLayer);
+                    Assert.Equal(stand.BLEAddress, ((AGV4BLEAccessImp)back.AccessLayer).getMacAddressInLong());
+                    AGV4SerialGatewayOptions p = blePage(main, back);
+                    ctl<CheckBox>(p, "stOffline").Checked = false;
+                    UiDriver.Click(ctl<Button>(p, "btnTSCN"));
+                    Assert.Equal(new[] { "Connection okay." }, d.Messages);
+                    Assert.Contains(stand.Sessions, s => !s.CipherAfterSignInV2 && s.SignedIn);
+                }
+                finally
+                {
+                    main.Close();
+                }
+            });
+        }
+
+        // ------------------------------------------------------------------ rules
+
+        [Fact]
+        public void AGatewayThatDisappearsDuringTheScanIsNotListed()
+        {
+            WinBLEScanner scan = new WinBLEScanner();
+            scan.startScanner();
+            Assert.True(UiDriver.Pump(() => scan.getFoundDevices().Length == 1, 5000));
+            stand.Stop();
+            Assert.True(UiDriver.Pump(() => scan.SearchTimePercentage == 100, 10000));
+            Thread.Sleep(1000);
+            Assert.Equal(100, scan.ReadingTimePercentage);
+            Assert.Empty(scan.getFoundGateways());
+        }
     }
 }
