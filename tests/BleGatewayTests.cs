@@ -37,6 +37,7 @@ namespace Tests
 
         public void Dispose()
         {
+            StandInRadio.GatewayPort = 0;
             stand.Stop();
             File.Delete(file);
         }
