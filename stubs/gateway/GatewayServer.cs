@@ -147,10 +147,11 @@ namespace standin
             acceptThread.Start();
             try
             {
-                // Discovery answer, mDNS announcement and Modbus side (DiscoveryResponder.cs, MdnsResponder.cs, ModbusResponder.cs).
+                // Discovery answer, mDNS announcement, Modbus and Bluetooth sides (DiscoveryResponder.cs, MdnsResponder.cs, ModbusResponder.cs, BleSide.cs).
                 if (DiscoveryPort >= 0) discovery = new DiscoveryResponder(this, DiscoveryPort);
                 if (MDnsPort >= 0) mdns = new MdnsResponder(this, MDnsPort);
                 startModbus();
+                if (BlePort >= 0) ble = new BleResponder(this, BlePort);
             }
             catch (Exception)
             {
@@ -168,6 +169,8 @@ namespace standin
             mdns?.Stop();
             mdns = null;
             stopModbus();
+            ble?.Stop();
+            ble = null;
             TcpClient[] cs;
             lock (clients) { cs = clients.ToArray(); clients.Clear(); }
             foreach (var c in cs)
