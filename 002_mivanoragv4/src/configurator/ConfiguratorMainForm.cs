@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using mivanor.agv4.configurator.daliforms.control103;
 using mivanor.agv4.configurator.daliforms.gateways;
 using mivanor.agv4.configurator.daliforms.gear102;
 using mivanor.agv4.configurator.forms.subform;
@@ -32,6 +33,7 @@ namespace mivanor.agv4.configurator
         private AGV4SmpIPGatewayOptions ipPage;
         private DALIChannelOptions channelPage;
         private DALI102DALIData gearPage;
+        private DALI103DeviceBasic inputPage;
         private bool rebuilding;
 
         private static string text(string key, string def)
@@ -219,7 +221,13 @@ namespace mivanor.agv4.configurator
                 gearPage.changeWorkingObject(gw, (DALI102Gear)tag.daliObject);
                 page = gearPage;
             }
-            // 9, 10, 11, 12 and 6004 have pages that are not built yet.
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_IND && tag.daliObject is DALI103Inputs)
+            {
+                if (inputPage == null) inputPage = new DALI103DeviceBasic();
+                inputPage.setAccessDevice(gw, (DALI103Inputs)tag.daliObject);
+                page = inputPage;
+            }
+            // 10, 11, 12 and 6004 have pages that are not built yet.
 
             if (PagePanel.Controls.Count != 1 || PagePanel.Controls[0] != page)
             {

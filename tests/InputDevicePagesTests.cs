@@ -1,0 +1,123 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using mivanor.agv4.configurator;
+using mivanor.agv4.configurator.daliforms.control103;
+using mivanor.agv4.configurator.daliforms.gateways;
+using mivanor.agv4.configurator.util;
+using mivanor.agv4.dali;
+using mivanor.agv4.dali.objs;
+using standin;
+using Xunit;
+using L = mivanor.agv4.configurator.gateways.DALIGatewayOptionLister;
+
+namespace Tests
+{
+    /// <summary>
+    /// The DALI-103 input device, instance and group pages against the gateway stand-in's input
+    /// devices: a push button coupler at 0 (feedback feature) and a multi-sensor at 1.
+    /// </summary>
+    public class InputDevicePagesTests : IDisposable
+    {
+        readonly GatewayServer stand = new GatewayServer(0) { DiscoveryPort = 0, MDnsPort = 0 };
+
+        public InputDevicePagesTests()
+        {
+            stand.Start();
+        }
+
+        public void Dispose()
+        {
+            stand.Stop();
+        }
+
+        /// <summary>
+        /// The main window with the stand-in connected and channel A's input devices listed (the
+        /// channel page's "load all" job); body gets the gateway.
+        /// </summary>
+        void withMain(Action<UiDriver, ConfiguratorMainForm, MivanorGateway> body)
+        {
+            UiDriver.Run(d =>
+            {
+                ConfiguratorMainForm main = new ConfiguratorMainForm();
+                CommonAttributes.DALI_ListFoundDevices = true;
+                CommonAttributes.DALI_ListIncludeUnaddress = false;
+                CommonAttributes.DALI_MuteAllDevices = false;
+                main.Show();
+                MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", stand.Port, "admin", "PASS", 2);
+                try
+                {
+                    gw.AccessLayer.setOnline();
+                    Assert.True(gw.signIn("admin", "PASS"));
+                    Assert.Equal(1, main.addGateways(new[] { gw }));
+                    main.GatewayTree.SelectedNode = node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0]);
+                    UiDriver.Click(UiDriver.Find<Button>(main.PagePanel, "btnIALLST"));
+                    body(d, main, gw);
+                }
+                finally
+                {
+                    main.Close();
+                    gw.closeConnection();
+                }
+            });
+        }
+
+        static TreeNode node(TreeNodeCollection nodes, int type, object obj = null)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                L t = (L)n.Tag;
+                if (t.TreeNodeType == type && (obj == null || t.daliObject == obj)) return n;
+                TreeNode f = node(n.Nodes, type, obj);
+                if (f != null) return f;
+            }
+            return null;
+        }
+
+        /// <summary>Selects the node of obj in the tree and returns the page shown.</summary>
+        static T select<T>(ConfiguratorMainForm main, MivanorGateway gw, int type, object obj) where T : Control
+        {
+            main.GatewayTree.SelectedNode = node(main.gatewayNode(gw).Nodes, type, obj);
+            return (T)main.PagePanel.Controls.Cast<Control>().Single();
+        }
+
+        static T ctl<T>(Control root, string name) where T : Control
+        {
+            return UiDriver.Find<T>(root, name);
+        }
+
+        static void wait(Func<bool> done)
+        {
+            Assert.True(UiDriver.Pump(done), "the stand-in did not change");
+        }
+
+        // ------------------------------------------------------------------ input device page (node 9)
+
+        [Fact]
+        public void DevicePageDownloadsWithInstancesAndItsEditsReachTheDevice()
+        {
+            withMain((d, main, gw) =>
+            {
+                SimInput sim = stand.Channels[0].Inputs[0];
+                DALI103Inputs dev = gw.Channels[0].Cache.Inputs[0];
+                DALI103DeviceBasic p = select<DALI103DeviceBasic>(main, gw, L.TYPE_DALI_INPUT_IND, dev);
+                UiDriver.Click(ctl<Button>(p, "btnDWINT"));
+                Assert.Equal("4", ctl<TextBox>(p, "devNoInst").Text);
+                Assert.Equal(4, node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_INPUT_IND, dev).Nodes.Count);
+                Assert.True(ctl<CheckBox>(p, "dlGP0").Checked);
+
+                ctl<CheckBox>(p, "dlGP5").Checked = true;
+                wait(() => sim.Groups == 0x21);
+                ctl<TextBox>(p, "DevOpMode").Text = "128";
+                wait(() => sim.OperatingMode == 0x80);
+                ctl<CheckBox>(p, "dCapPwrNotice").Checked = true;
+                wait(() => sim.PowerCycleNotification);
+
+                UiDriver.Click(ctl<Button>(p, "btnMTOn"));
+                Assert.True(sim.IsQuiescent(DateTime.Now));
+                UiDriver.Click(ctl<Button>(p, "btMTOff"));
+                Assert.False(sim.IsQuiescent(DateTime.Now));
+            });
+        }
+    }
+}
