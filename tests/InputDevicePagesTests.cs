@@ -119,5 +119,92 @@ namespace Tests
                 Assert.False(sim.IsQuiescent(DateTime.Now));
             });
         }
+            // ------------------------------------------------------------------ instance page (node 10)
+
+        /// <summary>The instance page of instance n of input device dev, its device read with instances first.</summary>
+        static DALI103InstanceBasic instancePage(ConfiguratorMainForm main, MivanorGateway gw, int dev, int n)
+        {
+            DALI103Inputs d = gw.Channels[0].Cache.Inputs[dev];
+            UiDriver.Click(ctl<Button>(select<DALI103DeviceBasic>(main, gw, L.TYPE_DALI_INPUT_IND, d), "btnDWINT"));
+            return select<DALI103InstanceBasic>(main, gw, L.TYPE_DALI_INSTANCE_IND, d.Instances[n]);
+        }
+
+        [Fact]
+        public void InstancePageDownloadsAndItsEditsReachTheInstance()
+        {
+            withMain((d, main, gw) =>
+            {
+                SimInstance sim = stand.Channels[0].Inputs[0].Instances[1];
+                sim.Vars["ShortTimer"] = 30;
+                DALI103InstanceBasic p = instancePage(main, gw, 0, 1);
+                UiDriver.Click(ctl<Button>(p, "btnDWN"));
+                Assert.Equal("600", ctl<TextBox>(p, "BTNshortTimer").Text);
+                Assert.Equal("0", ctl<ComboBox>(p, "InstGroup0").Text);
+
+                ctl<TextBox>(p, "BTNshortTimer").Text = "700";
+                wait(() => sim.Vars["ShortTimer"] == 35);
+                ctl<ComboBox>(p, "InstGroup1").SelectedIndex = 7;
+                wait(() => sim.Group1 == 7);
+                ctl<ComboBox>(p, "instPrio").SelectedIndex = 1;
+                wait(() => sim.EventPriority == 3);
+
+                UiDriver.Click(ctl<Button>(p, "btnDSB"));
+                Assert.False(sim.Enabled);
+                UiDriver.Click(ctl<Button>(p, "btnENB"));
+                Assert.True(sim.Enabled);
+            });
+        }
+
+        [Fact]
+        public void InstanceTimerBelowItsMinimumIsRaisedAndAnEmptyFieldShowsTheStoredValueAgain()
+        {
+            withMain((d, main, gw) =>
+            {
+                SimInstance sim = stand.Channels[0].Inputs[0].Instances[0];
+                DALI103InstanceBasic p = instancePage(main, gw, 0, 0);
+                UiDriver.Click(ctl<Button>(p, "btnDWN"));
+                TextBox t = ctl<TextBox>(p, "BTNshortTimer");
+                t.Text = "100";
+                wait(() => sim.Vars["ShortTimer"] == 10);
+                t.Text = "";
+                UiDriver.Click(ctl<Label>(p, "label37"));
+                Assert.Equal("200", t.Text);
+            });
+        }
+
+        [Fact]
+        public void InstancePageLoadsTheValueAndCancelsTheOccupancyHoldTimer()
+        {
+            withMain((d, main, gw) =>
+            {
+                SimInstance occ = stand.Channels[0].Inputs[1].Instances[0];
+                occ.InputValue = 0xAA;
+                DALI103InstanceBasic p = instancePage(main, gw, 1, 0);
+                UiDriver.Click(ctl<Button>(p, "btnLDVL"));
+                Assert.Equal("170, 0xAA", ctl<TextBox>(p, "InstValue").Text);
+                Assert.Equal("Occupied, No Movement", ctl<Label>(p, "disValue").Text);
+                UiDriver.Click(ctl<Button>(p, "btnCANOHT"));
+                Assert.Equal(0UL, occ.InputValue);
+            });
+        }
+
+        [Fact]
+        public void InstanceUploadWritesThePageValuesAndUploadWithAdvanceDoesTheBasicPart()
+        {
+            withMain((d, main, gw) =>
+            {
+                SimInstance lux = stand.Channels[0].Inputs[1].Instances[1];
+                DALI103InstanceBasic p = instancePage(main, gw, 1, 1);
+                DALI103InputInstance inst = gw.Channels[0].Cache.Inputs[1].Instances[1];
+                inst.LightReportTimer = 45;
+                UiDriver.Click(ctl<Button>(p, "btnUPL"));
+                Assert.Equal(45, lux.Vars["ReportTimer"]);
+                inst.LightReportTimer = 50;
+                UiDriver.Click(ctl<Button>(p, "btnUPLADV"));
+                Assert.Equal(50, lux.Vars["ReportTimer"]);
+                Assert.Equal(new[] { "Are you sure to upload this instance's attributes? Select Yes to continue.",
+                    "Are you sure to upload this instance's all parameters? Select Yes to continue." }, d.Messages.Skip(d.Messages.Count - 2));
+            });
+        }
     }
 }

@@ -34,6 +34,7 @@ namespace mivanor.agv4.configurator
         private DALIChannelOptions channelPage;
         private DALI102DALIData gearPage;
         private DALI103DeviceBasic inputPage;
+        private DALI103InstanceBasic instancePage;
         private bool rebuilding;
 
         private static string text(string key, string def)
@@ -227,7 +228,13 @@ namespace mivanor.agv4.configurator
                 inputPage.setAccessDevice(gw, (DALI103Inputs)tag.daliObject);
                 page = inputPage;
             }
-            // 10, 11, 12 and 6004 have pages that are not built yet.
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INSTANCE_IND && tag.daliObject is DALI103InputInstance)
+            {
+                if (instancePage == null) instancePage = new DALI103InstanceBasic();
+                instancePage.setAccessDevice(gw, (DALI103InputInstance)tag.daliObject);
+                page = instancePage;
+            }
+            // 11, 12 and 6004 have pages that are not built yet.
 
             if (PagePanel.Controls.Count != 1 || PagePanel.Controls[0] != page)
             {

@@ -177,7 +177,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
             }
             // Each edited field passes its own code (9001 here, 80001–80015 elsewhere). A new
             // field therefore needs its own code rather than reusing one.
-            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 9001, 0, 0);
+            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 9001, 0, 0);
             this.dataupdated = true;
         }
 
@@ -205,7 +205,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
             // gives 2, with the remainder lost. Nothing clamps the value before the ushort cast,
             // and a negative entry is not rejected.
             this.actInstance.GeneralDeadTimer = (ushort) (result / 50);
-            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80002, 0, 0);
+            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80002, 0, 0);
             this.dataupdated = true;
         }
 
@@ -232,7 +232,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
             // The text is converted by integer division by 5. For example, 60 gives 12 and 7 gives
             // 1.
             this.actInstance.GeneralReportTimer = (ushort) (result / 5);
-            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80001, 0, 0);
+            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80001, 0, 0);
             this.dataupdated = true;
         }
 
@@ -258,7 +258,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
             }
             // This uses the same division by 5 as the report timer. For example, 30 gives 6.
             this.actInstance.GeneralAlarmReportTimer = (ushort) (result / 5);
-            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80004, 0, 0);
+            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80004, 0, 0);
             this.dataupdated = true;
         }
 
@@ -285,7 +285,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
             // The value is stored exactly as typed, with no scaling. The same holds for the
             // hysteresis minimum below.
             this.actInstance.GeneralHysteresis = (ushort) result;
-            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80003, 0, 0);
+            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80003, 0, 0);
             this.dataupdated = true;
         }
 
@@ -310,7 +310,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
                 return;
             }
             this.actInstance.GeneralHysteresisMin = (ushort) result;
-            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80005, 0, 0);
+            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80005, 0, 0);
             this.dataupdated = true;
         }
 
@@ -337,7 +337,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
             // The magnitude is stored with an offset of 0x7f (127). For example, 0 gives 127, -10
             // gives 117 and 5 gives 132.
             this.actInstance.GeneralMagnitude = (ushort) (result + 0x7f);
-            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80006, 0, 0);
+            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80006, 0, 0);
             this.dataupdated = true;
         }
 
@@ -393,7 +393,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
             {
                 this.actInstance.GeneralAlarmType = (ushort) ((this.actInstance.GeneralAlarmType & 0xf7) | (button.Checked ? 0 : 8));
             }
-            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80007, 0, 0);
+            DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80007, 0, 0);
             this.dataupdated = true;
         }
 
@@ -431,22 +431,22 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (((TextBox) sender).Tag.ToString() == "0")
             {
                 this.actInstance.GeneralAlarm0 = (uint) this.actInstance.parseGeneralAlarmXValue(result);
-                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80008, 0, 0);
+                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80008, 0, 0);
             }
             if (((TextBox) sender).Tag.ToString() == "1")
             {
                 this.actInstance.GeneralAlarm1 = (uint) this.actInstance.parseGeneralAlarmXValue(result);
-                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80009, 0, 0);
+                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80009, 0, 0);
             }
             if (((TextBox) sender).Tag.ToString() == "2")
             {
                 this.actInstance.GeneralAlarm2 = (uint) this.actInstance.parseGeneralAlarmXValue(result);
-                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80010, 0, 0);
+                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80010, 0, 0);
             }
             if (((TextBox) sender).Tag.ToString() == "3")
             {
                 this.actInstance.GeneralAlarm3 = (uint) this.actInstance.parseGeneralAlarmXValue(result);
-                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80011, 0, 0);
+                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80011, 0, 0);
             }
             this.dataupdated = true;
         }
@@ -482,22 +482,22 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (((TextBox) sender).Tag.ToString() == "0")
             {
                 this.actInstance.GeneralAlarmHysteresis0 = (uint) this.actInstance.parseGeneralAlarmXHysteresisValue(result);
-                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80012, 0, 0);
+                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80012, 0, 0);
             }
             if (((TextBox) sender).Tag.ToString() == "1")
             {
                 this.actInstance.GeneralAlarmHysteresis1 = (uint) this.actInstance.parseGeneralAlarmXHysteresisValue(result);
-                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80013, 0, 0);
+                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80013, 0, 0);
             }
             if (((TextBox) sender).Tag.ToString() == "2")
             {
                 this.actInstance.GeneralAlarmHysteresis2 = (uint) this.actInstance.parseGeneralAlarmXHysteresisValue(result);
-                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80014, 0, 0);
+                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80014, 0, 0);
             }
             if (((TextBox) sender).Tag.ToString() == "3")
             {
                 this.actInstance.GeneralAlarmHysteresis3 = (uint) this.actInstance.parseGeneralAlarmXHysteresisValue(result);
-                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(this.BackendUpdateRoutine), 0, this.actInstance, 80015, 0, 0);
+                DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, this.actInstance, 80015, 0, 0);
             }
             this.dataupdated = true;
         }

@@ -1,8 +1,6 @@
-using mivanor.agv4.configurator.daliforms.config;
 using mivanor.agv4.configurator.daliforms.control103.AGAdvInst;
 using mivanor.agv4.configurator.util;
 using mivanor.agv4.dali;
-using mivanor.agv4.dali.enums;
 using mivanor.agv4.dali.objs;
 using System;
 using System.Windows.Forms;
@@ -413,10 +411,10 @@ namespace mivanor.agv4.configurator.daliforms.control103
                 return;
             }
 
-            actInstance.Priority = (ushort)this.instPrio.SelectedIndex;
-            // Only list positions 2..5 are kept as the priority; any other position, e.g. 1 or 6,
-            // is stored as 0. This runs before queueing, so the queued write sends the adjusted
-            // value.
+            actInstance.Priority = (ushort)(this.instPrio.SelectedIndex + 2);
+            // The items are priorities 2..5, then "Unknown": item n is priority n + 2. Only 2..5
+            // are kept; "Unknown" (or no item) is stored as 0. This runs before queueing, so the
+            // queued write sends the adjusted value.
             if ((actInstance.Priority > 5) || (actInstance.Priority < 2))
             {
                 actInstance.Priority = 0;

@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 
-using AGDALIEngine.AGCoder;
 
 using mivanor.agv4.configurator;
 using mivanor.agv4.configurator.daliforms.control103.subform;

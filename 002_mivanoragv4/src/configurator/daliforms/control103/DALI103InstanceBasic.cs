@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using mivanor.agv4.configurator.control103;
 using mivanor.agv4.configurator.util;
 
 namespace mivanor.agv4.configurator.daliforms.control103

@@ -596,9 +596,8 @@ namespace mivanor.agv4.configurator.daliforms.control103
 		{
 			if (stopHandleEvents) return;
 			if (actInstance == null) return;
-			actInstance.Priority = (ushort)instPrio.SelectedIndex;
-			// Only indexes 2 to 5 are kept as the priority. Any other index becomes 0: for
-			// example, index 1 gives 0 and index 3 gives 3.
+			actInstance.Priority = (ushort)(instPrio.SelectedIndex + 2);
+			// Item n is priority n + 2; only 2 to 5 are kept. "Unknown" (index 4) becomes 0.
 			if (actInstance.Priority > 5 || actInstance.Priority < 2)
 				actInstance.Priority = 0;
 
