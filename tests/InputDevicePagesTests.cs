@@ -206,5 +206,40 @@ namespace Tests
                     "Are you sure to upload this instance's all parameters? Select Yes to continue." }, d.Messages.Skip(d.Messages.Count - 2));
             });
         }
+            // ------------------------------------------------------------------ input list: group editing of instances (node 4)
+
+        [Fact]
+        public void GroupPageWritesATimerToEveryPushButtonOfTheGroupOnTheChannel()
+        {
+            withMain((d, main, gw) =>
+            {
+                DALI103DeviceGroupBasic host = select<DALI103DeviceGroupBasic>(main, gw, L.TYPE_DALI_INPUT_LIST, gw.Channels[0]);
+                Assert.NotNull(ctl<Button>(host, "btnIALLST"));
+                DALI103IstanceGroupBasic p = host.InstancePage;
+                ctl<ComboBox>(p, "selDGrp").SelectedIndex = 2;
+                Assert.Same(gw.Channels[0].Cache.InputGroups[0], host.TargetDevice);
+                ctl<ComboBox>(p, "instTarget").SelectedIndex = 1;
+                ctl<TextBox>(p, "BTNshortTimer").Text = "400";
+                wait(() => stand.Channels[0].Inputs[0].Instances.All(i => i.Vars["ShortTimer"] == 20));
+                Assert.Equal(25, stand.Channels[1].Inputs[0].Instances[0].Vars["ShortTimer"]);
+            });
+        }
+            [Fact]
+        public void GroupPageOfAllChannelsDisablesAndEnablesEveryInstance()
+        {
+            withMain((d, main, gw) =>
+            {
+                TreeNode all = main.gatewayNode(gw).Nodes.Cast<TreeNode>().Single(n => ((L)n.Tag).TreeNodeType == L.TYPE_DALI_INPUT_LIST);
+                Assert.Null(((L)all.Tag).daliObject);
+                main.GatewayTree.SelectedNode = all;
+                DALI103IstanceGroupBasic p = ((DALI103DeviceGroupBasic)main.PagePanel.Controls[0]).InstancePage;
+                Assert.Equal("All", ctl<TextBox>(p, "dlChannel").Text);
+                ctl<ComboBox>(p, "instTarget").SelectedIndex = 7;
+                UiDriver.Click(ctl<Button>(p, "btnDSB"));
+                Assert.All(stand.Channels.SelectMany(b => b.Inputs).Where(i => i.ShortAddress >= 0).SelectMany(i => i.Instances), i => Assert.False(i.Enabled));
+                UiDriver.Click(ctl<Button>(p, "btnENB"));
+                Assert.All(stand.Channels.SelectMany(b => b.Inputs).SelectMany(i => i.Instances), i => Assert.True(i.Enabled));
+            });
+        }
     }
 }

@@ -35,6 +35,7 @@ namespace mivanor.agv4.configurator
         private DALI102DALIData gearPage;
         private DALI103DeviceBasic inputPage;
         private DALI103InstanceBasic instancePage;
+        private DALI103DeviceGroupBasic inputListPage;
         private bool rebuilding;
 
         private static string text(string key, string def)
@@ -204,6 +205,15 @@ namespace mivanor.agv4.configurator
                 ipPage.setAccessDevice(Configuration, gw, gw.AccessLayer);
                 ipPage.timer1.Enabled = true;
                 page = ipPage;
+            }
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_LIST)
+            {
+                // The channel page and the group editing of the input instances, on two tabs.
+                if (channelPage == null) channelPage = new DALIChannelOptions();
+                channelPage.setAccessDevice(gw, tag.daliObject as DALIChannelControl);
+                if (inputListPage == null) inputListPage = new DALI103DeviceGroupBasic();
+                inputListPage.setAccessDevice(gw, tag.daliObject as DALIChannelControl, channelPage);
+                page = inputListPage;
             }
             else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_GEAR_LIST || tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_LIST)
             {

@@ -124,10 +124,10 @@ namespace mivanor.agv4.configurator.daliforms.control103
         private void renewFilterDisplay()
         {
             // EventFilter is one value whose bits mean different things per input type. Bit 0 is
-            // button pressed, absolute position, occupied, illuminance or general bit 0. All
+            // button released, absolute position, occupied, illuminance or general bit 0. All
             // panels are filled from it, whichever panel is visible.
-            this.BTNpressed.Checked = (actInstance.EventFilter & 0x1) != 0 ? true : false;
-            this.BTNreleased.Checked = (actInstance.EventFilter & 0x2) != 0 ? true : false;
+            this.BTNreleased.Checked = (actInstance.EventFilter & 0x1) != 0 ? true : false;
+            this.BTNpressed.Checked = (actInstance.EventFilter & 0x2) != 0 ? true : false;
             this.BTNshort.Checked = (actInstance.EventFilter & 0x4) != 0 ? true : false;
             this.BTNdouble.Checked = (actInstance.EventFilter & 0x8) != 0 ? true : false;
             this.BTNstart.Checked = (actInstance.EventFilter & 0x10) != 0 ? true : false;

@@ -1,13 +1,10 @@
-using AGLogger;
 using System;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using mivanor.agv4.configurator.util;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.api;
-using mivanor.agv4.fehforms.someforms.config;
 using mivanor.agv4.dali.objs;
-using mivanor.agv4.configurator.daliforms.fwCtrl;
 
 
 namespace mivanor.agv4.configurator.daliforms.control103

@@ -5,12 +5,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Net.Mail;
 using System.Windows.Forms;
-using AGDALIBase;
-using AGDALIComLib;
-using AGDALIComLib.Events;
-using AGDALIDevice;
-using AGV4_BASE;
-using mivanor.agv4.configurator.daliforms.control000;
 using mivanor.agv4.configurator.daliforms.control103.subform;
 using mivanor.agv4.configurator.util;
 

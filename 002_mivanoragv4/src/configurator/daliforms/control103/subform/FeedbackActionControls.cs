@@ -182,13 +182,13 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
             };
             this.FBPitchCtrls = new Control[2]
             {
-                (Control) lbADV,
-                (Control) FBACavolume
+                (Control) lbADP,
+                (Control) FBACapitch
             };
             this.FBVolumeCtrls = new Control[2]
             {
-                (Control) lbADP,
-                (Control) FBACapitch
+                (Control) lbADV,
+                (Control) FBACavolume
             };
         }
 
