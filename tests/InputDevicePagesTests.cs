@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using mivanor.agv4.configurator;
 using mivanor.agv4.configurator.daliforms.control103;
+using mivanor.agv4.configurator.daliforms.control103.subform;
 using mivanor.agv4.configurator.daliforms.gateways;
 using mivanor.agv4.configurator.util;
 using mivanor.agv4.dali;
@@ -119,7 +120,77 @@ namespace Tests
                 Assert.False(sim.IsQuiescent(DateTime.Now));
             });
         }
-            // ------------------------------------------------------------------ instance page (node 10)
+            [Fact]
+        public void DevicePageGroupAndStatusIconsAndApplicationControllerButtons()
+        {
+            withMain((d, main, gw) =>
+            {
+                SimInput sim = stand.Channels[0].Inputs[1];
+                DALI103Inputs dev = gw.Channels[0].Cache.Inputs[1];
+                DALI103DeviceBasic p = select<DALI103DeviceBasic>(main, gw, L.TYPE_DALI_INPUT_IND, dev);
+                UiDriver.Click(ctl<Button>(p, "btnAppOff"));
+                Assert.False(sim.ApplicationControllerEnabled);
+                UiDriver.Click(ctl<Button>(p, "btnAppOn"));
+                Assert.True(sim.ApplicationControllerEnabled);
+
+                sim.Groups = 0x102;
+                UiDriver.Click(ctl<Label>(p, "label3"));
+                Assert.True(ctl<CheckBox>(p, "dlGP8").Checked);
+                dev.Groups[3] = true;
+                UiDriver.Click(ctl<Label>(p, "label4"));
+                Assert.Equal(0x10Au, sim.Groups);
+
+                UiDriver.Click(ctl<Label>(p, "label2"));
+                Assert.True(ctl<CheckBox>(p, "dlsSup105").Checked);
+                Assert.True(ctl<CheckBox>(p, "dlsAppOn").Checked);
+            });
+        }
+
+        [Fact]
+        public void DeviceUploadsWriteTheDeviceAndItsInstancesAndDownloadWithMemoryReadsTheBanks()
+        {
+            withMain((d, main, gw) =>
+            {
+                SimInput sim = stand.Channels[0].Inputs[1];
+                DALI103Inputs dev = gw.Channels[0].Cache.Inputs[1];
+                DALI103DeviceBasic p = select<DALI103DeviceBasic>(main, gw, L.TYPE_DALI_INPUT_IND, dev);
+                UiDriver.Click(ctl<Button>(p, "btnDWMM"));
+                Assert.Equal(3, dev.Instances.Count);
+                Assert.NotEmpty(dev.Banks);
+
+                dev.OperationMode = 0x80;
+                UiDriver.Click(ctl<Button>(p, "btnUPL"));
+                Assert.Equal(0x80, sim.OperatingMode);
+                dev.Instances[1].LightReportTimer = 40;
+                UiDriver.Click(ctl<Button>(p, "btnUPLIN"));
+                Assert.Equal(40, sim.Instances[1].Vars["ReportTimer"]);
+                dev.Instances[1].LightReportTimer = 41;
+                UiDriver.Click(ctl<Button>(p, "btnUPADV"));
+                Assert.Equal(41, sim.Instances[1].Vars["ReportTimer"]);
+            });
+        }
+
+        [Fact]
+        public void DeviceFeedbackControlsFollowTheCapabilityAndWriteTheDevice()
+        {
+            withMain((d, main, gw) =>
+            {
+                SimFeedback fb = stand.Channels[0].Inputs[0].Feedback;
+                fb.Capability = 0x29;
+                DALI103DeviceBasic p = select<DALI103DeviceBasic>(main, gw, L.TYPE_DALI_INPUT_IND, gw.Channels[0].Cache.Inputs[0]);
+                UiDriver.Click(ctl<Button>(p, "btnDWN"));
+                FeedbackActionControls f = ctl<FeedbackActionControls>(p, "ignoreFeedbackCtrla");
+                UiDriver.Click(ctl<Label>(f, "label22"));
+                Assert.True(ctl<ComboBox>(f, "FBACavolume").Enabled);
+                Assert.False(ctl<ComboBox>(f, "FBACapitch").Enabled);
+                ctl<ComboBox>(f, "FBACavolume").SelectedIndex = 50;
+                wait(() => fb.Volume == 50);
+                UiDriver.Click(ctl<Button>(f, "btnACT"));
+                Assert.True(fb.Active);
+            });
+        }
+
+        // ------------------------------------------------------------------ instance page (node 10)
 
         /// <summary>The instance page of instance n of input device dev, its device read with instances first.</summary>
         static DALI103InstanceBasic instancePage(ConfiguratorMainForm main, MivanorGateway gw, int dev, int n)
@@ -239,6 +310,46 @@ namespace Tests
                 Assert.All(stand.Channels.SelectMany(b => b.Inputs).Where(i => i.ShortAddress >= 0).SelectMany(i => i.Instances), i => Assert.False(i.Enabled));
                 UiDriver.Click(ctl<Button>(p, "btnENB"));
                 Assert.All(stand.Channels.SelectMany(b => b.Inputs).SelectMany(i => i.Instances), i => Assert.True(i.Enabled));
+            });
+        }
+            // ------------------------------------------------------------------ rules
+
+        [Fact]
+        public void FeedbackWritesToAnInstanceTypeOrAllInstancesUseTheFeatureAddresses()
+        {
+            withMain((d, main, gw) =>
+            {
+                SimInput sim = stand.Channels[0].Inputs[0];
+                DALI103InputInstance target = new DALI103InputInstance(gw.Channels[0].Cache.Inputs[0], 0);
+                target.sequenceAsInstanceType(1);
+                target.Feedback.ActiveBrightness = 90;
+                FeedbackActionControls.BackendUpdateRoutine(target, 70002);
+                Assert.All(sim.Instances, i => Assert.Equal(90, i.Feedback.ActiveBrightness));
+                target.sequenceAsAllInstance();
+                target.Feedback.InactiveBrightness = 70;
+                FeedbackActionControls.BackendUpdateRoutine(target, 70006);
+                Assert.All(sim.Instances, i => Assert.Equal(70, i.Feedback.InactiveBrightness));
+                Assert.Equal(20, sim.Feedback.InactiveBrightness);
+            });
+        }
+
+        [Fact]
+        public void EventFilterBitsGoOutAsOneByteForButtonsAndAsTheLongFilterForGeneralSensors()
+        {
+            withMain((d, main, gw) =>
+            {
+                SimInstance button = stand.Channels[0].Inputs[0].Instances[0];
+                SimInstance general = stand.Channels[0].Inputs[1].Instances[2];
+                button.EventFilter = 0x01;
+                DALI103InstanceBasic p = instancePage(main, gw, 0, 0);
+                UiDriver.Click(ctl<Button>(p, "btnDWN"));
+                ctl<CheckBox>(p, "BTNstuck").Checked = true;
+                wait(() => button.EventFilter == 0x81);
+                general.EventFilter = 0;
+                p = instancePage(main, gw, 1, 2);
+                UiDriver.Click(ctl<Button>(p, "btnDWN"));
+                ctl<CheckBox>(p, "GSBit3").Checked = true;
+                wait(() => general.EventFilter == 0x08);
             });
         }
     }
