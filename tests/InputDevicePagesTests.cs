@@ -277,7 +277,40 @@ namespace Tests
                     "Are you sure to upload this instance's all parameters? Select Yes to continue." }, d.Messages.Skip(d.Messages.Count - 2));
             });
         }
-            // ------------------------------------------------------------------ input list: group editing of instances (node 4)
+            [Fact]
+        public void InstanceIconsReadAndWriteTheSensorSettings()
+        {
+            withMain((d, main, gw) =>
+            {
+                SimInput sim = stand.Channels[0].Inputs[1];
+                sim.Instances[0].Vars["HoldTimer"] = 12;
+                DALI103InstanceBasic p = instancePage(main, gw, 1, 0);
+                DALI103InputInstance occ = gw.Channels[0].Cache.Inputs[1].Instances[0];
+                UiDriver.Click(ctl<Label>(p, "label31"));
+                Assert.Equal("120", ctl<TextBox>(p, "OCPholdTimer").Text);
+                occ.OccupancyReportTimer = 33;
+                UiDriver.Click(ctl<Label>(p, "label29"));
+                Assert.Equal(33, sim.Instances[0].Vars["ReportTimer"]);
+
+                sim.Instances[1].Vars["Hysteresis"] = 7;
+                p = select<DALI103InstanceBasic>(main, gw, L.TYPE_DALI_INSTANCE_IND, gw.Channels[0].Cache.Inputs[1].Instances[1]);
+                UiDriver.Click(ctl<Label>(p, "label60"));
+                Assert.Equal("7", ctl<TextBox>(p, "LTHhyteresis").Text);
+
+                DALI103InputInstance temp = gw.Channels[0].Cache.Inputs[1].Instances[2];
+                sim.Instances[2].Vars["AlarmReportTimer"] = 44;
+                p = select<DALI103InstanceBasic>(main, gw, L.TYPE_DALI_INSTANCE_IND, temp);
+                UiDriver.Click(ctl<Label>(p, "label66"));
+                UiDriver.Click(ctl<Label>(p, "label64"));
+                Assert.Equal(44, temp.GeneralAlarmReportTimer);
+                Assert.Equal(300u, temp.GeneralAlarm0);
+                temp.GeneralAlarm0 = 280;
+                UiDriver.Click(ctl<Label>(p, "label63"));
+                Assert.Equal(new byte[] { 0x00, 0x01, 0x18 }, sim.Instances[2].GeneralVariables.Skip(3).Take(3));
+            });
+        }
+
+        // ------------------------------------------------------------------ input list: group editing of instances (node 4)
 
         [Fact]
         public void GroupPageWritesATimerToEveryPushButtonOfTheGroupOnTheChannel()
@@ -312,7 +345,23 @@ namespace Tests
                 Assert.All(stand.Channels.SelectMany(b => b.Inputs).SelectMany(i => i.Instances), i => Assert.True(i.Enabled));
             });
         }
-            // ------------------------------------------------------------------ rules
+            [Fact]
+        public void GroupUploadIconAsksTwiceThenWritesEveryInstanceOfTheTargetType()
+        {
+            withMain((d, main, gw) =>
+            {
+                DALI103IstanceGroupBasic p = select<DALI103DeviceGroupBasic>(main, gw, L.TYPE_DALI_INPUT_LIST, gw.Channels[0]).InstancePage;
+                ctl<ComboBox>(p, "instTarget").SelectedIndex = 1;
+                ((DALI103InputInstance)UiDriver.Field(p, "actInstance")).PushButtonRepeatTimer = 9;
+                UiDriver.Click(ctl<Label>(p, "label36"));
+                Assert.Equal(2, d.Messages.Count(m => m.StartsWith("GROUP ACTION")));
+                Assert.All(stand.Channels[0].Inputs.Where(i => i.ShortAddress >= 0).SelectMany(i => i.Instances).Where(i => i.Type == 1),
+                    i => Assert.Equal(9, i.Vars["RepeatTimer"]));
+                Assert.Equal(8, stand.Channels[1].Inputs[0].Instances[0].Vars["RepeatTimer"]);
+            });
+        }
+
+        // ------------------------------------------------------------------ rules
 
         [Fact]
         public void FeedbackWritesToAnInstanceTypeOrAllInstancesUseTheFeatureAddresses()
