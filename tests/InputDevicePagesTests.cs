@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using mivanor.agv4.configurator;
 using mivanor.agv4.configurator.daliforms.control103;
+using mivanor.agv4.configurator.daliforms.control103.optForm;
 using mivanor.agv4.configurator.daliforms.control103.subform;
 using mivanor.agv4.configurator.daliforms.gateways;
 using mivanor.agv4.configurator.util;
@@ -307,6 +308,25 @@ namespace Tests
                 temp.GeneralAlarm0 = 280;
                 UiDriver.Click(ctl<Label>(p, "label63"));
                 Assert.Equal(new byte[] { 0x00, 0x01, 0x18 }, sim.Instances[2].GeneralVariables.Skip(3).Take(3));
+            });
+        }
+
+        [Fact]
+        public void SelectInstancesDialogHandsBackTheTickedInstances()
+        {
+            withMain((d, main, gw) =>
+            {
+                DALI103Inputs dev = gw.Channels[0].Cache.Inputs[0];
+                instancePage(main, gw, 0, 0);
+                d.On<DALI103SelectInstances>(f =>
+                {
+                    TreeView list = ctl<TreeView>(f, "agList");
+                    Assert.Equal(4, list.Nodes[0].Nodes.Count);
+                    list.Nodes[0].Nodes[2].Checked = true;
+                    UiDriver.ClickLater(ctl<Button>(f, "btnCLDATA"));
+                    return true;
+                });
+                Assert.Same(dev.Instances[2], DALI103SelectInstances.showDialog(dev, dev.Instances).Selected.Single());
             });
         }
 

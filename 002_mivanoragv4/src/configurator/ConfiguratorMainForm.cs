@@ -215,7 +215,7 @@ namespace mivanor.agv4.configurator
                 inputListPage.setAccessDevice(gw, tag.daliObject as DALIChannelControl, channelPage);
                 page = inputListPage;
             }
-            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_GEAR_LIST || tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_LIST)
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_GEAR_LIST)
             {
                 if (channelPage == null) channelPage = new DALIChannelOptions();
                 channelPage.setAccessDevice(gw, tag.daliObject as DALIChannelControl);
