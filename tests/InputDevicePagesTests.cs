@@ -144,6 +144,11 @@ namespace Tests
                 UiDriver.Click(ctl<Label>(p, "label2"));
                 Assert.True(ctl<CheckBox>(p, "dlsSup105").Checked);
                 Assert.True(ctl<CheckBox>(p, "dlsAppOn").Checked);
+                dev.Status.ApplicationActive = false;
+                dev.Status.QuiescentModeOn = true;
+                UiDriver.Click(ctl<Label>(p, "label1"));
+                Assert.False(sim.ApplicationControllerEnabled);
+                Assert.True(sim.IsQuiescent(DateTime.Now));
             });
         }
 
@@ -346,6 +351,11 @@ namespace Tests
                 ctl<TextBox>(p, "BTNshortTimer").Text = "400";
                 wait(() => stand.Channels[0].Inputs[0].Instances.All(i => i.Vars["ShortTimer"] == 20));
                 Assert.Equal(25, stand.Channels[1].Inputs[0].Instances[0].Vars["ShortTimer"]);
+
+                foreach (SimInstance i in stand.Channels[0].Inputs[0].Instances) i.EventFilter = 0x01;
+                UiDriver.Click(ctl<Label>(p, "label35"));
+                Assert.True(ctl<CheckBox>(p, "BTNreleased").Checked);
+                Assert.False(ctl<CheckBox>(p, "BTNpressed").Checked);
             });
         }
             [Fact]
