@@ -229,6 +229,11 @@ namespace Tests
                 Assert.False(sim.Enabled);
                 UiDriver.Click(ctl<Button>(p, "btnENB"));
                 Assert.True(sim.Enabled);
+
+                FeedbackActionControls f = ctl<FeedbackActionControls>(p, "ignoreFeedbackCtrla");
+                ctl<ComboBox>(f, "FBACbright").SelectedIndex = 100;
+                wait(() => sim.Feedback.ActiveBrightness == 100);
+                Assert.Equal(254, stand.Channels[0].Inputs[0].Instances[0].Feedback.ActiveBrightness);
             });
         }
 
