@@ -340,6 +340,24 @@ namespace Tests
             });
         }
 
+        [Fact]
+        public void InstancePageOfAnAbsoluteInputReadsAndWritesItsTimers()
+        {
+            SimInstance abs = stand.Channels[0].Inputs[1].AddInstance(2);
+            withMain((d, main, gw) =>
+            {
+                DALI103InstanceBasic p = instancePage(main, gw, 1, 3);
+                UiDriver.Click(ctl<Label>(p, "label57"));
+                Assert.Equal("100", ctl<TextBox>(p, "ABSdeadTimer").Text);
+                Assert.Equal("30", ctl<TextBox>(p, "ABSreportTimer").Text);
+                ctl<TextBox>(p, "ABSdeadTimer").Text = "250";
+                wait(() => abs.Vars["DeadtimeTimer"] == 5);
+                gw.Channels[0].Cache.Inputs[1].Instances[3].AbsoluteReportTimer = 45;
+                UiDriver.Click(ctl<Label>(p, "label55"));
+                Assert.Equal(45, abs.Vars["ReportTimer"]);
+            });
+        }
+
         // ------------------------------------------------------------------ input list: group editing of instances (node 4)
 
         [Fact]
