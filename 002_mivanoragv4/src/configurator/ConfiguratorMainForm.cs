@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using mivanor.agv4.configurator.daliforms.control103;
 using mivanor.agv4.configurator.daliforms.gateways;
 using mivanor.agv4.configurator.daliforms.gear102;
 using mivanor.agv4.configurator.forms.subform;
@@ -33,6 +34,9 @@ namespace mivanor.agv4.configurator
         private DALIChannelOptions channelPage;
         private DALI102GearPages gearPage;
         private ZenriVanDLC02GatewayOptions zenriVanPage;
+        private DALI103DeviceBasic inputPage;
+        private DALI103InstanceBasic instancePage;
+        private DALI103DeviceGroupBasic inputListPage;
         private bool rebuilding;
 
         private static string text(string key, string def)
@@ -203,7 +207,16 @@ namespace mivanor.agv4.configurator
                 ipPage.timer1.Enabled = true;
                 page = ipPage;
             }
-            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_GEAR_LIST || tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_LIST)
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_LIST)
+            {
+                // The channel page and the group editing of the input instances, on two tabs.
+                if (channelPage == null) channelPage = new DALIChannelOptions();
+                channelPage.setAccessDevice(gw, tag.daliObject as DALIChannelControl);
+                if (inputListPage == null) inputListPage = new DALI103DeviceGroupBasic();
+                inputListPage.setAccessDevice(gw, tag.daliObject as DALIChannelControl, channelPage);
+                page = inputListPage;
+            }
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_GEAR_LIST)
             {
                 if (channelPage == null) channelPage = new DALIChannelOptions();
                 channelPage.setAccessDevice(gw, tag.daliObject as DALIChannelControl);
@@ -226,7 +239,19 @@ namespace mivanor.agv4.configurator
                 zenriVanPage.setAccessDevice(gw, gw.AccessLayer);
                 page = zenriVanPage;
             }
-            // 9, 10, 11 and 6004 have pages that are not built yet.
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INPUT_IND && tag.daliObject is DALI103Inputs)
+            {
+                if (inputPage == null) inputPage = new DALI103DeviceBasic();
+                inputPage.setAccessDevice(gw, (DALI103Inputs)tag.daliObject);
+                page = inputPage;
+            }
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_INSTANCE_IND && tag.daliObject is DALI103InputInstance)
+            {
+                if (instancePage == null) instancePage = new DALI103InstanceBasic();
+                instancePage.setAccessDevice(gw, (DALI103InputInstance)tag.daliObject);
+                page = instancePage;
+            }
+            // 11 and 6004 have pages that are not built yet.
 
             if (PagePanel.Controls.Count != 1 || PagePanel.Controls[0] != page)
             {
