@@ -1,6 +1,6 @@
-// Stand-in shared by the access layers of gateways whose protocol is not available here (the AGV3
-// gateway and the ZenriVan DLC-02 Modbus TCP gateway). It behaves as a gateway that cannot be
-// reached: nothing is sent, no reply or event ever arrives, and tests and sign-ins fail.
+// Stand-in shared by the access layers of gateways whose protocol is not available here (the
+// ZenriVan DLC-02 Modbus TCP gateway). It behaves as a gateway that cannot be reached: nothing is
+// sent, no reply or event ever arrives, and tests and sign-ins fail.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -106,8 +106,7 @@ namespace mivanor.agv4.implement
         }
 
         /// <summary>
-        /// No events arrive. Waits a little, because MivanorGateway polls the AGV3 layer in a loop
-        /// without a pause of its own.
+        /// No events arrive. Waits a little, as a poll that found nothing.
         /// </summary>
         public void eventNotifier_checkEvents()
         {
