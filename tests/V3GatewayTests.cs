@@ -147,5 +147,169 @@ namespace Tests
                 Assert.Equal(1, stand.RebootCount);
             });
         }
+    
+        /// <summary>The V3 page of the connected gateway (its 500 ms mode poll stopped).</summary>
+        static AGV3GatewayOptions v3Page(ConfiguratorMainForm main, MivanorGateway gw)
+        {
+            AGV3GatewayOptions p = page<AGV3GatewayOptions>(main, gw, L.TYPE_CONFIGURATIONV3);
+            ((Timer)UiDriver.Field(p, "timer1")).Enabled = false;
+            return p;
+        }
+
+        static T ctl<T>(Control root, string name) where T : Control
+        {
+            return UiDriver.Find<T>(root, name);
+        }
+
+        static void click(Control root, string name)
+        {
+            UiDriver.Click(ctl<Button>(root, name));
+        }
+
+        [Fact]
+        public void ThePageTestsDownloadsAndReboots()
+        {
+            withMain((d, main, gw) =>
+            {
+                AGV3GatewayOptions p = v3Page(main, gw);
+                click(p, "btnTSTC");
+                Assert.Equal("Connection okay.", d.Messages.Last());
+                stand.DeviceName = "Renamed";
+                click(p, "btnDWN1");
+                Assert.Equal("Renamed", ctl<TextBox>(p, "svrInstance").Text);
+                Assert.Equal("02-00-00-00-00-01", ctl<TextBox>(p, "svrMac").Text);
+                click(p, "btnRBT");
+                Assert.Equal(1, stand.RebootCount);
+            });
+        }
+
+        [Fact]
+        public void AWrongAddressTypedOnThePageMakesTheTestReportUnableToConnect()
+        {
+            withMain((d, main, gw) =>
+            {
+                AGV3GatewayOptions p = v3Page(main, gw);
+                ctl<TextBox>(p, "svrIP").Text = "127.0.0.2";
+                click(p, "btnTSTC");
+                Assert.Equal("Unable to connect.", d.Messages.Last());
+                Assert.Equal("127.0.0.2", gw.Configurations[APIMivanorGateway.CONFIGURATOR_CONNECTION]);
+            });
+        }
+
+        [Fact]
+        public void TheLinkSwitchesBetweenLocalCloudAndNAT()
+        {
+            withMain((d, main, gw) =>
+            {
+                AGV3GatewayOptions p = v3Page(main, gw);
+                AGV3ServerTCP s = server(gw);
+                ctl<ComboBox>(p, "cloudIP").Text = "127.0.0.1";
+                ctl<TextBox>(p, "cloudPort").Text = "8018";
+                ctl<TextBox>(p, "cloudSID").Text = "1,2";
+                ctl<RadioButton>(p, "cnnCloud").Checked = true;
+                Assert.True(s.isCloudMode());
+                ctl<TextBox>(p, "sNATIP").Text = "127.0.0.1";
+                ctl<RadioButton>(p, "cnnNAT").Checked = true;
+                Assert.True(s.isNATMode());
+                ctl<RadioButton>(p, "cnnLocal").Checked = true;
+                Assert.False(s.isCloudMode() || s.isNATMode());
+                click(p, "btnTSTC");
+                Assert.Equal("Connection okay.", d.Messages.Last());
+            });
+        }
+
+        [Fact]
+        public void ServerParametersUploadWritesEthernetThermalAccessAndTimeZone()
+        {
+            withMain((d, main, gw) =>
+            {
+                AGV3GatewayOptions p = v3Page(main, gw);
+                ctl<CheckBox>(p, "dhcpUSE").Checked = true;
+                ctl<TextBox>(p, "dhcpIP").Text = "10.1.2.3";
+                ctl<TextBox>(p, "dhcpMK").Text = "255.255.0.0";
+                ctl<TextBox>(p, "textBox8").Text = "90";
+                ctl<TextBox>(p, "textBox7").Text = "75";
+                ctl<CheckBox>(p, "sSecDis").Checked = true;
+                ctl<CheckBox>(p, "sSecModbus").Checked = true;
+                ctl<TextBox>(p, "tmrZone").Text = "480";
+                ctl<TextBox>(p, "modbusdelay").Text = "25";
+                click(p, "btnUPL2");
+                Assert.Equal("Done.", d.Messages.Last());
+                Assert.Equal(new byte[] { 10, 1, 2, 3, 255, 255, 0, 0 }, stand.Ethernet.Skip(6).Take(8));
+                Assert.Equal(new[] { 90, 75 }, new int[] { stand.DALIBusDownTemperature, stand.DALIBusRestoreTemperature });
+                Assert.False(stand.SignInRequired);
+                Assert.True(stand.ModBusTCP);
+                Assert.Equal(new byte[] { 0x01, 0xE0 }, stand.Cloud.Take(2));
+                Assert.Equal(25, gw.Cache.DeviceInformation.AGV3Extend.ModBusDelay);
+
+                ctl<CheckBox>(p, "dhcpUSE").Checked = false;
+                click(p, "btnDWN2");
+                Assert.True(ctl<CheckBox>(p, "dhcpUSE").Checked);
+                Assert.Equal("10.1.2.3", ctl<TextBox>(p, "dhcpIP").Text);
+            });
+        }
+
+        [Fact]
+        public void GRIDSettingsGoToEveryGatewayOnFirmware30_1()
+        {
+            stand.VersionCode = 0x031E0100;
+            withMain((d, main, gw) =>
+            {
+                AGV3GatewayOptions p = v3Page(main, gw);
+                Assert.Equal("30.1.0", gw.Cache.DeviceInformation.AGV3Extend.FirmwareVersion);
+                ctl<CheckBox>(p, "grEnSend").Checked = true;
+                ctl<CheckBox>(p, "grEnDALI").Checked = true;
+                ctl<TextBox>(p, "grIP").Text = "239.1.2.3";
+                ctl<TextBox>(p, "grPort").Text = "5000";
+                ctl<TextBox>(p, "grSvrID").Text = "7";
+                TreeView servers = ctl<TreeView>(p, "gridSvrs");
+                servers.Nodes[0].Checked = true;
+                UiDriver.Click(ctl<Button>(p, "btnUALGW"));
+                Assert.Equal(new byte[] { 7, 0x09, 0, 0, 0 }, stand.Cloud.Skip(3).Take(5));
+                Assert.Equal(new byte[] { 0x13, 0x88 }, stand.Cloud.Skip(26).Take(2));
+                Assert.Equal(new byte[] { 239, 1, 2, 3 }, stand.Cloud.Skip(40).Take(4));
+            });
+        }
+
+        [Fact]
+        public void ConnectAndCodeLockTurnProgramProtectionOn()
+        {
+            stand.SignInRequired = false;
+            withMain((d, main, gw) =>
+            {
+                Assert.True(stand.SignInRequired);
+                stand.SignInRequired = false;
+                AGV3GatewayOptions p = v3Page(main, gw);
+                click(p, "button5");
+                Assert.True(stand.SignInRequired);
+                Assert.True(gw.Cache.DeviceInformation.AGV3Extend.ProgramProtected);
+            });
+        }
+
+        [Fact]
+        public void AConfigurationWithAV3GatewaySavesAndOpensAgain()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "v3-" + Guid.NewGuid().ToString("N") + ".cnf");
+            try
+            {
+                withMain((d, main, gw) =>
+                {
+                    gw.Cache.DeviceInformation.AGV3Extend.ModBusDelay = 33;
+                    Assert.True(main.saveConfiguration(file));
+                    Assert.True(main.openConfiguration(file));
+                    MivanorGateway back = main.Configuration.Gateways.Single();
+                    Assert.IsType<MivanorV3AccessImp>(back.AccessLayer);
+                    Assert.Equal(stand.Port.ToString(), back.Configurations[APIMivanorGateway.CONFIGURATOR_PORT]);
+                    Assert.Equal(33, back.Cache.DeviceInformation.AGV3Extend.ModBusDelay);
+                    Assert.Equal(stand.UUID1, back.Cache.DeviceInformation.DeviceUUID1);
+                    Assert.Equal(2, back.Channels.Length);
+                    Assert.NotNull(node(main.gatewayNode(back).Nodes, L.TYPE_CONFIGURATIONV3));
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

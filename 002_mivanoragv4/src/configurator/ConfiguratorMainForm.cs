@@ -30,6 +30,7 @@ namespace mivanor.agv4.configurator
         // One page of each kind, made when first shown and handed the selected node's gateway.
         private AGV4SerialGatewayOptions serialPage;
         private AGV4SmpIPGatewayOptions ipPage;
+        private AGV3GatewayOptions v3Page;
         private DALIChannelOptions channelPage;
         private DALI102DALIData gearPage;
         private bool rebuilding;
@@ -219,7 +220,13 @@ namespace mivanor.agv4.configurator
                 gearPage.changeWorkingObject(gw, (DALI102Gear)tag.daliObject);
                 page = gearPage;
             }
-            // 9, 10, 11, 12 and 6004 have pages that are not built yet.
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_CONFIGURATIONV3)
+            {
+                if (v3Page == null) v3Page = new AGV3GatewayOptions();
+                v3Page.setAccessDevice(Configuration, gw);
+                page = v3Page;
+            }
+            // 9, 10, 12 and 6004 have pages that are not built yet.
 
             if (PagePanel.Controls.Count != 1 || PagePanel.Controls[0] != page)
             {

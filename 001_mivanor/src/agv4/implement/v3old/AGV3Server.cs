@@ -169,6 +169,16 @@ namespace mivanor.agv4.implement.v3old
         /// <summary>
         /// Restarts the server with its access key (the two UUIDs, each little-endian).
         /// </summary>
+        public bool readServerParameters(ControlDeviceInformation di)
+        {
+            return AGV3ServerParameterRecords.read(this.engine, di);
+        }
+
+        public bool writeServerParameters(ControlDeviceInformation di)
+        {
+            return AGV3ServerParameterRecords.write(this.engine, di);
+        }
+
         public bool restartServer()
         {
             ControlDeviceInformation di = readOpenInformation();
@@ -181,6 +191,85 @@ namespace mivanor.agv4.implement.v3old
                 key[8 + i] = (byte)(di.DeviceUUID2 >> (8 * i));
             }
             return this.engine.reboot(key);
+        }
+    }
+
+    /// <summary>
+    /// The server parameters that the gateway's records carry, read into and written from
+    /// AGV3Extend of a device information: Ethernet (F0 19 / F0 1A; address 0.0.0.0 means DHCP),
+    /// cloud server and time zone (F0 1B / F0 1C), and from the device parameters (F0 10 / F0 13)
+    /// the thermal protection (overheat, recovered and fan-on temperatures, the first three thermal
+    /// points) and two access flags: bit 0 "security disabled" (no sign-in required) and bit 6
+    /// "ModBus TCP client allowed". The other access flags, the time server address, the ModBus
+    /// delay and the fan-off point have no place on the gateway and stay in the configuration.
+    /// </summary>
+    public static class AGV3ServerParameterRecords
+    {
+        public const int SECURITY_DISABLED = 0, SECURITY_MODBUS = 6;
+
+        public static bool read(MivanorSmartEngine engine, ControlDeviceInformation di)
+        {
+            AGV3ExtendDeviceInformation p = di.AGV3Extend;
+            if (!engine.readDeviceInformation(di) || !engine.readEthernetParameters(di) || !engine.readCloudAndGRIDParameters(di))
+                return false;
+            AGV4ExtendDeviceInformation v4 = di.AGV4Extend;
+            p.EthernetUseStatic = v4.EthernetV4IP != 0;
+            p.EthernetLocalIPv4 = ipText(v4.EthernetV4IP);
+            p.EthernetMaskv4 = ipText(v4.EthernetV4Mask);
+            p.EthernetGatewayIPv4 = ipText(v4.EthernetV4Gateway);
+            p.AGCloudServer.ServerIP = v4.getCloudServerIPv4();
+            p.AGCloudServer.ServerPort = (int)v4.CloudServerPort;
+            uint flags = p.SecurityFlag.copyToUInt() & ~((1u << SECURITY_DISABLED) | (1u << SECURITY_MODBUS));
+            flags |= di.SigninRequired ? 0 : 1u << SECURITY_DISABLED;
+            flags |= di.ModBusTCP ? 1u << SECURITY_MODBUS : 0;
+            p.SecurityFlag.copyFromUInt(flags);
+            p.ProgramProtected = di.SigninRequired;
+            string[] pts = p.DALIThermalPoints.copyToString().Split(',');
+            p.DALIThermalPoints.copyFromString(di.DALIBusDownTemperature + "," + di.DALIBusRestoreTemperature + ","
+                + (pts.Length > 2 ? pts[2] : "0") + "," + (pts.Length > 3 ? pts[3] : "0"));
+            return true;
+        }
+
+        public static bool write(MivanorSmartEngine engine, ControlDeviceInformation di)
+        {
+            AGV3ExtendDeviceInformation p = di.AGV3Extend;
+            // The records are read first so that what the V3 parameters do not cover is kept.
+            ControlDeviceInformation cur = new ControlDeviceInformation();
+            if (!engine.readDeviceInformation(cur) || !engine.readEthernetParameters(cur) || !engine.readCloudAndGRIDParameters(cur))
+                return false;
+            AGV4ExtendDeviceInformation v4 = cur.AGV4Extend;
+            v4.EthernetV4IP = p.EthernetUseStatic ? ipNumber(p.EthernetLocalIPv4) : 0;
+            v4.EthernetV4Mask = p.EthernetUseStatic ? ipNumber(p.EthernetMaskv4) : 0;
+            v4.EthernetV4Gateway = p.EthernetUseStatic ? ipNumber(p.EthernetGatewayIPv4) : 0;
+            v4.setCloudServerIPv4(p.AGCloudServer.ServerIP);
+            v4.CloudServerPort = (uint)p.AGCloudServer.ServerPort;
+            v4.TimeZoneMinutes = di.AGV4Extend.TimeZoneMinutes;
+            uint flags = p.SecurityFlag.copyToUInt();
+            cur.SigninRequired = (flags & (1u << SECURITY_DISABLED)) == 0;
+            cur.ModBusTCP = (flags & (1u << SECURITY_MODBUS)) != 0;
+            string[] pts = p.DALIThermalPoints.copyToString().Split(',');
+            int t;
+            if (pts.Length > 0 && int.TryParse(pts[0], out t)) cur.DALIBusDownTemperature = t;
+            if (pts.Length > 1 && int.TryParse(pts[1], out t)) cur.DALIBusRestoreTemperature = t;
+            if (pts.Length > 2 && int.TryParse(pts[2], out t)) cur.DALIBusFanOnTemperature = t;
+            return engine.updateDeviceParameters(cur) && engine.updateEthernetParameters(cur) && engine.updateCloudAndGRIDParameters(cur);
+        }
+
+        private static string ipText(ulong v)
+        {
+            return ((v >> 24) & 0xFF) + "." + ((v >> 16) & 0xFF) + "." + ((v >> 8) & 0xFF) + "." + (v & 0xFF);
+        }
+
+        /// <summary>
+        /// The IPv4 address as a big-endian number; 0 for text that is not an IPv4 address.
+        /// </summary>
+        private static ulong ipNumber(string text)
+        {
+            System.Net.IPAddress ip;
+            if (text == null || !System.Net.IPAddress.TryParse(text, out ip) || ip.AddressFamily != System.Net.Sockets.AddressFamily.InterNetwork)
+                return 0;
+            byte[] b = ip.GetAddressBytes();
+            return (ulong)b[0] << 24 | (ulong)b[1] << 16 | (ulong)b[2] << 8 | b[3];
         }
     }
 

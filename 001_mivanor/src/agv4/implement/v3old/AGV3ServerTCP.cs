@@ -99,6 +99,21 @@ namespace mivanor.agv4.implement.v3old
             return this.engine.updateCloudAndGRIDParameters(di);
         }
 
+        /// <summary>
+        /// Reads the flags, the multicast group and port and this gateway's own grid into grid.
+        /// </summary>
+        public bool readSmartGrid(cmdobj.AGV3SmartGridParameters grid)
+        {
+            ControlDeviceInformation di = new ControlDeviceInformation();
+            if (!this.engine.readCloudAndGRIDParameters(di))
+                return false;
+            grid.CopyEnableFrom(di.AGV4Extend.GRIDGroupKey);
+            grid.GRIDMulticastIP = di.AGV4Extend.getMQTTServerIPinIPv4();
+            grid.GRIDMulticastPort = di.AGV4Extend.MQTTServerPort;
+            grid.myGRIDID = di.AGV4Extend.GRIDChannelID;
+            return true;
+        }
+
         public bool setSmartGridEnableness(uint enables)
         {
             return change(r => r.GRIDGroupKey = enables);

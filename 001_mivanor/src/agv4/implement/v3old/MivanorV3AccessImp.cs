@@ -59,7 +59,15 @@ namespace mivanor.agv4.implement.v3old
             return this.link.checkResponse(channel, serialnumber, out data, out time, timeout);
         }
 
-        public TestConnectionResult sendTest(int timeout = 600) { return this.link.sendTest(timeout); }
+        /// <summary>
+        /// A V3 server answers Success (open, or signed in), ConnectedButNotOpened (a sign-in is
+        /// needed) or FAILED; the link's "signed in" is its Success.
+        /// </summary>
+        public TestConnectionResult sendTest(int timeout = 600)
+        {
+            TestConnectionResult r = this.link.sendTest(timeout);
+            return r == TestConnectionResult.LOGIN_PASSED ? TestConnectionResult.Success : r;
+        }
         public void clearBuffers() { this.link.clearBuffers(); }
         public uint stopAllRunningCommands(ushort channel) { return this.link.stopAllRunningCommands(channel); }
         public bool supportMivanorAddressing() { return this.link.supportMivanorAddressing(); }

@@ -23,9 +23,8 @@ namespace mivanor.agv4.configurator.daliforms.gateways
             if (cnnLocal.Checked)
             {
                 AGV3ExtendDeviceInformation p1 = gateway.Cache.DeviceInformation.AGV3Extend;
-                // Both branches push the same cached server, NAT and key settings before
-                // switching, and only the mode call differs. If neither button is checked, nothing
-                // is sent.
+                // Each branch pushes the same cached server, NAT and key settings before
+                // switching, and only the mode call differs.
                 agv3Imp.agv3Imp.changeServerConnection(p1.ServerIP, p1.TCPPort, p1.AGCloudServer.NATIP, p1.AGCloudServer.NATPort, p1.AGCloudServer.ServerIP, p1.AGCloudServer.ServerPort, p1.CloudServiceKeys[0], p1.CloudServiceKeys[1], p1.CloudServiceKeys[2], p1.CloudServiceKeys[3]);
                 agv3Imp.agv3Imp.changeToEthernetMode();
             }
@@ -34,6 +33,12 @@ namespace mivanor.agv4.configurator.daliforms.gateways
                 AGV3ExtendDeviceInformation p1 = gateway.Cache.DeviceInformation.AGV3Extend;
                 agv3Imp.agv3Imp.changeServerConnection(p1.ServerIP, p1.TCPPort, p1.AGCloudServer.NATIP, p1.AGCloudServer.NATPort, p1.AGCloudServer.ServerIP, p1.AGCloudServer.ServerPort, p1.CloudServiceKeys[0], p1.CloudServiceKeys[1], p1.CloudServiceKeys[2], p1.CloudServiceKeys[3]);
                 agv3Imp.agv3Imp.changeToCloudMode();
+            }
+            else if (cnnNAT.Checked)
+            {
+                AGV3ExtendDeviceInformation p1 = gateway.Cache.DeviceInformation.AGV3Extend;
+                agv3Imp.agv3Imp.changeServerConnection(p1.ServerIP, p1.TCPPort, p1.AGCloudServer.NATIP, p1.AGCloudServer.NATPort, p1.AGCloudServer.ServerIP, p1.AGCloudServer.ServerPort, p1.CloudServiceKeys[0], p1.CloudServiceKeys[1], p1.CloudServiceKeys[2], p1.CloudServiceKeys[3]);
+                agv3Imp.agv3Imp.changeToNATMode();
             }
         }
         private void sNATIP_TextChanged(object sender, EventArgs e)
