@@ -9,7 +9,7 @@ using mivanor.agv4.configurator.forms.subform;
 using mivanor.agv4.configurator.util;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.api;
-using mivanor.agv4.dali.extFlash;
+using mivanor.agv4.dali.config;
 using mivanor.agv4.implement.v3old;
 using mivanor.agv4.implement.v3old.cmdobj;
 using standin;
@@ -74,6 +74,19 @@ namespace Tests
             Assert.Equal(1, stand.RebootCount);
         }
     
+        [Fact]
+        public void FileStorageReadsTheConfigurationFileOfTheFlashDisk()
+        {
+            MivanorGateway gw = signedIn();
+            MemoryStream ms = new MemoryStream();
+            Assert.False(server(gw).FileStorage.readGenericWholeFile(0, ms, null));
+            byte[] data = Encoding.UTF8.GetBytes(new string('x', 300) + "end");
+            Assert.True(gw.SmartEngineV4.FlashDisk.initExtFlash(true));
+            Assert.True(gw.SmartEngineV4.FlashDisk.writeConfigureFile(data.Length, data, null));
+            Assert.True(server(gw).FileStorage.readGenericWholeFile(0, ms, null));
+            Assert.Equal(data, ms.ToArray());
+        }
+
         /// <summary>
         /// The main window, File / Connect → V3: the stand-in found by mDNS and connected with the
         /// default user; body gets the gateway added (null if none).
@@ -310,6 +323,44 @@ namespace Tests
             {
                 File.Delete(file);
             }
+        }
+    
+        // ------------------------------------------------------------------ parsing rules
+
+        [Fact]
+        public void MDnsTextFillsTheV3ParametersAndLaterAliasKeysWin()
+        {
+            ControlDeviceInformation di = new ControlDeviceInformation();
+            di.parseAGV3MDNSText(new[] { "c#=12", "s#=x", "md=Old", "a@mn=New", "pv=30.1.2", "a@tcp=8011", "dalichnl=4", "url=http://a=b", "junk" });
+            AGV3ServerParameters p = di.AGV3Extend;
+            Assert.Equal(12UL, p.ConfiguratorNo);
+            Assert.Equal(0UL, p.StateNo);
+            Assert.Equal("New", p.ModelName);
+            Assert.Equal("30.1.2", p.FirmProtocol);
+            Assert.Equal(new[] { 8011, 4 }, new[] { p.TCPPort, p.DALIChannelCount });
+            Assert.Equal("http://a=b", p.URL);
+        }
+
+        [Fact]
+        public void GridServerConfigSerializesItsIdAndRejectsText()
+        {
+            AGV3SmartGridServerConfig c = new AGV3SmartGridServerConfig { GRIDID = 4000000000 };
+            AGV3SmartGridServerConfig back = new AGV3SmartGridServerConfig();
+            Assert.True(back.deserializeData(c.serializeData()));
+            Assert.Equal(4000000000u, back.GRIDID);
+            Assert.False(back.deserializeData("-1"));
+            Assert.Equal(0u, back.GRIDID);
+        }
+
+        [Fact]
+        public void RemoteServerInfoStringKeepsEscapedSeparatorsAndDefaultsMissingFields()
+        {
+            AGV3RemoteServerInfo a = new AGV3RemoteServerInfo { ServerType = 1, ServerIP = "h;o\\st", ServerPort = 123, NATIP = "10.0.0.1", NATPort = 9 };
+            AGV3RemoteServerInfo b = new AGV3RemoteServerInfo();
+            Assert.True(b.asFromString(a.asConfigureString()));
+            Assert.Equal(new object[] { 1, "h;o\\st", 123, "10.0.0.1", 9 }, new object[] { b.ServerType, b.ServerIP, b.ServerPort, b.NATIP, b.NATPort });
+            Assert.False(b.asFromString("1;x"));
+            Assert.Equal(new object[] { 1, "x", 0, "" }, new object[] { b.ServerType, b.ServerIP, b.ServerPort, b.NATIP });
         }
     }
 }
