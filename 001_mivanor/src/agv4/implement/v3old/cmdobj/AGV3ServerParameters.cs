@@ -75,5 +75,20 @@ namespace mivanor.agv4.implement.v3old.cmdobj
         public List<AGV3SmartScene> SmartScenes = new List<AGV3SmartScene>();
         public List<AGV3Trigger> SmartTriggers = new List<AGV3Trigger>();
         public List<AGV3ActiveSmartScene> RunningScenes = new List<AGV3ActiveSmartScene>();
+
+        /// <summary>
+        /// Sets the first two cloud service keys to the gateway's unique ID (the IDs the cloud
+        /// relay knows it by, see AGV3ServerTCP.changeServerConnection), read from the gateway;
+        /// false, and the keys unchanged, when it cannot be read.
+        /// </summary>
+        public bool generateCloudServiceID(MivanorV3AccessImp imp)
+        {
+            AGV3ServerUIDAndVersion id = imp.agv3Imp.Configurator.GetUniqueIDAndVersion();
+            if (id == null)
+                return false;
+            this.CloudServiceKeys[0] = (ulong)id.UniqueID1 << 32 | id.UniqueID2;
+            this.CloudServiceKeys[1] = (ulong)id.UniqueID3 << 32 | id.UniqueID4;
+            return true;
+        }
     }
 }
