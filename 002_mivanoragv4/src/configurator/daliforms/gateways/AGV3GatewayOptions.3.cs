@@ -506,7 +506,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
             agv3Imp.agv3Imp.changeServerConnection(gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_CONNECTION, p1.ServerIP), p1.TCPPort,
                 p1.AGCloudServer.NATIP, p1.AGCloudServer.NATPort, p1.AGCloudServer.ServerIP, p1.AGCloudServer.ServerPort,
                 p1.CloudServiceKeys[0], p1.CloudServiceKeys[1], p1.CloudServiceKeys[2], p1.CloudServiceKeys[3]);
-            gateway.closeConnection();
+            agv3Imp.closeConnection();
         }
 
         private void usrName_TextChanged(object sender, EventArgs e)
