@@ -98,6 +98,7 @@ namespace Tests
                 ConfiguratorMainForm main = new ConfiguratorMainForm();
                 CommonAttributes.DALI_ListFoundDevices = true;
                 CommonAttributes.DALI_ListIncludeUnaddress = false;
+                CommonAttributes.DALI_MuteAllDevices = false;
                 main.Show();
                 try
                 {
