@@ -31,6 +31,7 @@ namespace mivanor.agv4.configurator
         // One page of each kind, made when first shown and handed the selected node's gateway.
         private AGV4SerialGatewayOptions serialPage;
         private AGV4SmpIPGatewayOptions ipPage;
+        private AGV3GatewayOptions v3Page;
         private DALIChannelOptions channelPage;
         private DALI102GearPages gearPage;
         private ZenriVanDLC02GatewayOptions zenriVanPage;
@@ -251,7 +252,13 @@ namespace mivanor.agv4.configurator
                 instancePage.setAccessDevice(gw, (DALI103InputInstance)tag.daliObject);
                 page = instancePage;
             }
-            // 11 and 6004 have pages that are not built yet.
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_CONFIGURATIONV3)
+            {
+                if (v3Page == null) v3Page = new AGV3GatewayOptions();
+                v3Page.setAccessDevice(Configuration, gw);
+                page = v3Page;
+            }
+            // 6004 has a page that is not built yet.
 
             if (PagePanel.Controls.Count != 1 || PagePanel.Controls[0] != page)
             {
