@@ -66,6 +66,13 @@ namespace mivanor.agv4.configurator.util
             renewInputInstanceList();
         }
 
+        /// <summary>
+        /// Multi-select without a limit.
+        /// </summary>
+        public InputInstanceSelectorForm(MivanorGateway gw, InputInstanceSelectFilter fl) : this(gw, fl, 0)
+        {
+        }
+
         public InputInstanceSelectorForm(MivanorGateway gw, InputInstanceSelectFilter fl, DALI103InputInstance selInst)
         {
             InitializeComponent();

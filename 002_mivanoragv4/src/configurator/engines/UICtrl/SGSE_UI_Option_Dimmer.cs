@@ -375,10 +375,10 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 if (parts[0].StartsWith("BTN:"))
                 {
                     parts = parts[0].Substring(4).Split(',');
-                    if ((tmShCk <= 0) && (parts.Length >= 1)) { tmShCk = parseTimeString(parts[0], 1); }
-                    if ((tmDoub <= 0) && (parts.Length >= 2)) { tmDoub = parseTimeString(parts[1], 1); }
-                    if ((tmLong <= 0) && (parts.Length >= 3)) { tmLong = parseTimeString(parts[2],1); }
-                    if ((tmStack <= 0) && (parts.Length >= 4)) { tmStack = parseTimeString(parts[3], 1); }
+                    if (parts.Length >= 1) { tmShCk = parseTimeString(parts[0], 1, tmShCk); }
+                    if (parts.Length >= 2) { tmDoub = parseTimeString(parts[1], 1, tmDoub); }
+                    if (parts.Length >= 3) { tmLong = parseTimeString(parts[2], 1, tmLong); }
+                    if (parts.Length >= 4) { tmStack = parseTimeString(parts[3], 1, tmStack); }
                 }
 
                 this.pbtnShortClick.Text = tmShCk.ToString() + "mS";

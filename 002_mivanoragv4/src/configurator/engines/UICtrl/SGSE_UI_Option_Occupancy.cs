@@ -281,7 +281,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 this.workingChannel = 0;
                 return;
             }
-            DALI103Inputs dev = this.selCtrl.ControlRegion.MemberUIs[0].MemberGear;
+            DALI102Gear dev = this.selCtrl.ControlRegion.MemberUIs[0].MemberGear;
             this.workingChannel = dev.OwnerChannel.ChannelID;
         }
 

@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.api;
 using mivanor.agv4.dali.config;
-using mivanor.agv4.dali.exceptions;
-using mivanor.agv4.dali.driver;
 using mivanor.agv4.dali.objs;
 using mivanor.agv4.configurator.util;
 using mivanor.agv4.configurator.daliforms.gear102.subform;

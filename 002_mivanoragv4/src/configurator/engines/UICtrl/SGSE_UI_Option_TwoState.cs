@@ -619,7 +619,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 DALI103InputInstance inst = selCtrl.InputInstance[i];
                 if (!inpSelForm.selectedInsts.Contains(inst))
                 {
-                    selCtrl.removeInputInstance(inst, true);
+                    selCtrl.removeInputInstance(inst, false);
                 }
             }
 
