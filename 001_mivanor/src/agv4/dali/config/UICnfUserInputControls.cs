@@ -53,8 +53,8 @@ namespace mivanor.agv4.dali.config {
             DoubleClick,        //雙按
             LongPress,          //長按
             /// <summary>
-            /// LongStart and Paddles have no name in getInputBehaviourName. They are saved as
-            /// "Unknown" and read back as Unknown.
+            /// LongStart has no name in getInputBehaviourName. It is saved as "Unknown" and read
+            /// back as Unknown.
             /// </summary>
             LongStart,          // 長按開始
             Paddles,            //撥片
@@ -169,6 +169,8 @@ namespace mivanor.agv4.dali.config {
                     return "Long Press";
                 case InputBehaviours.AlongCCT:
                     return "Along CCT";
+                case InputBehaviours.Paddles:
+                    return "Paddles";
                 default:
                     return "Unknown";
             }
@@ -194,6 +196,8 @@ namespace mivanor.agv4.dali.config {
                 return InputBehaviours.LongPress;
             if (nm == "Along CCT")
                 return InputBehaviours.AlongCCT;
+            if (nm == "Paddles")
+                return InputBehaviours.Paddles;
             return InputBehaviours.Unknown;
         }
 
@@ -274,23 +278,20 @@ namespace mivanor.agv4.dali.config {
             this.InputInstance.RemoveAt(ix);
             if (!syncPairCMDS)
                 return ix;
-            while (this.ControlCommand.Count > this.InputInstance.Count)
-                this.ControlCommand.RemoveAt(this.ControlCommand.Count - 1);
-            while (this.OutputColor.Count > this.InputInstance.Count)
-                this.OutputColor.RemoveAt(this.OutputColor.Count - 1);
-            // Padding with "D254" first ensures that index ix exists in both lists. The entry
-            // paired with the removed instance is then dropped, so later pairs shift down
-            // together.
-            while (this.ControlCommand.Count < this.InputInstance.Count)
-                this.ControlCommand.Add("D254");
-            while (this.OutputColor.Count < this.InputInstance.Count)
-                this.OutputColor.Add(new DALI209ColorOutputState());
-            // Because of the padding above, these checks always pass when sync is on, and both
-            // lists end one shorter than InputInstance was.
+            // The entry paired with the removed instance is dropped first, so later pairs shift
+            // down together; then both lists are trimmed or padded ("D254") to one per instance.
             if (ix < this.ControlCommand.Count)
                 this.ControlCommand.RemoveAt(ix);
             if (ix < this.OutputColor.Count)
                 this.OutputColor.RemoveAt(ix);
+            while (this.ControlCommand.Count > this.InputInstance.Count)
+                this.ControlCommand.RemoveAt(this.ControlCommand.Count - 1);
+            while (this.OutputColor.Count > this.InputInstance.Count)
+                this.OutputColor.RemoveAt(this.OutputColor.Count - 1);
+            while (this.ControlCommand.Count < this.InputInstance.Count)
+                this.ControlCommand.Add("D254");
+            while (this.OutputColor.Count < this.InputInstance.Count)
+                this.OutputColor.Add(new DALI209ColorOutputState());
             return ix;
         }
 

@@ -49,18 +49,17 @@ namespace mivanor.agv4.dali.config
 
 			InputInstance.RemoveAt(origInx);
 
-			// Resizing first to the old count (instance already removed, so count is n-1) and then
-			// removing at origInx drops one more command. With 3 instances and 3 commands,
-			// removing index 1 leaves 2 instances and 1 command.
+			// The command paired with the removed instance is dropped first, then the list is
+			// trimmed or padded to one command per instance.
 			if (syncPairCMDS) {
+				if (origInx < ControlCommand.Count) {
+					ControlCommand.RemoveAt(origInx);
+				}
 				while (ControlCommand.Count > InputInstance.Count) {
 					ControlCommand.RemoveAt(ControlCommand.Count -1);
 				}
 				while (ControlCommand.Count < InputInstance.Count) {
 					ControlCommand.Add("D254");
-				}
-				if (origInx < ControlCommand.Count) {
-					ControlCommand.RemoveAt(origInx);
 				}
 			}
 			return origInx;
