@@ -32,6 +32,7 @@ namespace mivanor.agv4.configurator
         private AGV4SmpIPGatewayOptions ipPage;
         private DALIChannelOptions channelPage;
         private DALI102DALIData gearPage;
+        private engines.AGV4UI_Main userControlPage;
         private bool rebuilding;
 
         private static string text(string key, string def)
@@ -219,7 +220,13 @@ namespace mivanor.agv4.configurator
                 gearPage.changeWorkingObject(gw, (DALI102Gear)tag.daliObject);
                 page = gearPage;
             }
-            // 9, 10, 11, 12 and 6004 have pages that are not built yet.
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_SMART_ENGINE_SUB1_QUICK)
+            {
+                if (userControlPage == null) userControlPage = new engines.AGV4UI_Main { Dock = DockStyle.Fill };
+                userControlPage.setAccessDevice(Configuration, gw, tag.daliObject as DALIChannelControl);
+                page = userControlPage;
+            }
+            // 9, 10, 11 and 12 have pages that are not built yet.
 
             if (PagePanel.Controls.Count != 1 || PagePanel.Controls[0] != page)
             {

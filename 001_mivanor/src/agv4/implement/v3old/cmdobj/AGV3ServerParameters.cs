@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
 
 namespace mivanor.agv4.implement.v3old.cmdobj
 {
@@ -75,5 +78,24 @@ namespace mivanor.agv4.implement.v3old.cmdobj
         public List<AGV3SmartScene> SmartScenes = new List<AGV3SmartScene>();
         public List<AGV3Trigger> SmartTriggers = new List<AGV3Trigger>();
         public List<AGV3ActiveSmartScene> RunningScenes = new List<AGV3ActiveSmartScene>();
+
+        /// <summary>
+        /// Gives the gateway its cloud service IDs (keys 0 and 1) from the hex digits of its UUID
+        /// text (the last 32, zero-padded: high 16, low 16), when it has none yet. The checks (keys 2 and 3) are the
+        /// gateway's own and are left as they are.
+        /// </summary>
+        public void generateCloudServiceID(MivanorV3AccessImp access)
+        {
+            if (CloudServiceKeys[0] != 0 || CloudServiceKeys[1] != 0)
+                return;
+            StringBuilder hex = new StringBuilder();
+            foreach (char c in UUID)
+            {
+                if (Uri.IsHexDigit(c)) hex.Append(c);
+            }
+            string h = hex.ToString().PadLeft(32, '0');
+            CloudServiceKeys[0] = ulong.Parse(h.Substring(h.Length - 32, 16), NumberStyles.HexNumber);
+            CloudServiceKeys[1] = ulong.Parse(h.Substring(h.Length - 16), NumberStyles.HexNumber);
+        }
     }
 }
