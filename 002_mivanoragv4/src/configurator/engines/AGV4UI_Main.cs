@@ -506,11 +506,10 @@ namespace mivanor.agv4.configurator.engines {
                     if (pm.Cancel.Value) return;
                     appendProcessMsg("  Compile and upload codes...\r\n");
                     int ErrorIndex = v4.step7CompileCodes(true, ref pm.Cancel.Value);
-                    // Only -1 counts as success in this branch, and the index is shown without
-                    // adding 1.
+                    // Only -1 counts as success in this branch.
                     if (ErrorIndex != -1) {
                         appendProcessMsg("Error at: step7CompileCodes \r\n" +
-                            "          Error Line #" + (ErrorIndex) + "\r\n" +
+                            "          Error Line #" + (ErrorIndex + 1) + "\r\n" +
                             "          The completed scripts are:\r\n" +
                             "          \r\n" +
                             "          \r\n" +

@@ -352,12 +352,12 @@ namespace mivanor.agv4.configurator.engines {
             cbFade.Items.AddRange(FadingTimeCalculator.FadeTime);
             cbFade.SelectedIndexChanged += groupOrFade_Changed;
             pnRegion.Controls.Add(cbFade);
-            addLabel(pnRegion, "lbMembers", "Luminaires", 10, 40);
+            addLabel(pnRegion, "lbMembersCap", "Luminaires", 10, 40);
             lbMembers = new CheckedListBox { Name = "lbMembers", CheckOnClick = true, Location = new Point(10, 64), Size = new Size(250, 200) };
             lbMembers.ItemCheck += lbMembers_ItemCheck;
             lbMembers.SelectedIndexChanged += lbMembers_SelectedIndexChanged;
             pnRegion.Controls.Add(lbMembers);
-            addLabel(pnRegion, "lbScenes", "Scenes (number, name, level)", 10, 270);
+            addLabel(pnRegion, "lbScenesCap", "Scenes (number, name, level)", 10, 270);
             lbScenes = new ListBox { Name = "lbScenes", Location = new Point(10, 330), Size = new Size(250, 120) };
             scNo = new TextBox { Name = "scNo", Location = new Point(10, 296), Size = new Size(40, 24) };
             scName = new TextBox { Name = "scName", Location = new Point(54, 296), Size = new Size(110, 24) };

@@ -24,9 +24,9 @@ namespace mivanor.agv4.configurator.engines.advfeat {
             tbPeriod = AdvanceFeatureLayout.addText(panel1, "tbPeriod", "Read period (minutes)", 0, onChanged);
             tbSpeed = AdvanceFeatureLayout.addText(panel1, "tbSpeed", "Read speed", 1, onChanged);
             CO2eKW = AdvanceFeatureLayout.addText(panel1, "CO2eKW", "CO2e (kg per kWh)", 2, CO2eKW_TextChanged);
-            CO2eKW.Text = "0.58";
             lbCO2EMS = new Label { Name = "lbCO2EMS", Location = new System.Drawing.Point(370, 14 + 2 * AdvanceFeatureLayout.RowHeight), AutoSize = true };
             panel1.Controls.Add(lbCO2EMS);
+            CO2eKW.Text = "0.58";
             ctrlRegions = AdvanceFeatureLayout.addRegions(panel1, 3, onRegionCheck);
             Controls.Add(panel1);
             changeLanguageTextAtPost();

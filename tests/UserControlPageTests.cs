@@ -1,0 +1,203 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using mivanor.agv4.configurator;
+using mivanor.agv4.configurator.engines;
+using mivanor.agv4.configurator.engines.advfeat;
+using mivanor.agv4.configurator.engines.UICtrl;
+using mivanor.agv4.configurator.forms.subform;
+using mivanor.agv4.configurator.gateways;
+using mivanor.agv4.configurator.util;
+using mivanor.agv4.dali;
+using mivanor.agv4.dali.config;
+using mivanor.agv4.dali.objs;
+using mivanor.agv4.smartengine;
+using standin;
+using Xunit;
+using L = mivanor.agv4.configurator.gateways.DALIGatewayOptionLister;
+
+namespace Tests
+{
+    /// <summary>
+    /// Issue 14: the user control page (node 6004) against the gateway stand-in: regions and their
+    /// input controls, floors, advanced features, options, upload and the configuration file.
+    /// </summary>
+    public class UserControlPageTests : IDisposable
+    {
+        readonly GatewayServer stand = new GatewayServer(0) { DiscoveryPort = 0, MDnsPort = 0 };
+        readonly string file = Path.Combine(Path.GetTempPath(), "ucpage-" + Guid.NewGuid().ToString("N") + ".cnf");
+
+        public UserControlPageTests()
+        {
+            stand.Start();
+            IPV4Discoverer.DiscoveryAddress = "127.0.0.1";
+            IPV4Discoverer.DiscoveryPort = stand.DiscoveryPort;
+        }
+
+        public void Dispose()
+        {
+            stand.Stop();
+            File.Delete(file);
+        }
+
+        /// <summary>
+        /// Connects as a user does (File / Connect, IP, the stand-in) and opens the user control
+        /// node of the gateway; body gets the page.
+        /// </summary>
+        void withPage(Action<UiDriver, ConfiguratorMainForm, MivanorGateway, AGV4UI_Main> body)
+        {
+            UiDriver.Run(d =>
+            {
+                ConfiguratorMainForm main = new ConfiguratorMainForm();
+                CommonAttributes.DALI_ListFoundDevices = true;
+                CommonAttributes.DALI_MuteAllDevices = false;
+                main.Show();
+                try
+                {
+                    d.On<SelectGatewayForm>(f =>
+                    {
+                        RadioButton ip = UiDriver.Find<RadioButton>(f, "optGwyType3");
+                        if (!ip.Checked) { ip.Checked = true; return false; }
+                        if (UiDriver.Find<TreeView>(f, "opCGWT").Nodes.Count == 0) return false;
+                        UiDriver.ClickLater(UiDriver.Find<Button>(f, "btnCNT"));
+                        return true;
+                    });
+                    main.connect();
+                    MivanorGateway gw = main.Configuration.Gateways.Single();
+                    bool cancel = false;
+                    Assert.True(gw.DALIQuicks.loadDALI103AllAttributes(gw.Channels[0], gw.Channels[0].Cache.Inputs[0], ref cancel, "%1%"));
+                    Assert.True(gw.DALIQuicks.loadDALI103AllAttributes(gw.Channels[0], gw.Channels[0].Cache.Inputs[1], ref cancel, "%1%"));
+                    body(d, main, gw, openPage(main, gw));
+                }
+                finally
+                {
+                    main.Close();
+                }
+            });
+        }
+
+        static AGV4UI_Main openPage(ConfiguratorMainForm main, MivanorGateway gw)
+        {
+            main.GatewayTree.SelectedNode = null;
+            main.GatewayTree.SelectedNode = find(main.gatewayNode(gw).Nodes, L.TYPE_SMART_ENGINE_SUB1_QUICK);
+            return (AGV4UI_Main)main.PagePanel.Controls.Cast<Control>().Single();
+        }
+
+        static TreeNode find(TreeNodeCollection nodes, int type)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (((L)n.Tag).TreeNodeType == type) return n;
+                TreeNode f = find(n.Nodes, type);
+                if (f != null) return f;
+            }
+            return null;
+        }
+
+        static T ctl<T>(Control root, string name) where T : Control
+        {
+            return UiDriver.Find<T>(root, name);
+        }
+
+        /// <summary>A region added through the name box, with luminaires, group, fade and a scene.</summary>
+        static UICnfRegion addRegion(AGV4UI_Main page, MivanorGateway gw, string name, int[] gears, int group, int fade, int scene, string scName, string level)
+        {
+            ctl<TextBox>(page, "rgName").Text = name;
+            UiDriver.Click(ctl<Button>(page, "btnAddRG"));
+            UICnfRegion rg = gw.UIConfig.Regions.Last();
+            CheckedListBox members = ctl<CheckedListBox>(page, "lbMembers");
+            foreach (int g in gears) members.SetItemChecked(g, true);
+            ctl<ComboBox>(page, "cbGroup").SelectedIndex = group + 1;
+            ctl<ComboBox>(page, "cbFade").SelectedIndex = fade;
+            ctl<TextBox>(page, "scNo").Text = scene.ToString();
+            ctl<TextBox>(page, "scName").Text = scName;
+            ctl<TextBox>(page, "scLevel").Text = level;
+            UiDriver.Click(ctl<Button>(page, "btnAddSc"));
+            return rg;
+        }
+
+        static UICnfRegionUserInputControl addControl(AGV4UI_Main page, UICnfRegion rg, int type)
+        {
+            TreeView tree = ctl<TreeView>(page, "rgTree");
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Tag == rg);
+            ctl<ComboBox>(page, "ctlType").SelectedIndex = type;
+            UiDriver.Click(ctl<Button>(page, "btnAddCtl"));
+            return (UICnfRegionUserInputControl)tree.SelectedNode.Tag;
+        }
+
+        /// <summary>
+        /// Lobby (gears 0, 1; group 2; a two-state button and a dimmer) and Office (gear 2; a
+        /// one-state button, smart light and occupancy), built on the page.
+        /// </summary>
+        static void buildRegions(AGV4UI_Main page, MivanorGateway gw)
+        {
+            DALI103Inputs buttons = gw.Channels[0].Cache.Inputs[0], sensor = gw.Channels[0].Cache.Inputs[1];
+            UICnfRegion lobby = addRegion(page, gw, "Lobby", new[] { 0, 1 }, 2, 4, 1, "Bright", "254");
+            addControl(page, lobby, 1).addInputInstance(buttons.Instances[0], false);
+            addControl(page, lobby, 2).InputInstance[0] = buttons.Instances[2];
+            UICnfRegion office = addRegion(page, gw, "Office", new[] { 2 }, 3, 6, 3, "Work", "200");
+            UICnfRegionUserInputControl one = addControl(page, office, 0);
+            one.addInputInstance(buttons.Instances[1], true);
+            one.ControlCommand[0] = "S3";
+            addControl(page, office, 3).ActivateInstance.Add(buttons.Instances[3]);
+            UICnfRegionUserInputControl occ = addControl(page, office, 4);
+            occ.InputInstance.Add(sensor.Instances[0]);
+            occ.LightInstance.Add(sensor.Instances[1]);
+        }
+
+        [Fact]
+        public void RegionEditorBuildsRegionsWithLuminairesScenesAndOneControlOfEachType()
+        {
+            withPage((d, main, gw, page) =>
+            {
+                buildRegions(page, gw);
+                Assert.Equal(new[] { "Lobby", "Office" }, gw.UIConfig.Regions.Select(r => r.Name));
+                UICnfRegion lobby = gw.UIConfig.Regions[0], office = gw.UIConfig.Regions[1];
+                Assert.Equal(new[] { gw.Channels[0].Cache.Gears[0], gw.Channels[0].Cache.Gears[1] }, lobby.MemberUIs.Select(m => m.MemberGear));
+                Assert.Equal(2, lobby.DALIGroupNo);
+                Assert.Equal(4, lobby.FadingSpeed);
+                Assert.Equal(new[] { 3 }, office.ScenesID);
+                Assert.Equal(new[] { "Work" }, office.SceneName);
+                Assert.Equal(new[] { 200 }, office.ScenesDefault);
+                Assert.Equal(new[] { "Two States Control", "Dimmer" }, lobby.UserInputControls.Select(c => c.getControlTypeName()));
+                Assert.Equal(new[] { "One State Control", "Smart Light", "Smart Occupancy" }, office.UserInputControls.Select(c => c.getControlTypeName()));
+                // the panels filled in each type's defaults
+                Assert.Equal(9, lobby.UserInputControls[1].ControlAdditionParameters.Count);
+                Assert.Equal(11, office.UserInputControls[2].ControlAdditionParameters.Count);
+                Assert.All(gw.UIConfig.Regions.SelectMany(r => r.UserInputControls), c => Assert.NotNull(c.ControlRegion));
+
+                // harmless mistake: a name in use is refused, by add and by rename
+                ctl<TextBox>(page, "rgName").Text = "Lobby";
+                UiDriver.Click(ctl<Button>(page, "btnAddRG"));
+                UiDriver.Click(ctl<Button>(page, "btnRenRG"));
+                Assert.Equal(new[] { "The region name is already used.", "The region name is already used." }, d.Messages);
+                Assert.Equal(new[] { "Lobby", "Office" }, gw.UIConfig.Regions.Select(r => r.Name));
+            });
+        }
+
+        [Fact]
+        public void UploadRunsEachStepAndRecompileReportsTheLineOfAnUnknownStatement()
+        {
+            withPage((d, main, gw, page) =>
+            {
+                buildRegions(page, gw);
+                UiDriver.Click(ctl<Button>(page, "btnGSUP"));
+                TextBox log = ctl<TextBox>(page, "xF2_Note");
+                Assert.True(UiDriver.Pump(() => log.Text.Contains("-- Finished --")), log.Text);
+                foreach (string step in new[] { "Initialize", "Organize all resources", "Script code auto-generation", "Compile and upload codes", "Restart the smart engine" })
+                    Assert.Contains(step, log.Text);
+                Assert.Equal(1, stand.EngineRestartCount);
+                Assert.True(stand.Threads[0].AutoStart);
+                Assert.Equal(1 << gw.UIConfig.Regions[1].DALIGroupNo, stand.Channels[0].FindGear(2).Groups);
+                Assert.Equal(200, stand.Channels[0].FindGear(2).Scenes[3]);
+
+                UiDriver.Click(ctl<Button>(page, "btnShnScpt"));
+                string[] lines = log.Text.Split('\n');
+                log.Text = string.Join("\n", lines.Take(3).Concat(new[] { "LAMP.BLINK(3)" }).Concat(lines.Skip(3)));
+                UiDriver.Click(ctl<Button>(page, "btnRecNUpd"));
+                Assert.Equal(new[] { "##Error - Error Line: 4" }, d.Messages.Skip(1));
+            });
+        }
+    }
+}
