@@ -146,6 +146,166 @@ namespace Tests
             occ.LightInstance.Add(sensor.Instances[1]);
         }
 
+        static TreeNode featureNode(AGV4UI_Main page, string tree, string text)
+        {
+            return ctl<TreeView>(page, tree).Nodes.Cast<TreeNode>().Single(n => n.Text == text);
+        }
+
+        /// <summary>A feature enabled by its check box and its editor shown.</summary>
+        static void openFeature(AGV4UI_Main page, string tree, string text)
+        {
+            TreeNode n = featureNode(page, tree, text);
+            ((TabControl)UiDriver.Field(page, "tabControl1")).SelectedTab = (TabPage)n.TreeView.Parent.Parent.Parent;
+            n.Checked = true;
+            n.TreeView.SelectedNode = n;
+        }
+
+        /// <summary>Every feature enabled on the page with some values set in its editor.</summary>
+        static void setFeatures(AGV4UI_Main page, MivanorGateway gw)
+        {
+            openFeature(page, "advCtrlList", "Midday Rest CCT");
+            ctl<TextBox>(page, "tbStart").Text = "12:30";
+            ctl<TextBox>(page, "tbStartCCT").Text = "3000K";
+            ctl<TextBox>(page, "tbEndScene").Text = "7";
+            ctl<CheckedListBox>(page, "ctrlRegions").SetItemChecked(1, true);
+            openFeature(page, "advCtrlList", "Off Hour Manager");
+            ctl<TextBox>(page, "tbOffTime").Text = "18:15";
+            ctl<TextBox>(page, "tbRepeat").Text = "30";
+            ctl<CheckedListBox>(page, "ctrlRegions").SetItemChecked(0, true);
+            openFeature(page, "advCtrlList", "Energy Manager");
+            ctl<TextBox>(page, "tbPeriod").Text = "15";
+            openFeature(page, "advCtrlList", "Circadian Lighting");
+            ctl<TextBox>(page, "tbSunrise").Text = "06:45";
+            ctl<TextBox>(page, "tbCool").Text = "6000K";
+            ctl<CheckBox>(page, "ckRunGW").Checked = true;
+            openFeature(page, "advCtrlList", "ModBus TCP Service");
+            ctl<TextBox>(page, "mdBusPort").Text = "1502";
+            openFeature(page, "advFunList", "Cross Channel");
+            ctl<ComboBox>(page, "cbRightType").SelectedIndex = 1;
+            ctl<NumericUpDown>(page, "nuRight").Value = 3;
+            UiDriver.Click(ctl<Button>(page, "btnAdd"));
+        }
+
+        [Fact]
+        public void FeatureEditorsSetTheirFeaturesAndRefuseBadValues()
+        {
+            withPage((d, main, gw, page) =>
+            {
+                buildRegions(page, gw);
+                setFeatures(page, gw);
+                UIConfiguration ui = gw.UIConfig;
+                Assert.True(ui.AdvMiddayRest.Enabled && ui.AdvOfficeOff.Enabled && ui.AdvEnergyManager.Enabled && ui.AdvCircadianLighting.Enabled && ui.AdvModBusTCP.Enabled && ui.AdvCrossChnl.Enabled);
+                Assert.Equal("12:30", ui.AdvMiddayRest.StartTime);
+                Assert.Equal("3000K", ui.AdvMiddayRest.StartCCTLv);
+                Assert.Equal(7, ui.AdvMiddayRest.EndScene);
+                Assert.Equal(new[] { ui.Regions[1] }, ui.AdvMiddayRest.ControlRegions);
+                Assert.Equal(30, ui.AdvOfficeOff.RepeatOffMinute);
+                Assert.Equal(15, ui.AdvEnergyManager.ReadPeriod);
+                Assert.Equal(new[] { 6 * 60 + 45, 18 * 60 }, ui.AdvCircadianLighting.SunriseSunsetTime);
+                Assert.Equal("6000K", ui.AdvCircadianLighting.ControlAdditionParameters[1]);
+                Assert.Equal(1502, ui.AdvModBusTCP.TCPPort);
+                string id = gw.Cache.DeviceInformation.DeviceUUID1.ToString("X") + ":" + gw.Cache.DeviceInformation.DeviceUUID2.ToString("X");
+                Assert.Equal(id + ".A.LE0->" + id + (gw.Channels.Length > 1 ? ".B" : ".A") + ".LG3", ui.AdvCrossChnl.Converters.Single());
+
+                // text that does not parse leaves the value
+                openFeature(page, "advCtrlList", "Midday Rest CCT");
+                ctl<TextBox>(page, "tbStart").Text = "25:00";
+                ctl<TextBox>(page, "tbEndScene").Text = "16";
+                Assert.Equal("12:30", ui.AdvMiddayRest.StartTime);
+                Assert.Equal(7, ui.AdvMiddayRest.EndScene);
+            });
+        }
+
+        [Fact]
+        public void ControlOptionsAreSetAndTheQRCodeShowsTheGatewayAddress()
+        {
+            withPage((d, main, gw, page) =>
+            {
+                ctl<CheckBox>(page, "cbRstAllLum").Checked = false;
+                ctl<CheckBox>(page, "cbUpLamp").Checked = false;
+                ctl<CheckBox>(page, "cbActCloud").Checked = true;
+                UIConfigOptions o = gw.UIConfig.ConifgOptions;
+                Assert.False(o.ResetAllAttributes);
+                Assert.False(o.UIUpdateLampName);
+                Assert.True(o.ActivateCloud && o.AddToRegions && o.UIUpdateRegionName);
+
+                string shown = null;
+                d.On<PopupQRcodeForm>(f =>
+                {
+                    if (ctl<PictureBox>(f, "pbCode").Image == null) return false;
+                    shown = f.CodeText;
+                    f.Close();
+                    return true;
+                });
+                UiDriver.Click(ctl<Button>(page, "btnQRCDGen"));
+                Assert.Equal("http://127.0.0.1:" + stand.Port + "/?id=" + gw.Cache.DeviceInformation.DeviceUUID1.ToString("X") + ":" + gw.Cache.DeviceInformation.DeviceUUID2.ToString("X"), shown);
+            });
+        }
+
+        [Fact]
+        public void SavedConfigurationOpensWithItsRegionsControlsFloorsFeaturesAndOptions()
+        {
+            withPage((d, main, gw, page) =>
+            {
+                buildRegions(page, gw);
+                setFeatures(page, gw);
+                ctl<CheckBox>(page, "cbUpScene").Checked = false;
+                // a floor with both regions, its outline, the region's outline and lamps on a grid
+                ((TabControl)UiDriver.Field(page, "tabControl1")).SelectedIndex = 1;
+                UiDriver.Click(ctl<Button>(page, "button8"));
+                TreeView floors = ctl<TreeView>(page, "agFloors");
+                floors.SelectedNode = floors.Nodes[0];
+                ctl<TextBox>(page, "flrName").Text = "Ground";
+                UiDriver.Click(ctl<Button>(page, "btnRsetFlPlan"));
+                AGV4UI_UIGraphicFloors plan = ctl<AGV4UI_UIGraphicFloors>(page, "ignoreGraphicFloor");
+                ((ToolStripMenuItem)UiDriver.Field(plan, "dpOption1")).PerformClick();
+                floors.SelectedNode = floors.Nodes[0];
+                UiDriver.Click(ctl<Button>(page, "btnRstArea"));
+                floors.SelectedNode = floors.Nodes[0].Nodes[0];
+                UiDriver.Click(ctl<Button>(page, "btnRstArea"));
+                UiDriver.Click(ctl<Button>(page, "btnRsetLamps"));
+                UICnfFloorPlan floor = gw.UIConfig.Floors.Single();
+                Assert.Equal("Ground", floor.DisplayName);
+                Assert.Equal(gw.UIConfig.Regions, floor.Regions);
+                Assert.Equal(4, floor.FloorAreaDimension.Count);
+                Assert.Equal(floor.FloorAreaDimension.Select(p => p.X), gw.UIConfig.Regions[0].FloorAreaDimensions.Select(p => p.X));
+                Assert.Equal(new[] { 32, 96 }, gw.UIConfig.Regions[0].MemberUIs.Select(m => m.FloorLocationX));
+
+                Assert.True(main.saveConfiguration(file));
+                gw.UIConfig.Regions.Clear();
+                gw.UIConfig.Floors.Clear();
+                gw.UIConfig.AdvMiddayRest.Enabled = false;
+                gw.UIConfig.ConifgOptions.UIUpdateSceneName = true;
+                Assert.True(main.openConfiguration(file));
+                MivanorGateway back = main.Configuration.Gateways.Single();
+                AGV4UI_Main again = openPage(main, back);
+                UIConfiguration ui = back.UIConfig;
+                Assert.Equal(new[] { "Lobby", "Office" }, ui.Regions.Select(r => r.Name));
+                Assert.Equal(new[] { 2, 3 }, ui.Regions.Select(r => r.DALIGroupNo));
+                Assert.Equal(new[] { "Two States Control", "Dimmer", "One State Control", "Smart Light", "Smart Occupancy" },
+                    ui.Regions.SelectMany(r => r.UserInputControls).Select(c => c.getControlTypeName()));
+                Assert.Equal("S3", ui.Regions[1].UserInputControls[0].ControlCommand[0]);
+                Assert.Equal(back.Channels[0].Cache.Inputs[1].Instances[1], ui.Regions[1].UserInputControls[2].LightInstance.Single());
+                Assert.Equal(new[] { back.Channels[0].Cache.Gears[2] }, ui.Regions[1].MemberUIs.Select(m => m.MemberGear));
+                Assert.Equal(new[] { 96 }, ui.Regions[0].MemberUIs.Skip(1).Select(m => m.FloorLocationX));
+                Assert.Equal("Ground", ui.Floors.Single().DisplayName);
+                Assert.Equal(ui.Regions, ui.Floors.Single().Regions);
+                Assert.Equal(4, ui.Regions[0].FloorAreaDimensions.Count);
+                Assert.True(ui.AdvMiddayRest.Enabled && ui.AdvOfficeOff.Enabled && ui.AdvEnergyManager.Enabled && ui.AdvCircadianLighting.Enabled && ui.AdvModBusTCP.Enabled && ui.AdvCrossChnl.Enabled);
+                Assert.Equal("12:30", ui.AdvMiddayRest.StartTime);
+                Assert.Equal(new[] { ui.Regions[1] }, ui.AdvMiddayRest.ControlRegions);
+                Assert.Equal("18:15", ui.AdvOfficeOff.TurnOffTime);
+                Assert.Equal(15, ui.AdvEnergyManager.ReadPeriod);
+                Assert.Equal(6 * 60 + 45, ui.AdvCircadianLighting.SunriseSunsetTime[0]);
+                Assert.True(ui.AdvCircadianLighting.RunInGateway);
+                Assert.Equal(1502, ui.AdvModBusTCP.TCPPort);
+                Assert.Single(ui.AdvCrossChnl.Converters);
+                Assert.False(ui.ConifgOptions.UIUpdateSceneName);
+                Assert.False(ctl<CheckBox>(again, "cbUpScene").Checked);
+                Assert.Equal("Lobby", ctl<TreeView>(again, "rgTree").Nodes[0].Text);
+            });
+        }
+
         [Fact]
         public void RegionEditorBuildsRegionsWithLuminairesScenesAndOneControlOfEachType()
         {

@@ -279,6 +279,8 @@ namespace mivanor.agv4.dali
                 if (tk != null)
                     this.Gateways[i].loadFromTokenStream(this, tk);
             }
+            // Pages bound to the configuration bind again to what was loaded.
+            renewAllUI();
         }
 
         /**

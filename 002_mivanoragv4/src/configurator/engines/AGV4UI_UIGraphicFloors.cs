@@ -1448,12 +1448,12 @@ namespace mivanor.agv4.configurator.engines
 				// Removes the floor at the selected node's index. Selection then moves to the node
 				// now at that index, or to the last node if the index ran past the end.
 				int index = agFloors.SelectedNode.Index;
-				if (index >= 0 && index < gateway.UIConfig.Floors.Count)
+				if (index >= 0 && index < cnfFile.Floors.Count)
 				{
-					gateway.UIConfig.Floors.RemoveAt(index);
+					cnfFile.Floors.RemoveAt(index);
 					agFloors.Nodes.Remove(agFloors.SelectedNode);
 				}
-				if (index >= gateway.UIConfig.Floors.Count)
+				if (index >= cnfFile.Floors.Count)
 				{
 					if (agFloors.Nodes.Count > 0)
 					{
@@ -1522,7 +1522,7 @@ namespace mivanor.agv4.configurator.engines
 			{
 				return;
 			}
-			gateway.UIConfig.Floors.Clear();
+			cnfFile.Floors.Clear();
 			stopHandleEvents = true;
 			try
 			{
