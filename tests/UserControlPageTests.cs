@@ -359,5 +359,68 @@ namespace Tests
                 Assert.Equal(new[] { "##Error - Error Line: 4" }, d.Messages.Skip(1));
             });
         }
+
+        // ------------------------------------------------------------------ rules
+
+        [Fact]
+        public void CommandsOfARegionShareOneStateNumber()
+        {
+            withPage((d, main, gw, page) =>
+            {
+                buildRegions(page, gw);
+                UICnfRegion lobby = gw.UIConfig.Regions[0];
+                UICnfRegionUserInputControl one = addControl(page, lobby, 0);
+                one.addInputInstance(gw.Channels[0].Cache.Inputs[0].Instances[3], true);
+                one.ControlCommand[0] = "D254";
+                UiDriver.Click(ctl<Button>(page, "btnGSUP"));
+                Assert.True(UiDriver.Pump(() => ctl<TextBox>(page, "xF2_Note").Text.Contains("-- Finished --")));
+                UICnfRegionUserInputControl two = lobby.UserInputControls[0];
+                Assert.Equal("D254", lobby.ReservedCommandCodes[two.ControlCommandStateNumber[1]]);
+                Assert.Equal(two.ControlCommandStateNumber[1], one.ControlCommandStateNumber.Single());
+                Assert.Equal(lobby.ReservedCommandCodes.Count, lobby.ReservedCommandCodes.Distinct().Count());
+            });
+        }
+
+        [Fact]
+        public void AnInputInstanceOfAnotherControlIsRefused()
+        {
+            withPage((d, main, gw, page) =>
+            {
+                buildRegions(page, gw);
+                DALI103InputInstance used = gw.Channels[0].Cache.Inputs[0].Instances[1];
+                UICnfRegion lobby = gw.UIConfig.Regions[0];
+                UICnfRegionUserInputControl one = addControl(page, lobby, 0);
+                SGSE_UI_Option_OneState panel = (SGSE_UI_Option_OneState)UiDriver.Field(ctl<AGV4UI_UIRegion>(page, "ignoreUIRegions"), "optOneState");
+                Assert.True(panel.isInstanceSupported(used));
+                panel.setAccessDevice(gw, gw.UIConfig.Regions[1], gw.UIConfig.Regions[1].UserInputControls[0]);
+                Assert.False(panel.isInstanceSupported(used));
+
+                // put there anyway, the upload stops before anything is generated
+                one.addInputInstance(used, true);
+                UiDriver.Click(ctl<Button>(page, "btnGSUP"));
+                TextBox log = ctl<TextBox>(page, "xF2_Note");
+                Assert.True(UiDriver.Pump(() => log.Text.Contains("Error at: step3GenerateRegionAndInputVariables")), log.Text);
+                Assert.DoesNotContain("-- Finished --", log.Text);
+                Assert.False(ctl<Button>(page, "btnShnScpt").Parent.Visible);
+            });
+        }
+
+        [Fact]
+        public void WithoutLuminaireOptionsTheUploadLeavesTheLuminaires()
+        {
+            withPage((d, main, gw, page) =>
+            {
+                buildRegions(page, gw);
+                int groups = stand.Channels[0].FindGear(2).Groups;
+                foreach (string box in new[] { "cbRstAllLum", "cbAddGrpLum", "cbRmvGrpLum", "cbUPDLSce", "cbRenFDTme" })
+                    ctl<CheckBox>(page, box).Checked = false;
+                UiDriver.Click(ctl<Button>(page, "btnGSUP"));
+                TextBox log = ctl<TextBox>(page, "xF2_Note");
+                Assert.True(UiDriver.Pump(() => log.Text.Contains("-- Finished --")), log.Text);
+                Assert.DoesNotContain("luminaire parameters", log.Text);
+                Assert.Equal(groups, stand.Channels[0].FindGear(2).Groups);
+                Assert.NotEqual(1 << gw.UIConfig.Regions[1].DALIGroupNo, groups);
+            });
+        }
     }
 }
