@@ -30,7 +30,7 @@ namespace mivanor.agv4.configurator.engines {
         private bool stopHandleEvents = false;
         private List<DALI102Gear> gears = new List<DALI102Gear>();
 
-        private SplitContainer split;
+        private Panel pnLeft, pnEdit;
         private TreeView rgTree;
         private TextBox rgName;
         private Button btnAddRG, btnRenRG, btnDelRG, btnAddCtl, btnDelCtl;
@@ -185,14 +185,14 @@ namespace mivanor.agv4.configurator.engines {
         /// Shows the region editor for a region node, the control's panel for a control node.
         /// </summary>
         private void showEditor(TreeNode node) {
-            split.Panel2.Controls.Clear();
+            pnEdit.Controls.Clear();
             selRegion = null;
             if (node == null) return;
             if (node.Tag is UICnfRegion) {
                 selRegion = (UICnfRegion)node.Tag;
                 rgName.Text = selRegion.Name;
                 updateRegionText();
-                split.Panel2.Controls.Add(pnRegion);
+                pnEdit.Controls.Add(pnRegion);
                 return;
             }
             UICnfRegionUserInputControl ctl = (UICnfRegionUserInputControl)node.Tag;
@@ -207,7 +207,7 @@ namespace mivanor.agv4.configurator.engines {
                 case UICnfUserInputControls.ControlTypes.SmartOccupancy: optOccupancy.setAccessDevice(gateway, reg, ctl); panel = optOccupancy; break;
             }
             if (panel != null) {
-                split.Panel2.Controls.Add(panel);
+                pnEdit.Controls.Add(panel);
                 foreach (Control c in panel.Controls) c.PerformLayout();
             }
         }
@@ -320,7 +320,8 @@ namespace mivanor.agv4.configurator.engines {
 
         private void InitializeComponent() {
             SuspendLayout();
-            split = new SplitContainer { Dock = DockStyle.Fill, Name = "split", FixedPanel = FixedPanel.Panel1 };
+            pnLeft = new Panel { Dock = DockStyle.Left, Width = 250, Name = "pnLeft" };
+            pnEdit = new Panel { Dock = DockStyle.Fill, Name = "pnEdit" };
             Panel left = new Panel { Dock = DockStyle.Bottom, Height = 170, Name = "pnRGBtns" };
             rgTree = new TreeView { Dock = DockStyle.Fill, Name = "rgTree", HideSelection = false };
             rgTree.AfterSelect += rgTree_AfterSelect;
@@ -335,8 +336,8 @@ namespace mivanor.agv4.configurator.engines {
             left.Controls.Add(ctlType);
             btnAddCtl = addButton(left, "btnAddCtl", "Add Control", 4, 96, 118, btnAddCtl_Click);
             btnDelCtl = addButton(left, "btnDelCtl", "Remove Control", 126, 96, 118, btnDelCtl_Click);
-            split.Panel1.Controls.Add(rgTree);
-            split.Panel1.Controls.Add(left);
+            pnLeft.Controls.Add(rgTree);
+            pnLeft.Controls.Add(left);
 
             pnRegion = new Panel { Dock = DockStyle.Fill, AutoScroll = true, Name = "pnRegion" };
             ckUseGrp = new AGCheckBox { Name = "ckUseGrp", Text = "Use DALI group", Location = new Point(10, 10), Size = new Size(150, 24) };
@@ -368,10 +369,10 @@ namespace mivanor.agv4.configurator.engines {
             lumParas = new UI_LuminaireControlParameters { Name = "lumParas", Location = new Point(280, 40) };
             pnRegion.Controls.Add(lumParas);
 
-            Controls.Add(split);
+            Controls.Add(pnEdit);
+            Controls.Add(pnLeft);
             Name = "AGV4UI_UIRegion";
             Size = new Size(1044, 554);
-            split.SplitterDistance = 250;
             ResumeLayout(false);
         }
     }

@@ -15,6 +15,7 @@ namespace mivanor.agv4.configurator.engines {
     public class PopupQRcodeForm : Form, LanguagChangable {
         private PictureBox pbCode;
         private Label lbText;
+        private Button btnOK;
 
         public string CodeText { get; private set; }
 
@@ -33,11 +34,15 @@ namespace mivanor.agv4.configurator.engines {
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = false;
             MinimizeBox = false;
-            ClientSize = new Size(360, 410);
+            ClientSize = new Size(360, 450);
             pbCode = new PictureBox { Name = "pbCode", Location = new Point(20, 10), Size = new Size(320, 320), SizeMode = PictureBoxSizeMode.Zoom };
             lbText = new Label { Name = "lbText", Location = new Point(10, 340), Size = new Size(340, 60), Text = CodeText };
+            btnOK = new Button { Name = "btnOK", Text = "OK", Location = new Point(140, 405), Size = new Size(80, 30), DialogResult = DialogResult.OK };
             Controls.Add(pbCode);
             Controls.Add(lbText);
+            Controls.Add(btnOK);
+            AcceptButton = btnOK;
+            CancelButton = btnOK;
             using (QRCodeGenerator gen = new QRCodeGenerator())
             using (QRCodeData data = gen.CreateQrCode(CodeText, QRCodeGenerator.ECCLevel.M)) {
                 byte[] png = new PngByteQRCode(data).GetGraphic(8);
