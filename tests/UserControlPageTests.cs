@@ -360,6 +360,50 @@ namespace Tests
             });
         }
 
+        /// <summary>Uploads from the page and returns the script that Show Scripts shows.</summary>
+        static string uploadedScript(AGV4UI_Main page)
+        {
+            UiDriver.Click(ctl<Button>(page, "btnGSUP"));
+            TextBox log = ctl<TextBox>(page, "xF2_Note");
+            Assert.True(UiDriver.Pump(() => log.Text.Contains("-- Finished --")), log.Text);
+            UiDriver.Click(ctl<Button>(page, "btnShnScpt"));
+            return log.Text;
+        }
+
+        [Fact]
+        public void OneButtonDimmerTellsClickAndLongPressApart()
+        {
+            withPage((d, main, gw, page) =>
+            {
+                buildRegions(page, gw);
+                UICnfRegionUserInputControl dimmer = gw.UIConfig.Regions[0].UserInputControls[1];
+                dimmer.ControlAdditionParameters[0] = "ONE";
+                dimmer.InputBehaviour = UICnfUserInputControls.InputBehaviours.LongPress;
+                string[] lines = uploadedScript(page).Split('\n');
+                string[] compares = Enumerable.Range(1, lines.Length - 1)
+                    .Where(i => lines[i].StartsWith("GOTO @FUN_TRACE_0_1_DIM")).Select(i => lines[i - 1].Trim()).ToArray();
+                Assert.Equal(3, compares.Length);
+                Assert.Equal(3, compares.Distinct().Count());
+            });
+        }
+
+        [Fact]
+        public void CrossChannelColourSendsTheStoredValues()
+        {
+            withPage((d, main, gw, page) =>
+            {
+                buildRegions(page, gw);
+                setFeatures(page, gw);
+                gw.UIConfig.AdvCrossChnl.EnableColorCommand = true;
+                System.Text.StringBuilder sb = new System.Text.StringBuilder();
+                Assert.True(mivanor.agv4.dali.config.codegen.inter.UIV1_AGV4_AdvCrossChannels_CrossChannel.generateCrossChannelProgram2(gw.UIConfig.AdvCrossChnl, sb, "@Next", gw));
+                string[] lines = sb.ToString().Split('\n');
+                int[] sets = Enumerable.Range(0, lines.Length - 1).Where(i => lines[i].StartsWith("LV#5 = #xChl2D")).ToArray();
+                Assert.NotEmpty(sets);
+                Assert.All(sets, i => Assert.EndsWith(",16,LV#5)", lines[i + 1].Trim()));
+            });
+        }
+
         // ------------------------------------------------------------------ rules
 
         [Fact]

@@ -1318,11 +1318,11 @@ namespace mivanor.agv4.dali.config.codegen
                                     {
                                         if ((UInt32)i == usrCtrl.InputInstance[0].OwnerDevice.ChannelID)
                                         {
-                                            uint eventCode = getInputEventCode(usrCtrl, usrCtrl.InputInstance[0]);
+                                            // The type bits are masked off as for THREE, so the
+                                            // ORs give the event types: 2 for a short click, and
+                                            // 9 or 11 for long press handling.
+                                            uint eventCode = getInputEventCode(usrCtrl, usrCtrl.InputInstance[0]) & 0xFFFC00;
                                             if (ElsePrefix) Codes.Append("ELSE ");
-                                            // For a one-input dimmer, the ORs add bits to the
-                                            // behaviour's code: 2 for a short click, and 9 or 11
-                                            // for long press handling.
                                             Codes.AppendLine("IF (LV#15 == 0x" + (eventCode | 2).ToString("X2") + ") {");
                                             Codes.AppendLine("GOTO @FUN_TRACE_" + j.ToString() + "_" + k.ToString() + "_DIMSC ");
                                             Codes.AppendLine("} ");

@@ -400,12 +400,10 @@ namespace mivanor.agv4.dali.config.codegen.inter
                                         // source channel i, so the values come from what was last
                                         // stored on the target channel.
                                         Codes.AppendLine("LV#5 = #xChl2D0_" + chk.ToString() + " | 0xA300");
-                                        // Sends LV#15, the incoming frame, not the LV#5 just
-                                        // computed.
-                                        Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,LV#15)");
+                                        Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,LV#5)");
                                         //Scene Number
                                         Codes.AppendLine("LV#5 = #xChl2D1_" + chk.ToString() + " | 0xC300");
-                                        Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,LV#15)");
+                                        Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,LV#5)");
                                         Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,0xC108)");    //# tell target preparing to RGB color control
                                         //Activate
                                         if (rOp[2].StartsWith("LE")) //### linear need group number, - A
@@ -446,10 +444,10 @@ namespace mivanor.agv4.dali.config.codegen.inter
                                     {
                                         pk <<= 9;
                                         Codes.AppendLine("LV#5 = #xChl2D0_" + chk.ToString() + " | 0xA300");
-                                        Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,LV#15)");
+                                        Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,LV#5)");
                                         //Scene Number
                                         Codes.AppendLine("LV#5 = #xChl2D1_" + chk.ToString() + " | 0xC300");
-                                        Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,LV#15)");
+                                        Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,LV#5)");
                                         Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,0xC108)");    //# tell target preparing to RGB color control
                                         //Activate
                                         if (rOp[2].StartsWith("LE")) //### linear need group number, - A
@@ -482,10 +480,10 @@ namespace mivanor.agv4.dali.config.codegen.inter
                                 {
                                     pk <<= 9;
                                     Codes.AppendLine("LV#5 = #xChl2D0_" + chk.ToString() + " | 0xA300");
-                                    Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,LV#15)");
+                                    Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,LV#5)");
                                     //Scene Number
                                     Codes.AppendLine("LV#5 = #xChl2D1_" + chk.ToString() + " | 0xC300");
-                                    Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,LV#15)");
+                                    Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,LV#5)");
                                     Codes.AppendLine("Dali.Send(" + chk.ToString() + ",16,0xC108)");    //# tell target preparing to RGB color control
                                     //Activate
                                     if (rOp[2].StartsWith("LE")) //### linear need group number, - A
