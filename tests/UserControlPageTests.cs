@@ -327,7 +327,16 @@ namespace Tests
                 Assert.Equal(11, office.UserInputControls[2].ControlAdditionParameters.Count);
                 Assert.All(gw.UIConfig.Regions.SelectMany(r => r.UserInputControls), c => Assert.NotNull(c.ControlRegion));
 
+                // the one-state panel sets the behaviour of the radio chosen
+                TreeView tree = ctl<TreeView>(page, "rgTree");
+                tree.SelectedNode = tree.Nodes[1].Nodes[0];
+                ctl<RadioButton>(page, "tbLong").Checked = true;
+                Assert.Equal(UICnfUserInputControls.InputBehaviours.LongPress, office.UserInputControls[0].InputBehaviour);
+                ctl<RadioButton>(page, "tbDouble").Checked = true;
+                Assert.Equal(UICnfUserInputControls.InputBehaviours.DoubleClick, office.UserInputControls[0].InputBehaviour);
+
                 // harmless mistake: a name in use is refused, by add and by rename
+                tree.SelectedNode = tree.Nodes[1];
                 ctl<TextBox>(page, "rgName").Text = "Lobby";
                 UiDriver.Click(ctl<Button>(page, "btnAddRG"));
                 UiDriver.Click(ctl<Button>(page, "btnRenRG"));
