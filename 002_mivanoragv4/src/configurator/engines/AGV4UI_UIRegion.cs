@@ -57,14 +57,6 @@ namespace mivanor.agv4.configurator.engines {
 
         public void setAccessDevice(MivanorGateway daligateway) {
             gateway = daligateway;
-            gears.Clear();
-            // Gears of the channel caches, as the gateway tree lists them.
-            foreach (DALIChannelControl ch in gateway.Channels) {
-                if (ch == null) continue;
-                foreach (DALI102Gear g in ch.Cache.Gears) {
-                    if (g != null && !g.Status.NoReply) gears.Add(g);
-                }
-            }
             selRegion = null;
             updateDALIText();
         }
@@ -219,6 +211,14 @@ namespace mivanor.agv4.configurator.engines {
                 cbGroup.SelectedIndex = selRegion.DALIGroupNo >= 0 && selRegion.DALIGroupNo < 16 ? selRegion.DALIGroupNo + 1 : 0;
                 cbFade.SelectedIndex = selRegion.FadingSpeed >= 0 && selRegion.FadingSpeed < cbFade.Items.Count ? selRegion.FadingSpeed : 0;
                 lbMembers.Items.Clear();
+                // Gears of the channel caches as they are now, as the gateway tree lists them.
+                gears.Clear();
+                foreach (DALIChannelControl ch in gateway.Channels) {
+                    if (ch == null) continue;
+                    foreach (DALI102Gear g in ch.Cache.Gears) {
+                        if (g != null && !g.Status.NoReply) gears.Add(g);
+                    }
+                }
                 foreach (DALI102Gear g in gears) {
                     lbMembers.Items.Add((char)('A' + g.ChannelID) + g.ShortAddress.Address.ToString() + " " + g.DisplayName,
                         selRegion.MemberUIs.Exists(m => m.MemberGear == g));
