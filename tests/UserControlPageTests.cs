@@ -178,6 +178,7 @@ namespace Tests
             ctl<TextBox>(page, "tbSunrise").Text = "06:45";
             ctl<TextBox>(page, "tbCool").Text = "6000K";
             ctl<CheckBox>(page, "ckRunGW").Checked = true;
+            ctl<ComboBox>((Control)UiDriver.Field(UiDriver.Field(page, "advCircLight"), "fbActive"), "fbOnLv").SelectedIndex = 100;
             openFeature(page, "advCtrlList", "ModBus TCP Service");
             ctl<TextBox>(page, "mdBusPort").Text = "1502";
             openFeature(page, "advFunList", "Cross Channel");
@@ -203,6 +204,7 @@ namespace Tests
                 Assert.Equal(15, ui.AdvEnergyManager.ReadPeriod);
                 Assert.Equal(new[] { 6 * 60 + 45, 18 * 60 }, ui.AdvCircadianLighting.SunriseSunsetTime);
                 Assert.Equal("6000K", ui.AdvCircadianLighting.ControlAdditionParameters[1]);
+                Assert.Equal(new[] { "254.3.0.0", "100.0.0.3" }, ui.AdvCircadianLighting.Feedbacks);
                 Assert.Equal(1502, ui.AdvModBusTCP.TCPPort);
                 string id = gw.Cache.DeviceInformation.DeviceUUID1.ToString("X") + ":" + gw.Cache.DeviceInformation.DeviceUUID2.ToString("X");
                 Assert.Equal(id + ".A.LE0->" + id + (gw.Channels.Length > 1 ? ".B" : ".A") + ".LG3", ui.AdvCrossChnl.Converters.Single());

@@ -1,3 +1,4 @@
+using mivanor.agv4.configurator.engines.UICtrl;
 using mivanor.agv4.configurator.util;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.config;
@@ -11,7 +12,8 @@ namespace mivanor.agv4.configurator.engines.advfeat {
     /// Editor of circadian lighting: the regions follow the day's colour temperature between
     /// sunrise and sunset (SunriseSunsetTime, minutes of the day), from the warm to the cool
     /// level (ControlAdditionParameters [0], [1]). Push buttons (InputInstance, each paired with a
-    /// ControlCommand) switch it with the chosen behaviour.
+    /// ControlCommand) switch it with the chosen behaviour and show Feedbacks [0] (inactive) and
+    /// [1] (active).
     /// </summary>
     public class AdvanceFeature_CircadianCCT : UserControl, LanguagChangable, InputInstanceSelectFilter {
         private static readonly UICnfUserInputControls.InputBehaviours[] behaviours = {
@@ -27,6 +29,7 @@ namespace mivanor.agv4.configurator.engines.advfeat {
         private ListBox lbInputs;
         private Button btnSelInps;
         private CheckedListBox ctrlRegions;
+        private SGSE_UI_FeedbackColorPanel fbInactive, fbActive;
 
         public AdvanceFeature_CircadianCCT() {
             panel1 = new Panel { Dock = DockStyle.Fill, AutoScroll = true, Name = "panel1" };
@@ -46,6 +49,12 @@ namespace mivanor.agv4.configurator.engines.advfeat {
             lbInputs = new ListBox { Name = "lbInputs", Location = new Point(240, 10 + 6 * AdvanceFeatureLayout.RowHeight), Size = new Size(220, 80) };
             panel1.Controls.Add(lbInputs);
             ctrlRegions = AdvanceFeatureLayout.addRegions(panel1, 9, onRegionCheck);
+            fbInactive = new SGSE_UI_FeedbackColorPanel { Name = "fbInactive", Location = new Point(10, 10 + 14 * AdvanceFeatureLayout.RowHeight) };
+            fbActive = new SGSE_UI_FeedbackColorPanel { Name = "fbActive", Location = new Point(10, 100 + 14 * AdvanceFeatureLayout.RowHeight) };
+            fbInactive.ParameterChanged += p => { if (!stopHandleEvents && selCtrl != null) selCtrl.Feedbacks[0] = p; };
+            fbActive.ParameterChanged += p => { if (!stopHandleEvents && selCtrl != null) selCtrl.Feedbacks[1] = p; };
+            panel1.Controls.Add(fbInactive);
+            panel1.Controls.Add(fbActive);
             Controls.Add(panel1);
             changeLanguageTextAtPost();
         }
@@ -54,6 +63,7 @@ namespace mivanor.agv4.configurator.engines.advfeat {
             gateway = daligateway;
             selCtrl = ctrl;
             while (selCtrl.SunriseSunsetTime.Count < 2) selCtrl.SunriseSunsetTime.Add(selCtrl.SunriseSunsetTime.Count == 0 ? 6 * 60 : 18 * 60);
+            while (selCtrl.Feedbacks.Count < 2) selCtrl.Feedbacks.Add(selCtrl.Feedbacks.Count == 0 ? "254.3.0.0" : "254.0.0.3");
             while (selCtrl.ControlAdditionParameters.Count < 2) selCtrl.ControlAdditionParameters.Add(selCtrl.ControlAdditionParameters.Count == 0 ? "2700K" : "6500K");
             updateDALIText();
         }
@@ -74,6 +84,8 @@ namespace mivanor.agv4.configurator.engines.advfeat {
                     lbInputs.Items.Add((char)('A' + inst.OwnerDevice.ChannelID) + inst.OwnerDevice.ShortAddress.Address.ToString() + " #" + inst.InstanceSequence + " " + inst.DisplayName + " : " + selCtrl.ControlCommand[i]);
                 }
                 AdvanceFeatureLayout.fillRegions(ctrlRegions, gateway, selCtrl.ControlRegions);
+                fbInactive.setConfigurationString(selCtrl.Feedbacks[0]);
+                fbActive.setConfigurationString(selCtrl.Feedbacks[1]);
             } finally {
                 stopHandleEvents = false;
             }
