@@ -38,6 +38,7 @@ namespace mivanor.agv4.configurator
         private DALI103DeviceBasic inputPage;
         private DALI103InstanceBasic instancePage;
         private DALI103DeviceGroupBasic inputListPage;
+        private engines.AGV4UI_Main userControlPage;
         private bool rebuilding;
 
         private static string text(string key, string def)
@@ -258,7 +259,12 @@ namespace mivanor.agv4.configurator
                 v3Page.setAccessDevice(Configuration, gw);
                 page = v3Page;
             }
-            // 6004 has a page that is not built yet.
+            else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_SMART_ENGINE_SUB1_QUICK)
+            {
+                if (userControlPage == null) userControlPage = new engines.AGV4UI_Main { Dock = DockStyle.Fill };
+                userControlPage.setAccessDevice(Configuration, gw, tag.daliObject as DALIChannelControl);
+                page = userControlPage;
+            }
 
             if (PagePanel.Controls.Count != 1 || PagePanel.Controls[0] != page)
             {
