@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 using mivanor.agv4.configurator;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.api;
