@@ -85,22 +85,10 @@ namespace Tests
             });
         }
 
-        static TreeNode node(TreeNodeCollection nodes, int type, object obj = null)
-        {
-            foreach (TreeNode n in nodes)
-            {
-                L t = (L)n.Tag;
-                if (t.TreeNodeType == type && (obj == null || t.daliObject == obj)) return n;
-                TreeNode f = node(n.Nodes, type, obj);
-                if (f != null) return f;
-            }
-            return null;
-        }
-
         /// <summary>The serial/BLE gateway page of gw.</summary>
         static AGV4SerialGatewayOptions blePage(ConfiguratorMainForm main, MivanorGateway gw)
         {
-            main.GatewayTree.SelectedNode = node(main.gatewayNode(gw).Nodes, L.TYPE_CONFIGURATION);
+            main.GatewayTree.SelectedNode = UiDriver.Node(main.gatewayNode(gw).Nodes, L.TYPE_CONFIGURATION);
             return (AGV4SerialGatewayOptions)main.PagePanel.Controls.Cast<Control>().Single();
         }
 
@@ -127,12 +115,12 @@ namespace Tests
                 Assert.True(gw.isConnected());
                 TreeNode top = main.gatewayNode(gw);
                 Assert.Contains(stand.DeviceName, top.Text);
-                Assert.NotNull(node(top.Nodes, L.TYPE_CONFIGURATION));
-                Assert.NotNull(node(top.Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0]));
-                TreeNode gears = node(top.Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]);
+                Assert.NotNull(UiDriver.Node(top.Nodes, L.TYPE_CONFIGURATION));
+                Assert.NotNull(UiDriver.Node(top.Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0]));
+                TreeNode gears = UiDriver.Node(top.Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]);
                 main.GatewayTree.SelectedNode = gears;
                 UiDriver.Click(ctl<Button>(main.PagePanel, "btnLALLST"));
-                Assert.Equal(new[] { 0, 1, 2, 3, 4 }, addresses(node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0])));
+                Assert.Equal(new[] { 0, 1, 2, 3, 4 }, addresses(UiDriver.Node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0])));
                 Assert.Contains(stand.Sessions, s => !s.CipherAfterSignInV2 && s.SignedIn);
             });
         }

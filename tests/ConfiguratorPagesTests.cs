@@ -85,21 +85,9 @@ namespace Tests
             });
         }
 
-        static TreeNode node(TreeNodeCollection nodes, int type, object obj = null)
-        {
-            foreach (TreeNode n in nodes)
-            {
-                L t = (L)n.Tag;
-                if (t.TreeNodeType == type && (obj == null || t.daliObject == obj)) return n;
-                TreeNode f = node(n.Nodes, type, obj);
-                if (f != null) return f;
-            }
-            return null;
-        }
-
         static T page<T>(ConfiguratorMainForm main, MivanorGateway gw, int type) where T : Control
         {
-            main.GatewayTree.SelectedNode = node(main.gatewayNode(gw).Nodes, type, type == L.TYPE_DALI_GEAR_LIST ? gw.Channels[0] : null);
+            main.GatewayTree.SelectedNode = UiDriver.Node(main.gatewayNode(gw).Nodes, type, type == L.TYPE_DALI_GEAR_LIST ? gw.Channels[0] : null);
             return (T)main.PagePanel.Controls.Cast<Control>().Single();
         }
 
@@ -141,9 +129,9 @@ namespace Tests
                 Assert.Equal(stand.DeviceName, gw.Cache.DeviceInformation.DeviceName.Trim());
                 TreeNode top = main.gatewayNode(gw);
                 Assert.Contains(stand.DeviceName, top.Text);
-                TreeNode gears = node(top.Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]);
-                TreeNode inputs = node(top.Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0]);
-                Assert.NotNull(node(top.Nodes, L.TYPE_CONFIGURATION_SIMPIP));
+                TreeNode gears = UiDriver.Node(top.Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]);
+                TreeNode inputs = UiDriver.Node(top.Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0]);
+                Assert.NotNull(UiDriver.Node(top.Nodes, L.TYPE_CONFIGURATION_SIMPIP));
 
                 channelJob(main, gw, "btnLALLST");
                 channelJob(main, gw, "btnIALLST");
@@ -493,8 +481,8 @@ namespace Tests
                 Assert.Equal(Enumerable.Range(0, 4), bus.Inputs.Select(i => i.ShortAddress).OrderBy(a => a));
                 TreeNode top = main.gatewayNode(gw);
                 Assert.Same(top, main.GatewayTree.SelectedNode);
-                Assert.Equal(Enumerable.Range(0, 8), addresses(node(top.Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0])));
-                Assert.Equal(Enumerable.Range(0, 4), addresses(node(top.Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0])));
+                Assert.Equal(Enumerable.Range(0, 8), addresses(UiDriver.Node(top.Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0])));
+                Assert.Equal(Enumerable.Range(0, 4), addresses(UiDriver.Node(top.Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0])));
             });
         }
 

@@ -49,9 +49,9 @@ namespace Tests
                 try
                 {
                     Assert.Equal(1, main.addGateways(new[] { gw }));
-                    main.GatewayTree.SelectedNode = node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]);
+                    main.GatewayTree.SelectedNode = UiDriver.Node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]);
                     UiDriver.Click(UiDriver.Find<Button>(main.PagePanel, "btnALLMM"));
-                    main.GatewayTree.SelectedNode = node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_GEAR_IND, gw.Channels[0].Cache.Gears[addr]);
+                    main.GatewayTree.SelectedNode = UiDriver.Node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_GEAR_IND, gw.Channels[0].Cache.Gears[addr]);
                     body(d, (DALI102GearPages)main.PagePanel.Controls.Cast<Control>().Single(), stand.Channels[0].FindGear(addr));
                 }
                 finally
@@ -60,18 +60,6 @@ namespace Tests
                     main.Close();
                 }
             });
-        }
-
-        static TreeNode node(TreeNodeCollection nodes, int type, object obj)
-        {
-            foreach (TreeNode n in nodes)
-            {
-                L t = (L)n.Tag;
-                if (t.TreeNodeType == type && t.daliObject == obj) return n;
-                TreeNode f = node(n.Nodes, type, obj);
-                if (f != null) return f;
-            }
-            return null;
         }
 
         DALI102Gear gear(int addr)

@@ -52,7 +52,7 @@ namespace Tests
                     gw.AccessLayer.setOnline();
                     Assert.True(gw.signIn("admin", "PASS"));
                     Assert.Equal(1, main.addGateways(new[] { gw }));
-                    main.GatewayTree.SelectedNode = node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0]);
+                    main.GatewayTree.SelectedNode = UiDriver.Node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0]);
                     UiDriver.Click(UiDriver.Find<Button>(main.PagePanel, "btnIALLST"));
                     body(d, main, gw);
                 }
@@ -64,22 +64,10 @@ namespace Tests
             });
         }
 
-        static TreeNode node(TreeNodeCollection nodes, int type, object obj = null)
-        {
-            foreach (TreeNode n in nodes)
-            {
-                L t = (L)n.Tag;
-                if (t.TreeNodeType == type && (obj == null || t.daliObject == obj)) return n;
-                TreeNode f = node(n.Nodes, type, obj);
-                if (f != null) return f;
-            }
-            return null;
-        }
-
         /// <summary>Selects the node of obj in the tree and returns the page shown.</summary>
         static T select<T>(ConfiguratorMainForm main, MivanorGateway gw, int type, object obj) where T : Control
         {
-            main.GatewayTree.SelectedNode = node(main.gatewayNode(gw).Nodes, type, obj);
+            main.GatewayTree.SelectedNode = UiDriver.Node(main.gatewayNode(gw).Nodes, type, obj);
             return (T)main.PagePanel.Controls.Cast<Control>().Single();
         }
 
@@ -105,7 +93,7 @@ namespace Tests
                 DALI103DeviceBasic p = select<DALI103DeviceBasic>(main, gw, L.TYPE_DALI_INPUT_IND, dev);
                 UiDriver.Click(ctl<Button>(p, "btnDWINT"));
                 Assert.Equal("4", ctl<TextBox>(p, "devNoInst").Text);
-                Assert.Equal(4, node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_INPUT_IND, dev).Nodes.Count);
+                Assert.Equal(4, UiDriver.Node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_INPUT_IND, dev).Nodes.Count);
                 Assert.True(ctl<CheckBox>(p, "dlGP0").Checked);
 
                 ctl<CheckBox>(p, "dlGP5").Checked = true;

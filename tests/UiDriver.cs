@@ -158,6 +158,19 @@ namespace Tests
             c.BeginInvoke(new Action(() => Click(c)));
         }
 
+        /// <summary>The first node below nodes (depth first) of the tree type, holding obj unless obj is null.</summary>
+        public static TreeNode Node(TreeNodeCollection nodes, int type, object obj = null)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                var t = (mivanor.agv4.configurator.gateways.DALIGatewayOptionLister)n.Tag;
+                if (t.TreeNodeType == type && (obj == null || t.daliObject == obj)) return n;
+                TreeNode f = Node(n.Nodes, type, obj);
+                if (f != null) return f;
+            }
+            return null;
+        }
+
         public static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).Single();

@@ -120,21 +120,9 @@ namespace Tests
             });
         }
 
-        static TreeNode node(TreeNodeCollection nodes, int type, object obj = null)
-        {
-            foreach (TreeNode n in nodes)
-            {
-                L t = (L)n.Tag;
-                if (t.TreeNodeType == type && (obj == null || t.daliObject == obj)) return n;
-                TreeNode f = node(n.Nodes, type, obj);
-                if (f != null) return f;
-            }
-            return null;
-        }
-
         static T page<T>(ConfiguratorMainForm main, MivanorGateway gw, int type) where T : Control
         {
-            main.GatewayTree.SelectedNode = node(main.gatewayNode(gw).Nodes, type, type == L.TYPE_DALI_GEAR_LIST ? gw.Channels[0] : null);
+            main.GatewayTree.SelectedNode = UiDriver.Node(main.gatewayNode(gw).Nodes, type, type == L.TYPE_DALI_GEAR_LIST ? gw.Channels[0] : null);
             return (T)main.PagePanel.Controls.Cast<Control>().Single();
         }
 
@@ -151,11 +139,11 @@ namespace Tests
                 Assert.True(stand.SignInRequired);
                 TreeNode top = main.gatewayNode(gw);
                 foreach (int t in new[] { L.TYPE_SMART_ENGINE_V3, L.TYPE_SMART_ENGINE_SUB1_V3MONITOR, L.TYPE_SMART_ENGINE_SUB1_V3SMARTSCENE, L.TYPE_CONFIGURATIONV3 })
-                    Assert.NotNull(node(top.Nodes, t));
+                    Assert.NotNull(UiDriver.Node(top.Nodes, t));
 
                 DALIChannelOptions ch = page<DALIChannelOptions>(main, gw, L.TYPE_DALI_GEAR_LIST);
                 UiDriver.Click(UiDriver.Find<Button>(ch, "btnLALLST"));
-                Assert.Equal(new[] { 0, 1, 2, 3, 4 }, node(top.Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]).Nodes.Cast<TreeNode>()
+                Assert.Equal(new[] { 0, 1, 2, 3, 4 }, UiDriver.Node(top.Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]).Nodes.Cast<TreeNode>()
                     .Select(n => ((mivanor.agv4.dali.objs.DALI102Gear)((L)n.Tag).daliObject).ShortAddress.Address));
                 UiDriver.Click(UiDriver.Find<Button>(ch, "btnGRBT"));
                 Assert.Equal(1, stand.RebootCount);
@@ -317,7 +305,7 @@ namespace Tests
                     Assert.Equal(33, back.Cache.DeviceInformation.AGV3Extend.ModBusDelay);
                     Assert.Equal(stand.UUID1, back.Cache.DeviceInformation.DeviceUUID1);
                     Assert.Equal(2, back.Channels.Length);
-                    Assert.NotNull(node(main.gatewayNode(back).Nodes, L.TYPE_CONFIGURATIONV3));
+                    Assert.NotNull(UiDriver.Node(main.gatewayNode(back).Nodes, L.TYPE_CONFIGURATIONV3));
                 });
             }
             finally

@@ -63,7 +63,7 @@ namespace Tests
                     Assert.True(main.openConfiguration(file));
                     MivanorGateway gw = main.Configuration.Gateways.Single();
                     Assert.Equal(2, gw.Channels.Length);
-                    main.GatewayTree.SelectedNode = node(main.gatewayNode(gw).Nodes, L.TYPE_CONFIGURATIONMWDLC02);
+                    main.GatewayTree.SelectedNode = UiDriver.Node(main.gatewayNode(gw).Nodes, L.TYPE_CONFIGURATIONMWDLC02);
                     body(d, main, gw, (ZenriVanDLC02GatewayOptions)main.PagePanel.Controls.Cast<Control>().Single());
                 }
                 finally
@@ -72,18 +72,6 @@ namespace Tests
                     main.Close();
                 }
             });
-        }
-
-        static TreeNode node(TreeNodeCollection nodes, int type, object obj = null)
-        {
-            foreach (TreeNode n in nodes)
-            {
-                L t = (L)n.Tag;
-                if (t.TreeNodeType == type && (obj == null || t.daliObject == obj)) return n;
-                TreeNode f = node(n.Nodes, type, obj);
-                if (f != null) return f;
-            }
-            return null;
         }
 
         static T ctl<T>(Control root, string name) where T : Control
@@ -150,10 +138,10 @@ namespace Tests
                 UiDriver.Click(ctl<Button>(p, "lbTTC"));
                 CommonAttributes.DALI_ListFoundDevices = true;
                 CommonAttributes.DALI_ListIncludeUnaddress = false;
-                TreeNode gears = node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]);
+                TreeNode gears = UiDriver.Node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]);
                 main.GatewayTree.SelectedNode = gears;
                 UiDriver.Click(ctl<Button>(main.PagePanel, "btnLALLST"));
-                gears = node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]);
+                gears = UiDriver.Node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0]);
                 Assert.Equal(new[] { 0, 1, 2, 3, 4 }, gears.Nodes.Cast<TreeNode>().Select(n => ((DALI102Gear)((L)n.Tag).daliObject).ShortAddress.Address).ToArray());
             });
         }

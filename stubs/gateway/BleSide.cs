@@ -6,11 +6,8 @@
 // the gateway's TX characteristic) in, and the gateway's replies and events (its RX notifications)
 // out. Frames go to a session of the same gateway as TCP, without the IP link cipher.
 using System;
-using System.Collections.Generic;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 
 namespace standin
 {
@@ -44,63 +41,15 @@ namespace standin
     }
 
     /// <summary>Accepts the radio contacts of the Bluetooth stand-in on 127.0.0.1.</summary>
-    public sealed class BleResponder
+    public sealed class BleResponder : LoopbackResponder
     {
-        private readonly GatewayServer server;
-        private readonly TcpListener listener;
-        private readonly Thread thread;
-        private readonly List<TcpClient> clients = new List<TcpClient>();
-        private volatile bool running = true;
-
         /// <summary>Binds 127.0.0.1:port (0 = any free port) and starts accepting.</summary>
-        public BleResponder(GatewayServer server, int port)
+        public BleResponder(GatewayServer server, int port) : base(server, port, "gateway BLE")
         {
-            this.server = server;
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            thread = new Thread(Loop) { IsBackground = true, Name = "gateway BLE" };
-            thread.Start();
-        }
-
-        /// <summary>The bound TCP port.</summary>
-        public int Port { get; private set; }
-
-        public void Stop()
-        {
-            running = false;
-            try { listener.Stop(); } catch (Exception) { }
-            TcpClient[] cs;
-            lock (clients) { cs = clients.ToArray(); clients.Clear(); }
-            foreach (var c in cs)
-            {
-                try { c.Close(); } catch (Exception) { }
-            }
-            if (thread != Thread.CurrentThread) thread.Join(2000);
-        }
-
-        private void Loop()
-        {
-            while (running)
-            {
-                TcpClient c;
-                try
-                {
-                    c = listener.AcceptTcpClient();
-                }
-                catch (Exception)
-                {
-                    if (!running) return;
-                    continue;
-                }
-                c.NoDelay = true;
-                lock (clients) clients.Add(c);
-                new Thread(() => Link(c)) { IsBackground = true, Name = "gateway BLE link" }.Start();
-            }
         }
 
         /// <summary>Advertises, then relays the link's frames to a plain session until it closes.</summary>
-        private void Link(TcpClient c)
+        protected override void Serve(TcpClient c)
         {
             GatewaySession session = null;
             try
@@ -126,7 +75,7 @@ namespace standin
             finally
             {
                 if (session != null) server.CloseSession(session);
-                lock (clients) clients.Remove(c);
+                Forget(c);
                 try { c.Close(); } catch (Exception) { }
             }
         }

@@ -6,9 +6,7 @@
 // answers come from the same state and DALI buses as the other sides.
 using System;
 using System.Collections.Generic;
-using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 
 namespace standin
 {
@@ -47,7 +45,7 @@ namespace standin
     /// Modbus TCP server (MBAP header) of the gateway: functions 03 and 16 on the request and reply
     /// register blocks; anything else gets an exception reply (01 function, 02 address, 03 value).
     /// </summary>
-    public sealed class ModbusResponder
+    public sealed class ModbusResponder : LoopbackResponder
     {
         public const int RequestRegister = 0x1000;
         public const int ReplyRegister = 0x2000;
@@ -56,56 +54,8 @@ namespace standin
         /// <summary>Reply frames kept per link while nobody reads them.</summary>
         public const int MaxWaiting = 256;
 
-        private readonly GatewayServer server;
-        private readonly TcpListener listener;
-        private readonly Thread thread;
-        private readonly List<TcpClient> clients = new List<TcpClient>();
-        private volatile bool running = true;
-
-        public ModbusResponder(GatewayServer server, int port)
+        public ModbusResponder(GatewayServer server, int port) : base(server, port, "gateway modbus")
         {
-            this.server = server;
-            listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            thread = new Thread(AcceptLoop) { IsBackground = true, Name = "gateway modbus" };
-            thread.Start();
-        }
-
-        /// <summary>The bound TCP port.</summary>
-        public int Port { get; private set; }
-
-        public void Stop()
-        {
-            running = false;
-            try { listener.Stop(); } catch (Exception) { }
-            TcpClient[] cs;
-            lock (clients) { cs = clients.ToArray(); clients.Clear(); }
-            foreach (var c in cs)
-            {
-                try { c.Close(); } catch (Exception) { }
-            }
-            if (thread != Thread.CurrentThread) thread.Join(2000);
-        }
-
-        private void AcceptLoop()
-        {
-            while (running)
-            {
-                TcpClient c;
-                try
-                {
-                    c = listener.AcceptTcpClient();
-                }
-                catch (Exception)
-                {
-                    if (!running) break;
-                    continue;
-                }
-                c.NoDelay = true;
-                lock (clients) clients.Add(c);
-                new Thread(() => ClientLoop(c)) { IsBackground = true, Name = "gateway modbus client" }.Start();
-            }
         }
 
         /// <summary>One Modbus client: its link to the gateway, the request being written and the reply frames waiting.</summary>
@@ -118,7 +68,7 @@ namespace standin
             public byte[] Current;
         }
 
-        private void ClientLoop(TcpClient c)
+        protected override void Serve(TcpClient c)
         {
             var link = new Link();
             try
@@ -156,7 +106,7 @@ namespace standin
             finally
             {
                 if (link.Session != null) server.CloseSession(link.Session);
-                lock (clients) clients.Remove(c);
+                Forget(c);
                 try { c.Close(); } catch (Exception) { }
             }
         }
