@@ -44,19 +44,24 @@ namespace Tests
         [Fact]
         public void SettingsMenuSavesFlagsThatTheNextStartLoads()
         {
-            using (ConfiguratorMainForm main = new ConfiguratorMainForm())
+            // On the UI thread like every window of the tests: under Mono the first control made
+            // decides the thread that WinForms' synchronization context posts to.
+            UiDriver.Run(d =>
             {
-                ToolStripMenuItem mireds = main.SettingsMenu.DropDownItems.Cast<ToolStripMenuItem>().First(i => i.Text.Contains("mireds"));
-                bool before = CommonAttributes.DALI_DisplayInMireds;
-                mireds.PerformClick();
-                Assert.Equal(!before, mireds.Checked);
-                CommonAttributes.DALI_DisplayInMireds = before;
-                CommonAttributes.loadAllAttributes();
-                Assert.Equal(!before, CommonAttributes.DALI_DisplayInMireds);
-                mireds.PerformClick();
-                CommonAttributes.loadAllAttributes();
-                Assert.Equal(before, CommonAttributes.DALI_DisplayInMireds);
-            }
+                using (ConfiguratorMainForm main = new ConfiguratorMainForm())
+                {
+                    ToolStripMenuItem mireds = main.SettingsMenu.DropDownItems.Cast<ToolStripMenuItem>().First(i => i.Text.Contains("mireds"));
+                    bool before = CommonAttributes.DALI_DisplayInMireds;
+                    mireds.PerformClick();
+                    Assert.Equal(!before, mireds.Checked);
+                    CommonAttributes.DALI_DisplayInMireds = before;
+                    CommonAttributes.loadAllAttributes();
+                    Assert.Equal(!before, CommonAttributes.DALI_DisplayInMireds);
+                    mireds.PerformClick();
+                    CommonAttributes.loadAllAttributes();
+                    Assert.Equal(before, CommonAttributes.DALI_DisplayInMireds);
+                }
+            });
         }
     }
 }
