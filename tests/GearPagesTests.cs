@@ -91,6 +91,23 @@ namespace Tests
             withGear(1, (d, p, s) => Assert.Equal(new[] { "tpDALIData", "tpDrySwitch", "tpFreqLimits", "tpFrequency" }, tabs(p)));
         }
 
+        [Fact]
+        public void AnotherLuminaireShowsNoneOfThePreviousGearsValues()
+        {
+            withGear(0, (d, p, s) =>
+            {
+                click(p.DALIData, "btnDWN");
+                string[] fields = { "d202_1", "d206_1", "d207_1" };
+                Assert.DoesNotContain("", fields.Select(n => ctl<TextBox>(p.DALIData, n).Text));
+                ConfiguratorMainForm main = (ConfiguratorMainForm)p.FindForm();
+                main.GatewayTree.SelectedNode = UiDriver.Node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_GEAR_IND, gear(1));
+                DALI102GearPages other = (DALI102GearPages)main.PagePanel.Controls.Cast<Control>().Single();
+                Assert.Same(gear(1), other.Gear);
+                Assert.Equal(new[] { "", "", "" }, fields.Select(n => ctl<TextBox>(other.DALIData, n).Text));
+                Assert.Equal("20.00", ctl<TextBox>(other.DALIData, "inPWm").Text);
+            });
+        }
+
         // ------------------------------------------------------------------ emergency
 
         [Fact]

@@ -21,6 +21,9 @@ namespace mivanor.agv4.configurator.daliforms.gear102
         public readonly AG2GearFrequencyChangeable Frequency = new AG2GearFrequencyChangeable();
         private readonly TabPage[] pages;
 
+        /// <summary>The gear the pages show.</summary>
+        public DALI102Gear Gear { get; private set; }
+
         public DALI102GearPages()
         {
             Dock = DockStyle.Fill;
@@ -47,6 +50,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 
         public void changeWorkingObject(MivanorGateway gw, DALI102Gear gear)
         {
+            Gear = gear;
             bool[] show = { true, gear.hasDeviceType(1), hasBank3(gear, 16), hasBank3(gear, 16), hasBank3(gear, 32) };
             DALIData.changeWorkingObject(gw, gear);
             if (show[1]) Emergency.changeWorkingObject(gw, gear);
