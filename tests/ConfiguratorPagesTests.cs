@@ -136,7 +136,7 @@ namespace Tests
                 channelJob(main, gw, "btnLALLST");
                 channelJob(main, gw, "btnIALLST");
                 Assert.Equal(new[] { 0, 1, 2, 3, 4 }, addresses(gears));
-                Assert.Equal(new[] { 0, 1 }, addresses(inputs));
+                Assert.Equal(new[] { 0, 1, 2 }, addresses(inputs));
                 Assert.All(gears.Nodes.Cast<TreeNode>(), n => Assert.Equal(L.TYPE_DALI_GEAR_IND, ((L)n.Tag).TreeNodeType));
             });
         }
@@ -478,11 +478,11 @@ namespace Tests
                 Assert.DoesNotContain(bus.Gears, g => g.ShortAddress < 0);
                 Assert.DoesNotContain(bus.Inputs, i => i.ShortAddress < 0);
                 Assert.Equal(Enumerable.Range(0, 8), bus.Gears.Select(g => g.ShortAddress).OrderBy(a => a));
-                Assert.Equal(Enumerable.Range(0, 4), bus.Inputs.Select(i => i.ShortAddress).OrderBy(a => a));
+                Assert.Equal(Enumerable.Range(0, 5), bus.Inputs.Select(i => i.ShortAddress).OrderBy(a => a));
                 TreeNode top = main.gatewayNode(gw);
                 Assert.Same(top, main.GatewayTree.SelectedNode);
                 Assert.Equal(Enumerable.Range(0, 8), addresses(UiDriver.Node(top.Nodes, L.TYPE_DALI_GEAR_LIST, gw.Channels[0])));
-                Assert.Equal(Enumerable.Range(0, 4), addresses(UiDriver.Node(top.Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0])));
+                Assert.Equal(Enumerable.Range(0, 5), addresses(UiDriver.Node(top.Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0])));
             });
         }
 

@@ -399,6 +399,51 @@ namespace Tests
         }
 
         [Fact]
+        public void DimmerOnAControllerButtonFillsItsTargetTables()
+        {
+            withPage((d, main, gw, page) =>
+            {
+                main.GatewayTree.SelectedNode = UiDriver.Node(main.gatewayNode(gw).Nodes, L.TYPE_DALI_INPUT_LIST, gw.Channels[0]);
+                UiDriver.Click(UiDriver.Find<Button>(main.PagePanel, "btnIALLMM"));
+                page = openPage(main, gw);
+                DALI103Inputs button = gw.Channels[0].Cache.Inputs[2];
+                UICnfRegion hall = addRegion(page, gw, "Hall", new[] { 0, 1 }, 4, 4, 1, "Bright", "254");
+                UICnfRegionUserInputControl dimmer = addControl(page, hall, 2);
+                Control panel = (Control)UiDriver.Field(ctl<AGV4UI_UIRegion>(page, "ignoreUIRegions"), "optDimmer");
+                ctl<CheckBox>(panel, "appCtrl").Checked = true;
+                string[][] listed = new string[3][];
+                string[] selects = { "btnSelt2", "btnSelt3", "btnSelt4" };
+                for (int k = 0; k < 3; k++)
+                {
+                    int slot = k;
+                    d.On<InputInstanceSelectorForm>(f =>
+                    {
+                        TreeNode channel = ((TreeView)UiDriver.Field(f, "inpInsts2")).Nodes[0];
+                        listed[slot] = channel.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>().Select(i => n.Text + " " + i.Text)).ToArray();
+                        channel.Nodes[0].Nodes[slot].Checked = true;
+                        UiDriver.ClickLater((Button)UiDriver.Field(f, "btnOkay"));
+                        return true;
+                    });
+                    UiDriver.Click(ctl<Button>(panel, selects[k]));
+                }
+                Assert.Equal(4, listed[0].Length);
+                Assert.All(listed[0], t => Assert.StartsWith("A2 - [", t));
+                Assert.Equal(button.Instances.Take(3), dimmer.InputInstance);
+                Assert.True(dimmer.UseApplicationController);
+
+                string script = uploadedScript(page);
+                Assert.Contains("@FUN_TRACE_0_0_DIM", script);
+                SimInput dev = stand.Channels[0].FindInput(2);
+                byte[] table = new byte[80];
+                table[0] = table[1] = table[64 + 4] = 1;
+                for (int k = 0; k < 3; k++)
+                    Assert.Equal(table, dev.Banks[4 + k].Data);
+                Assert.Equal(new byte[80], dev.Banks[7].Data);
+                Assert.True(dev.ApplicationControllerEnabled);
+            });
+        }
+
+        [Fact]
         public void CrossChannelColourSendsTheStoredValues()
         {
             withPage((d, main, gw, page) =>

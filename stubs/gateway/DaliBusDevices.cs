@@ -1,9 +1,10 @@
 // Stand-in for the gateway's DALI bus: the default population of a simulated channel. Five
 // addressed control gear (a D4i LED driver with energy/diagnostic banks, a plain LED driver, a DT8
 // tunable-white gear, a DT1 emergency gear, a gear with a lamp failure), three gear without short
-// address, two addressed input devices (a four-button push button coupler with feedback, a
-// multi-sensor with occupancy, light and temperature instances) and two input devices without
-// short address. Memory bank 0 (GTIN, versions, identification), bank 1 (luminaire data of IEC
+// address, three addressed input devices (a four-button push button coupler with feedback, a
+// multi-sensor with occupancy, light and temperature instances, a four-button push button with an
+// application controller whose GTIN is one of the program's AdvanceButtonGTINS) and two input
+// devices without short address. Memory bank 0 (GTIN, versions, identification), bank 1 (luminaire data of IEC
 // 62386-251) and banks 202-207 (IEC 62386-252/253) are filled here.
 
 using System;
@@ -20,6 +21,8 @@ namespace standin
         public const long GTIN_EMERGENCY = 4260123456048;
         public const long GTIN_PUSH_BUTTON = 4260123456055;
         public const long GTIN_MULTI_SENSOR = 4260123456062;
+        /// <summary>The first of CodeGenProductGTINList.AdvanceButtonGTINS.</summary>
+        public const long GTIN_ADVANCE_BUTTON = 4718008310323;
         public const long GTIN_LUMINAIRE = 4260123457014;
 
         /// <summary>The devices every channel starts with (random addresses differ per channel).</summary>
@@ -131,6 +134,20 @@ namespace standin
             FillTemperatureVariables(temp);
             i1.ExtendedVersions[3] = 4;
             i1.ExtendedVersions[4] = 4;
+
+            // The controller's target table of button k is bank 4 + k: 80 writable bytes from
+            // location 0, one per short address and per group, as the program's generator writes
+            // it (CodeGenProductGTINList.INP_CTRL_BANK, ExpectBankSize); empty at the start.
+            SimInput i2 = NewInput("4-button push button with controller", 2, GTIN_ADVANCE_BUTTON, serial + 23);
+            i2.ApplicationControllerPresent = true;
+            i2.ExtendedVersions[1] = 4;
+            for (int k = 0; k < 4; k++)
+            {
+                i2.AddInstance(1);
+                SimBank tb = i2.AddBank(4 + k, 79, false);
+                Array.Clear(tb.Data, 0, tb.Data.Length);
+                tb.SetWritable(0, 79);
+            }
 
             SimInput u0 = NewInput("unaddressed push button", -1, GTIN_PUSH_BUTTON, serial + 30);
             u0.AddInstance(1).Feedback = new SimFeedback();
