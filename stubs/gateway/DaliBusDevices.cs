@@ -4,8 +4,8 @@
 // address, three addressed input devices (a four-button push button coupler with feedback, a
 // multi-sensor with occupancy, light and temperature instances, a four-button push button with an
 // application controller whose GTIN is one of the program's AdvanceButtonGTINS) and two input
-// devices without short address. Memory bank 0 (GTIN, versions, identification), bank 1 (luminaire data of IEC
-// 62386-251) and banks 202-207 (IEC 62386-252/253) are filled here.
+// devices without short address. Memory bank 0 (GTIN, versions, identification), bank 1
+// (luminaire data of IEC 62386-251) and banks 202-207 (IEC 62386-252/253) are filled here.
 
 using System;
 using System.Collections.Generic;

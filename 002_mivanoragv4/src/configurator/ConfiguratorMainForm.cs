@@ -232,7 +232,11 @@ namespace mivanor.agv4.configurator
             else if (tag.TreeNodeType == DALIGatewayOptionLister.TYPE_DALI_GEAR_IND && tag.daliObject is DALI102Gear)
             {
                 // Each luminaire gets pages of its own: a page fills only the banks its gear has.
-                if (gearPage == null || gearPage.Gear != tag.daliObject) { if (gearPage != null) gearPage.Dispose(); gearPage = new DALI102GearPages(); }
+                if (gearPage == null || gearPage.Gear != tag.daliObject)
+                {
+                    if (gearPage != null) gearPage.Dispose();
+                    gearPage = new DALI102GearPages();
+                }
                 gearPage.changeWorkingObject(gw, (DALI102Gear)tag.daliObject);
                 page = gearPage;
             }
