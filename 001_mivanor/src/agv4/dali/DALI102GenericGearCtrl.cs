@@ -469,7 +469,8 @@ namespace mivanor.agv4.dali
                 {
                     for (int i = 0; i < 32; i++)
                     {
-                        val = getDeviceNextType(addr);
+                        val = daliQueryCommand(addr,
+                            (byte)DALIOpCodes.DALI102Gear_QueryNextDeviceType);
                         if (val < 0 || val >= 254) break;
                         else alltypes.Add((short)val);
                     }
