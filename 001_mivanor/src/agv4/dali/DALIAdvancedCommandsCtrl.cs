@@ -115,10 +115,9 @@ namespace mivanor.agv4.dali
                             qinfo.SignalVoltageRating = 5;  
                         }
                         // This maps the low-level voltage onto a score. 6400 mV gives 5 and 12200
-                        // mV gives 100, because the result is capped. Any low level at or above
-                        // 6400 mV gives 5 or less, so the value of 5 set just above is always
-                        // overwritten here.
-                        int cc1 = (6400 - qinfo.SignalVoltageLow) * 95 / 5800+5;   /// [6400 12200]->[0,95]
+                        // mV or more gives 100, because the result is capped. The value of 5 set
+                        // just above is always overwritten here.
+                        int cc1 = (qinfo.SignalVoltageLow - 6400) * 95 / 5800+5;   /// [6400 12200]->[0,95]
                         if (cc1 > 100)
                             cc1 = 100;
                         qinfo.SignalVoltageRating = cc1;
