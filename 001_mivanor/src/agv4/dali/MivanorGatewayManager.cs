@@ -268,7 +268,7 @@ namespace mivanor.agv4.dali
         /// Opens the serial port only to read device information, then closes it. The order
         /// matters: the layer goes online before the gateway is built and the read is made, and
         /// goes offline only after the connection is closed. If readDeviceInformation throws,
-        /// neither closeConnection nor setOffline runs.
+        /// closeConnection and setOffline still run and the exception is passed on.
         /// </summary>
         public static ControlDeviceInformation getGatewayInformationBySerialPort(string portName)
         {
@@ -276,9 +276,15 @@ namespace mivanor.agv4.dali
             impLayer.setOnline();
             MivanorGateway artGW = new MivanorGateway(impLayer);
             ControlDeviceInformation info = new ControlDeviceInformation();
-            artGW.SmartEngineV4.readDeviceInformation(info);
-            artGW.closeConnection();
-            impLayer.setOffline();
+            try
+            {
+                artGW.SmartEngineV4.readDeviceInformation(info);
+            }
+            finally
+            {
+                artGW.closeConnection();
+                impLayer.setOffline();
+            }
             return info;
         }
 
