@@ -76,11 +76,15 @@ namespace mivanor.agv4.dali.config.codegen
                 return false;
             }
 
-            // This second pass does not skip null or foreign-server entries, so an execute block
-            // is emitted for every index and a null entry throws.
+            // This second pass skips null and foreign-server entries, so an execute block
+            // is emitted only for interpreters owned by server.
             for (int i = 0; i < Interpreters.Count; i++)
             {
                 UIV1AdvInterpreterInstance Inst = Interpreters[i];
+                if (Inst == null || Inst.OwnerServer != server)
+                {
+                    continue;
+                }
                 String[] Tks = Inst.SourceData.Split('.');
 
                 str.Add("#INT_START_" + i);
