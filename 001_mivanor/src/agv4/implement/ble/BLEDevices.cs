@@ -61,7 +61,7 @@ namespace mivanor.agv4.implement.ble
             UInt64 addr;
             // The address property is parsed as hex; if it is absent or unparsable
             // DeviceMacAddress stays 0.
-            if (Properties.ContainsKey(DeviceAddress) && UInt64.TryParse(Properties[DeviceAddress].ToString(), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out addr))
+            if (Properties.ContainsKey(DeviceAddress) && Properties[DeviceAddress] != null && UInt64.TryParse(Properties[DeviceAddress].ToString(), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out addr))
             {
                 DeviceMacAddress = addr;
             }
