@@ -235,13 +235,20 @@ namespace mivanor.agv4.util
                 GattCharacteristic ch = character;
                 ch.ValueChanged += valuechanged;
             }
+            GattClientCharacteristicConfigurationDescriptorValue cccd = character.CharacteristicProperties.HasFlag(GattCharacteristicProperties.Notify)
+                ? GattClientCharacteristicConfigurationDescriptorValue.Notify
+                : GattClientCharacteristicConfigurationDescriptorValue.Indicate;
+            character.WriteClientCharacteristicConfigurationDescriptorAsync(cccd).AsTask().Wait();
         }
         /// <summary>
         /// Raised on a WinRT callback thread. The raw value bytes are appended in arrival order.
         /// </summary>
         private void valuechanged(GattCharacteristic sender, GattValueChangedEventArgs args)
         {
-            readBuffer.AddRange(args.CharacteristicValue.ToArray());
+            lock (readBuffer)
+            {
+                readBuffer.AddRange(args.CharacteristicValue.ToArray());
+            }
         }
 
         public void writeCharacter(byte[] data)
