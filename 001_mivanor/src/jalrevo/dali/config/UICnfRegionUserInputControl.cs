@@ -170,10 +170,12 @@ namespace mivanor.agv4.dali.config
 			this.UseApplicationController = src.UseApplicationController;
 			this.ControlRegion = src.ControlRegion;
 			this.ControlType = src.ControlType;
-			// ControlCommand and InputInstance are assigned by reference, so the copy shares these
-			// lists with src; OutputColor and Feedbacks are rebuilt per copy.
-			this.ControlCommand = src.ControlCommand;
-			this.InputInstance = src.InputInstance;
+			// ControlCommand, InputInstance, OutputColor and Feedbacks are rebuilt per copy, so the
+			// copy does not share these lists with src.
+			this.ControlCommand.Clear();
+			this.ControlCommand.AddRange(src.ControlCommand);
+			this.InputInstance.Clear();
+			this.InputInstance.AddRange(src.InputInstance);
 			this.InputBehaviour = src.InputBehaviour;
 			this.OutputColor.Clear();
 			for (int nc = 0; nc < src.OutputColor.Count; nc++) {
