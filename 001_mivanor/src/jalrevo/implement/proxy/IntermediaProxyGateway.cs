@@ -61,7 +61,7 @@ namespace mivanor.jalrevo.implement.proxy
             x2.Client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             x2.Client.ExclusiveAddressUse = false;
             x2.Client.EnableBroadcast = true;
-            x2.Client.Connect(new IPEndPoint(IPAddress.Broadcast, port));
+            x2.Client.Client.Bind(x2.EndPoint);
             x2.Client.BeginReceive(new AsyncCallback(this.braodcastReceiveCallback), x2);
             this.broadcastObject = x2;
             return true;
@@ -74,7 +74,7 @@ namespace mivanor.jalrevo.implement.proxy
                 BroadcastStateObject x2 = (BroadcastStateObject)ar.AsyncState;
                 IPEndPoint x3 = x2.EndPoint;
                 x2.Client.EndReceive(ar, ref x3);
-                x2.Client.Send(this.BroadcastReturn, this.BroadcastReturn.Length);
+                x2.Client.Send(this.BroadcastReturn, this.BroadcastReturn.Length, x3);
                 x2.Client.BeginReceive(new AsyncCallback(this.braodcastReceiveCallback), x2);
 
             }
@@ -135,7 +135,8 @@ namespace mivanor.jalrevo.implement.proxy
                         BitConverter.GetBytes(60000).CopyTo(inOptionValues, Marshal.SizeOf(dummy));
                         BitConverter.GetBytes(15000).CopyTo(inOptionValues, Marshal.SizeOf(dummy) * 2);
                         sobj.clientSocket.IOControl(IOControlCode.KeepAliveValues, inOptionValues, null);
-                        sobj.clientSocket.ReceiveAsync(receiveArg);
+                        if (!sobj.clientSocket.ReceiveAsync(receiveArg))
+                            ServerReceiveDataCallback(sobj.clientSocket, receiveArg);
 
                         this.clients.Add(sobj);
                     }
