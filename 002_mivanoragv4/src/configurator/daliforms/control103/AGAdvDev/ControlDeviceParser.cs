@@ -64,6 +64,7 @@ namespace mivanor.agv4.configurator.daliforms.control103.AGAdvDev
             AdvPIRQuick = null;
             AdvPIRLitA1 = null;
             AdvWallSwitchA1 = null;
+            CnfPIRLitSensor = null;
         }
 
         /// <summary>
