@@ -123,7 +123,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
                     progressBar1.Value = 1;
                     textBox1.AppendText(suplTexts["msgK17"]);
                 });
-                stopAllThreadsAndErase();
+                if (!stopAllThreadsAndErase()) return;
                 if (fmupdatecancel) return;
                 this.Invoke((MethodInvoker)delegate
                 {
@@ -131,6 +131,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
                     textBox1.AppendText(suplTexts["msgK18"]);
                 });
                 codeaddr = 0;
+                codebuf.Clear();
                 // The first and last blocks are skipped here. The last one is sent to
                 // completeFirmwareUpdate below.
                 for (int cx = 1; cx < file105.BlockByteData.Count - 1; cx++)
@@ -180,14 +181,18 @@ namespace mivanor.agv4.configurator.daliforms.gateways
                 });
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                invokeIfOpen(delegate
+                {
+                    textBox1.AppendText("\r\n" + ex.Message);
+                });
             }
             finally
             {
                 // This also runs after every early return and after an exception, so the dialog
                 // always returns to its idle buttons and Close text.
-                this.Invoke((MethodInvoker)delegate
+                invokeIfOpen(delegate
                 {
                     progressBar1.Visible = false;
                     btnStart.Visible = true;
@@ -216,6 +221,16 @@ namespace mivanor.agv4.configurator.daliforms.gateways
                     codebuf.RemoveRange(0, 64);
                 }
             }
+        }
+
+        private void invokeIfOpen(MethodInvoker m)
+        {
+            try
+            {
+                if (!IsDisposed && IsHandleCreated) this.Invoke(m);
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
         }
 
         private String preMsg = "";
