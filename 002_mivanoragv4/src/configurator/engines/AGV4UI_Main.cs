@@ -357,6 +357,9 @@ namespace mivanor.agv4.configurator.engines {
                         gateway.Cache.DeviceInformation.AGV3Extend.AGCloudServer.ServerType = 1;
                     }
                     else {
+                        if (gateway.Cache.DeviceInformation.AGV3Extend.AGCloudServer == null) {
+                            gateway.Cache.DeviceInformation.AGV3Extend.AGCloudServer = new AGV3RemoteServerInfo();
+                        }
                         gateway.Cache.DeviceInformation.AGV3Extend.AGCloudServer.ServerType = 0;
                         gateway.Cache.DeviceInformation.AGV3Extend.AGCloudServer.ServerIP = "0.0.0.0";
                         gateway.Cache.DeviceInformation.AGV3Extend.AGCloudServer.ServerPort = 0;
