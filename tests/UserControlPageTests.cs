@@ -266,6 +266,9 @@ namespace Tests
                 floors.SelectedNode = floors.Nodes[0].Nodes[0];
                 UiDriver.Click(ctl<Button>(page, "btnRstArea"));
                 UiDriver.Click(ctl<Button>(page, "btnRsetLamps"));
+                // Delete with a region's node selected removes no floor
+                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(floors, new object[] { new KeyEventArgs(Keys.Delete) });
                 UICnfFloorPlan floor = gw.UIConfig.Floors.Single();
                 Assert.Equal("Ground", floor.DisplayName);
                 Assert.Equal(gw.UIConfig.Regions, floor.Regions);

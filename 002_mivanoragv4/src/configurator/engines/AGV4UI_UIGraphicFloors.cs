@@ -1440,7 +1440,7 @@ namespace mivanor.agv4.configurator.engines
 			}
 			else if (keyCode == Keys.OemMinus || keyCode == Keys.Subtract || keyCode == Keys.Delete)
 			{
-				if (agFloors.SelectedNode == null)
+				if (agFloors.SelectedNode == null || agFloors.SelectedNode.Parent != null)
 				{
 					return;
 				}
