@@ -151,8 +151,8 @@ namespace mivanor.agv4.configurator.engines.sprt {
                 if (v0 <= 0) { v0 = 1; }
                 if (v1 <= 0) { v1 = 1; }
                 if (!CommonAttributes.DALI_DisplayInMireds) {
-                    v0 = 1000000 / v0;
-                    v1 = 1000000 / v1;
+                    v0 = Math.Max(1, 1000000 / v0);
+                    v1 = Math.Max(1, 1000000 / v1);
                 }
                 // The smaller mirek is always stored as the cooler end, whichever box the user
                 // typed it in.
