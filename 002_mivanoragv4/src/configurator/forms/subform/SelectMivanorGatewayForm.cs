@@ -462,6 +462,9 @@ namespace mivanor.agv4.configurator.forms.subform
                 {
                     this.Invoke((MethodInvoker)(() =>
                     {
+                        if ((this.gwTYPES.SelectedIndex != 0) || (mycnName != this.bkPortName)) return;
+                        this.FoundGateways.Clear();
+                        this.FoundGateways.Add(daliGateway);
                         TreeNode tn = this.opCGWT.Nodes.Add(daliGateway.Cache.DeviceInformation.DeviceName);
                         tn.Nodes.Add(suplTexts["msgK8"] + mycnName);
                         tn.Nodes.Add(suplTexts["msgK9"] + ver);
@@ -475,11 +478,9 @@ namespace mivanor.agv4.configurator.forms.subform
                 {
                     // has been closed
                 }
-                // The list is replaced only after the synchronous Invoke has added the tree node.
+                // The list is replaced on the UI thread inside the Invoke, just before the tree node is added.
                 // Node 0 and FoundGateways[0] then refer to the same gateway, and button1_Click
                 // skips nodes that have no list entry.
-                this.FoundGateways.Clear();
-                this.FoundGateways.Add(daliGateway);
             }
             finally
             {
