@@ -413,9 +413,11 @@ namespace mivanor.agv4.configurator.gateways
 
         private void syncDeviceClock(ProcessingMessage pm)
         {
-            // The PC's local time is written into the existing cached Clock, so Clock must already
-            // be non-null. The clock is read back afterwards, so the display shows what the device
-            // actually holds.
+            // The PC's local time is written into the cached Clock, which is first read from the
+            // device if it is still null. The clock is read back afterwards, so the display shows
+            // what the device actually holds.
+            if (gateway.Cache.DeviceInformation.Clock == null)
+                gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
             var ii1 = DateTime.Now;
             gateway.Cache.DeviceInformation.Clock.fromDateTime(ii1);
             gateway.SmartEngineV4.setDeviceClock(gateway.Cache.DeviceInformation.Clock);
@@ -429,8 +431,9 @@ namespace mivanor.agv4.configurator.gateways
 
         private void updateClockDisplay()
         {
-            // Needs a non-null Clock, which readcDeviceClock has just stored.
-            textbox14.Text = gateway.Cache.DeviceInformation.Clock.getClockString();
+            // Clock is null when the device did not answer the read.
+            if (gateway.Cache.DeviceInformation.Clock != null)
+                textbox14.Text = gateway.Cache.DeviceInformation.Clock.getClockString();
         }
 
         private void readcDeviceClock(ProcessingMessage pm)
