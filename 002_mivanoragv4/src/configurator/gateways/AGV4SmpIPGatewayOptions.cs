@@ -494,7 +494,17 @@ namespace mivanor.agv4.configurator.gateways
 		{
 			DateTime time = DateTime.Now;
 		
-			// Relies on a clock already being cached, for example from Download.
+			// Uses the cached clock, reading one from the device first when none is cached.
+			if (gateway.Cache.DeviceInformation.Clock == null)
+			{
+				gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
+			}
+			
+			if (gateway.Cache.DeviceInformation.Clock == null)
+			{
+				return;
+			}
+			
 			gateway.Cache.DeviceInformation.Clock.fromDateTime(time);
 		
 			gateway.SmartEngineV4.setDeviceClock(gateway.Cache.DeviceInformation.Clock);
@@ -508,12 +518,24 @@ namespace mivanor.agv4.configurator.gateways
 		
 		void updateClockDisplay() 
 		{
-			textbox14.Text = gateway.Cache.DeviceInformation.Clock.getClockString();
+			if (gateway.Cache.DeviceInformation.Clock != null)
+			{
+				textbox14.Text = gateway.Cache.DeviceInformation.Clock.getClockString();
+			}
+			else
+			{
+				textbox14.Text = "";
+			}
 		}
 		
 		void readcDeviceClock(ProcessingMessage pm) 
 		{
-			gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
+			DeviceClock clock = gateway.SmartEngineV4.getDeviceClock();
+			
+			if (clock != null)
+			{
+				gateway.Cache.DeviceInformation.Clock = clock;
+			}
 		}
 
 		void agCheckBox2_CheckedChanged(object sender, EventArgs e)
