@@ -129,6 +129,9 @@ namespace Tests
                 write(0x20, 1 * 0x40 + 7, 0x0005);
                 Assert.Equal(0x0005, stand.Channels[0].Gears[1].Groups);
                 Assert.Equal(new[] { 0x0005 }, read(0x20, 1 * 0x40 + 7, 1));
+                // unit 0x21: the luminaires of the second channel
+                write(0x21, 1 * 0x40, 100);
+                Assert.Equal(100, stand.Channels[1].FindGear(1).ActualLevel);
             });
         }
 
@@ -172,6 +175,13 @@ namespace Tests
                 Assert.Null(send(new byte[] { 0, 1, 0, 0, 0, 1, 0x3F }));
                 Assert.Null(send(frame(0x3F, 0x10, words(0x01, 1).Concat(new byte[] { 4 }).Concat(words(1, 1)).ToArray())));
                 Assert.Null(send(frame(0x3F, 0x03, words(0x01, 1)).Select((b, i) => i == 2 ? (byte)1 : b).ToArray()));
+                // a client that sends nothing is dropped after the receive timeout; the server goes on
+                using (TcpClient idle = new TcpClient())
+                {
+                    idle.Connect(IPAddress.Loopback, port);
+                    System.Threading.Thread.Sleep(1500);
+                }
+                Assert.Single(read(0x3F, 0x01, 1));
 
                 UiDriver.Find<CheckBox>(settings, "mdbOption").Checked = false;
                 Assert.Throws<SocketException>(() => new TcpClient().Connect(IPAddress.Loopback, port));

@@ -59,6 +59,8 @@ namespace Tests
             gw.signIn("admin", "PASS");
             gw.SmartEngineV4.readDeviceInformation(gw.Cache.DeviceInformation);
             gw.closeConnection();
+            gw.Cache.DeviceInformation.USB_GRID_Enabled = true;
+            gw.Cache.DeviceInformation.AGV4Extend.GRIDMaxChannel = 2;
             DALI102Gear[] gears = gw.Channels[0].Cache.Gears;
             gears[0].DisplayName = "Downlight";
             gears[1].DisplayName = "Panel";

@@ -39,6 +39,10 @@ namespace mivanor.agv4.uipages.daemons
             {
                 ModBusTCPServerDaemon.shutdown();
             }
+            if (modBusThread != null)
+            {
+                modBusThread.Join();
+            }
             IPAddress localIP = IPAddress.Any;
             if (!String.IsNullOrEmpty(IP))
             {
@@ -88,7 +92,14 @@ namespace mivanor.agv4.uipages.daemons
                     s.ReceiveTimeout = 1000;
                     s.SendTimeout = 3000;
                     NetworkStream ns = new NetworkStream(s);
-                    int byteRead = s.Receive(SBuffer, 0, SBuffer.Length, SocketFlags.None);
+                    int byteRead = 0;
+                    try
+                    {
+                        byteRead = s.Receive(SBuffer, 0, SBuffer.Length, SocketFlags.None);
+                    }
+                    catch (SocketException)
+                    {
+                    }
                     if (byteRead < 8)
                     {
                         ns.Close();
@@ -235,7 +246,7 @@ namespace mivanor.agv4.uipages.daemons
 
         private static int getRegisterData(int unitID, int addre)
         {
-            if (unitID == 0x20)
+            if (unitID >= 0x20 && unitID < 0x3E)
             {
                 //luminaire
                 if (ModBusTCPServerDaemon.cnfFile == null)
@@ -370,6 +381,8 @@ namespace mivanor.agv4.uipages.daemons
                         return 65535;
                     }
                 }
+                if (ModBusTCPServerDaemon.uiFile == null)
+                    return 0;
                 if (addre < ModBusTCPServerDaemon.uiFile.Regions.Count)
                 {
                     //scene no
@@ -634,7 +647,7 @@ namespace mivanor.agv4.uipages.daemons
 
         private static void setRegisterData(int unitID, int addre, int data)
         {
-            if (unitID == 0x20)
+            if (unitID >= 0x20 && unitID < 0x3E)
             {
                 //luminaire
                 if (ModBusTCPServerDaemon.cnfFile == null)
@@ -746,6 +759,8 @@ namespace mivanor.agv4.uipages.daemons
                         return;
                     }
                 }
+                if (ModBusTCPServerDaemon.uiFile == null)
+                    return;
                 if (addre < ModBusTCPServerDaemon.uiFile.Regions.Count)
                 {
                     //scene no
