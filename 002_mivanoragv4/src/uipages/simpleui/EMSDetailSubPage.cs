@@ -597,6 +597,8 @@ namespace mivanor.agv4.uipages.simpleui
         private void updateViewList()
         {
             gearStateObjects.Clear();
+            foreach (AGLabel lbl in labels) lbl.Dispose();
+            foreach (PictureBox pbox in sttIcons) pbox.Dispose();
             labels.Clear();
             sttIcons.Clear();
             int gindex = 0;
@@ -723,6 +725,7 @@ namespace mivanor.agv4.uipages.simpleui
                 {
                     if (again)
                     {
+                        DeviceViewObject[] gsos = (DeviceViewObject[])this.Invoke(new Func<DeviceViewObject[]>(() => gearStateObjects.ToArray()));
                         foreach (UICnfDeviceAccessParameter dival in bgrs)
                         {
                             // backRenewCount and ServiceAllStop are checked throughout, so a page
@@ -732,15 +735,16 @@ namespace mivanor.agv4.uipages.simpleui
                             {
                                 if (DaemonServer.ServiceAllStop) break;
 
-                                for (int i = 0; i < gearStateObjects.Count; i++)
+                                for (int i = 0; i < gsos.Length; i++)
                                 {
                                     if (backRenewCount == 0
                                             || DaemonServer.ServiceAllStop) break;
-                                    if (gearStateObjects[i].Gear == dival)
+                                    DeviceViewObject gso = gsos[i];
+                                    if (gso.Gear == dival && dival.MemberGear != null)
                                     { 
                                         // The strings are built on the worker thread. Only the
                                         // control assignments go through Invoke to the UI thread.
-                                        string str = luminaireDisplayString(gearStateObjects[i].Gear);
+                                        string str = luminaireDisplayString(gso.Gear);
                                         string addTxt0 = AppendSpace + str;
                                         string addTxt1 = mainInputString(dival.MemberGear.EMSData);
                                         string addTxt2 = luminaireOutputString(dival.MemberGear.EMSData);
@@ -749,24 +753,25 @@ namespace mivanor.agv4.uipages.simpleui
                                         string addTxt5 = diagnosticString(dival.MemberGear);
 
                                         if (DaemonServer.ServiceAllStop) break;
-                                        // Invoke blocks until the UI thread has run the delegate,
-                                        // so the captured i still names the same entry.
+                                        // The delegate runs on the UI thread and only updates the
+                                        // captured entry while it is still in the current view.
                                         this.Invoke(new Action(() =>
                                         {
-                                            luminaireUpdateState(gearStateObjects[i]);
-                                            if (gearStateObjects[i].MainText != null)
-                                                gearStateObjects[i].MainText.Text = addTxt0;
+                                            if (!gearStateObjects.Contains(gso)) return;
+                                            luminaireUpdateState(gso);
+                                            if (gso.MainText != null)
+                                                gso.MainText.Text = addTxt0;
 
-                                            if (gearStateObjects[i].StateText[0] != null)
-                                                gearStateObjects[i].StateText[0].Text = addTxt1;
-                                            if (gearStateObjects[i].StateText[1] != null)
-                                                gearStateObjects[i].StateText[1].Text = addTxt2;
-                                            if (gearStateObjects[i].StateText[2] != null)
-                                                gearStateObjects[i].StateText[2].Text = addTxt3;
-                                            if (gearStateObjects[i].StateText[3] != null)
-                                                gearStateObjects[i].StateText[3].Text = addTxt4;
-                                            if (gearStateObjects[i].StateText[4] != null)
-                                                gearStateObjects[i].StateText[4].Text = addTxt5;
+                                            if (gso.StateText[0] != null)
+                                                gso.StateText[0].Text = addTxt1;
+                                            if (gso.StateText[1] != null)
+                                                gso.StateText[1].Text = addTxt2;
+                                            if (gso.StateText[2] != null)
+                                                gso.StateText[2].Text = addTxt3;
+                                            if (gso.StateText[3] != null)
+                                                gso.StateText[3].Text = addTxt4;
+                                            if (gso.StateText[4] != null)
+                                                gso.StateText[4].Text = addTxt5;
                                         }));
                                     }
                                 }
@@ -784,7 +789,7 @@ namespace mivanor.agv4.uipages.simpleui
                     foreach (UICnfDeviceAccessParameter dival in bgrs)
                     {
                         if (DaemonServer.ServiceAllStop) break;
-                        if (updateTime < dival.MemberGear.ReservedLastUpdateTime)
+                        if (dival.MemberGear != null && updateTime < dival.MemberGear.ReservedLastUpdateTime)
                         {
                             updateTime = dival.MemberGear.ReservedLastUpdateTime;
                             again = true;
