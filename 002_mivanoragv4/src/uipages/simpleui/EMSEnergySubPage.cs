@@ -629,7 +629,7 @@ namespace mivanor.agv4.uipages.simpleui
         /// <summary>
         /// Worker loop. It recalculates until every request counted in RenewCount has been served,
         /// then clears backprocessThread so the next request starts a new thread. An exception
-        /// leaves the loop through the catch and is only logged.
+        /// leaves the loop through the catch, is logged and also clears backprocessThread.
         /// </summary>
         private void updateData()
         {
@@ -652,6 +652,10 @@ namespace mivanor.agv4.uipages.simpleui
             catch (Exception e)
             {
                 UtilClass.logError(e);
+                lock (this)
+                {
+                    backprocessThread = null;
+                }
             }
         }
 
@@ -661,6 +665,12 @@ namespace mivanor.agv4.uipages.simpleui
         /// </summary>
         private void updateData2()
         {
+            List<DALI102Gear> gears;
+            lock (this)
+            {
+                gears = new List<DALI102Gear>(this.gears);
+            }
+
             if (gears == null || uiFile == null) return;
 
             double totalInputVA = 0;
