@@ -76,6 +76,8 @@ namespace mivanor.agv4.uipages.simpleui.util {
 			if (saveUIConfigurationFile(gw)) {
 				saveCircadianParameters();
 				saveMiddayRestCCTParameters();
+				EnergyManagerParameters.copyFrom(uiConfig, uiConfig.AdvEnergyManager);
+				EnergyManagerParameters.Active = false; // need to loading once
 				saveEnergyManagerParameters ();
 				saveOfficeOffControlParameters ();
 				saveUIFileLoadedStatus (true);
