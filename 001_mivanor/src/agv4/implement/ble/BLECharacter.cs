@@ -50,6 +50,8 @@ namespace mivanor.agv4.implement.ble
                 // Each call adds another handler, so calling twice stores every value twice.
                 character.ValueChanged += valuechanged;
             }
+            // The device sends no value changes until its notifications are switched on.
+            character.WriteClientCharacteristicConfigurationDescriptorAsync(GattClientCharacteristicConfigurationDescriptorValue.Notify).AsTask().Wait();
         }
         void valuechanged(GattCharacteristic sender, GattValueChangedEventArgs args)
         {
