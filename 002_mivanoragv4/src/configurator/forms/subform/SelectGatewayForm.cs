@@ -486,6 +486,11 @@ namespace mivanor.agv4.configurator.forms.subform
 
 				try {
                       this.Invoke(new Action(() => {
+                        // A serial source holds exactly one gateway, so the list is replaced, not
+                        // appended to, on the UI thread and only while this port is still shown.
+                        if (SelectedGatewayType != 0 || mycnName != bkPortName) return;
+                        FoundGateways.Clear();
+                        FoundGateways.Add(daliGateway);
                         TreeNode parNode = opCGWT.Nodes.Add(daliGateway.Cache.DeviceInformation.DeviceName);
                         parNode.Nodes.Add(suplTexts["msgK8"] + mycnName);
                         parNode.Nodes.Add(suplTexts["msgK9"] + ver);
@@ -505,11 +510,6 @@ namespace mivanor.agv4.configurator.forms.subform
 					}));
 				} catch (Exception) {
 				}
-
-				// A serial source holds exactly one gateway, so the list is replaced, not appended
-				// to.
-				FoundGateways.Clear();
-				FoundGateways.Add(daliGateway);
 				return;
 			} finally {
 				daliGateway.closeConnection();
