@@ -411,7 +411,8 @@ namespace mivanor.agv4.configurator.daliforms.gateways
                 ulong mac = c.getMacAddressData();
                 p.MacAddress = string.Join("-", Enumerable.Range(0, 6).Select(i => ((mac >> (8 * i)) & 0xFF).ToString("X2")));
                 gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
-                Invoke(new Action(() => svrTime.Text = gateway.Cache.DeviceInformation.Clock.getClockString()));
+                if (gateway.Cache.DeviceInformation.Clock != null)
+                    Invoke(new Action(() => svrTime.Text = gateway.Cache.DeviceInformation.Clock.getClockString()));
             });
         }
 
@@ -427,7 +428,8 @@ namespace mivanor.agv4.configurator.daliforms.gateways
         private void button10_Click(object sender, EventArgs e)
         {
             gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
-            svrTime.Text = gateway.Cache.DeviceInformation.Clock.getClockString();
+            if (gateway.Cache.DeviceInformation.Clock != null)
+                svrTime.Text = gateway.Cache.DeviceInformation.Clock.getClockString();
         }
 
         // Sync Time: set the gateway's clock to this computer's.
