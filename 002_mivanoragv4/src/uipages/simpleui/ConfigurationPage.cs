@@ -535,6 +535,8 @@ namespace mivanor.agv4.uipages.simpleui
 
                     MivanorGateway gateway = cnfFile.Gateways[0];
 
+                    if (gateway.Cache.DeviceInformation.Clock == null)
+                        gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
                     gateway.Cache.DeviceInformation.Clock.fromDateTime(dateTime);
                     gateway.SmartEngineV4.setDeviceClock(gateway.Cache.DeviceInformation.Clock);
                     gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
