@@ -19,7 +19,7 @@ using L = mivanor.agv4.configurator.gateways.DALIGatewayOptionLister;
 namespace Tests
 {
     /// <summary>
-    /// Bluetooth LE gateways (issue 8): the Bluetooth stand-in's radio reaches the gateway
+    /// Bluetooth LE gateways: the Bluetooth stand-in's radio reaches the gateway
     /// stand-in's Bluetooth side; File / Connect / BLE, the serial/BLE gateway page, the channel
     /// page and the configuration file, driven as a user does.
     /// </summary>

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Issue 13: UI script generation (the V4 generator and the smart-engine compiler).</summary>
+    /// <summary>UI script generation (the V4 generator and the smart-engine compiler).</summary>
     public class ScriptGenerationTests : IDisposable
     {
         readonly GatewayServer stand = new GatewayServer(0) { DiscoveryPort = 0, MDnsPort = 0 };

@@ -20,7 +20,7 @@ using L = mivanor.agv4.configurator.gateways.DALIGatewayOptionLister;
 namespace Tests
 {
     /// <summary>
-    /// Issue 14: the user control page (node 6004) against the gateway stand-in: regions and their
+    /// The user control page (node 6004) against the gateway stand-in: regions and their
     /// input controls, floors, advanced features, options, upload and the configuration file.
     /// </summary>
     public class UserControlPageTests : IDisposable

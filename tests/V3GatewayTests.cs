@@ -19,7 +19,7 @@ using L = mivanor.agv4.configurator.gateways.DALIGatewayOptionLister;
 namespace Tests
 {
     /// <summary>
-    /// SmartLink V3 gateways (issue 9): the V3 access layer over the frame link, against the
+    /// SmartLink V3 gateways: the V3 access layer over the frame link, against the
     /// gateway stand-in, and the V3 page.
     /// </summary>
     public class V3GatewayTests : IDisposable
