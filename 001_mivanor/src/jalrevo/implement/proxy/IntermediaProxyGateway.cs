@@ -53,17 +53,17 @@ namespace mivanor.jalrevo.implement.proxy
 
         private bool startBroadCast(int port)
         {
-            string x = "Service: " + port.ToString() + "; CloudIP: 0.0.0.0; CloudPort: 512";
-            this.BroadcastReturn = System.Text.Encoding.UTF8.GetBytes(x);
-            BroadcastStateObject x2 = new BroadcastStateObject();
-            x2.EndPoint = new IPEndPoint(IPAddress.Any, port);
-            x2.Client = new UdpClient();
-            x2.Client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            x2.Client.ExclusiveAddressUse = false;
-            x2.Client.EnableBroadcast = true;
-            x2.Client.Client.Bind(x2.EndPoint);
-            x2.Client.BeginReceive(new AsyncCallback(this.braodcastReceiveCallback), x2);
-            this.broadcastObject = x2;
+            string replyText = "Service: " + port.ToString() + "; CloudIP: 0.0.0.0; CloudPort: 512";
+            this.BroadcastReturn = System.Text.Encoding.UTF8.GetBytes(replyText);
+            BroadcastStateObject state = new BroadcastStateObject();
+            state.EndPoint = new IPEndPoint(IPAddress.Any, port);
+            state.Client = new UdpClient();
+            state.Client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            state.Client.ExclusiveAddressUse = false;
+            state.Client.EnableBroadcast = true;
+            state.Client.Client.Bind(state.EndPoint);
+            state.Client.BeginReceive(new AsyncCallback(this.braodcastReceiveCallback), state);
+            this.broadcastObject = state;
             return true;
         }
 
@@ -71,11 +71,11 @@ namespace mivanor.jalrevo.implement.proxy
         {
             try
             {
-                BroadcastStateObject x2 = (BroadcastStateObject)ar.AsyncState;
-                IPEndPoint x3 = x2.EndPoint;
-                x2.Client.EndReceive(ar, ref x3);
-                x2.Client.Send(this.BroadcastReturn, this.BroadcastReturn.Length, x3);
-                x2.Client.BeginReceive(new AsyncCallback(this.braodcastReceiveCallback), x2);
+                BroadcastStateObject state = (BroadcastStateObject)ar.AsyncState;
+                IPEndPoint remoteEndPoint = state.EndPoint;
+                state.Client.EndReceive(ar, ref remoteEndPoint);
+                state.Client.Send(this.BroadcastReturn, this.BroadcastReturn.Length, remoteEndPoint);
+                state.Client.BeginReceive(new AsyncCallback(this.braodcastReceiveCallback), state);
 
             }
             catch (Exception)
