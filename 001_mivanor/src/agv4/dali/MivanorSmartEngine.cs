@@ -358,7 +358,7 @@ namespace mivanor.agv4.dali
           DateTime timestamp;
           List<byte> buffer = new List<byte>();
 
-          int successed = -1;
+          int lockState = -1;
 	  buffer.Add(0xF0);
 	  buffer.Add(0x05);
           buffer.Add(0x05);
@@ -369,11 +369,11 @@ namespace mivanor.agv4.dali
               {
                     if (responseData.Length >= 8)
                     {
-                      successed = responseData[6];
+                      lockState = responseData[6];
                     }
               }
 
-              return successed;
+              return lockState;
         }
 
         #endregion
@@ -911,11 +911,11 @@ namespace mivanor.agv4.dali
               buffer.Add((byte)((addr + i) >> 16));
               for (int j = 0; j < vcnt; j++)
               {
-                  UInt32 var = values[j + i];
-                  buffer.Add((byte)(var));
-                  buffer.Add((byte)(var >> 8));
-                  buffer.Add((byte)(var >> 16));
-                  buffer.Add((byte)(var >> 24));
+                  UInt32 value = values[j + i];
+                  buffer.Add((byte)(value));
+                  buffer.Add((byte)(value >> 8));
+                  buffer.Add((byte)(value >> 16));
+                  buffer.Add((byte)(value >> 24));
               }
               UInt32 cmdRefID = physicalLaer.sendCodes(ChannelID, buffer);
               if (!physicalLaer.checkResponse(ChannelID, cmdRefID, out responseData, out timestamp, 1000))
