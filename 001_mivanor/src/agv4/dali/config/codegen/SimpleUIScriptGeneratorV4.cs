@@ -49,9 +49,9 @@ namespace mivanor.agv4.dali.config.codegen
             bool step2Ok = step1Ok & step2ClearResource(ref cancel);
             step3GenerateRegionAndInputVariables();
 
-            bool step3Ok = step2Ok & step5SetupInputInstances(ref cancel);
-            bool step4Ok = step3Ok & step6GenerateCodes(ref cancel);
-            return step4Ok;
+            bool step5Ok = step2Ok & step5SetupInputInstances(ref cancel);
+            bool step6Ok = step5Ok & step6GenerateCodes(ref cancel);
+            return step6Ok;
         }
 
         public bool step1Initialize() {
