@@ -505,11 +505,11 @@ namespace mivanor.agv4.dali.config
                 advCtrl.loadFromTokenStream(this, advCtrlChnl);
                 this.AdvCrossChnl = advCtrl;
             }
-            SerialTokens offcCtrlModbus = tks.findSubTokenByName("AdvCtrl_ModBus");
-            if (offcCtrlModbus != null)
+            SerialTokens advCtrlModbus = tks.findSubTokenByName("AdvCtrl_ModBus");
+            if (advCtrlModbus != null)
             {
                 UICnfAdvCtrl_ModBusTCP advCtrl = new UICnfAdvCtrl_ModBusTCP();
-                advCtrl.loadFromTokenStream(this, offcCtrlModbus);
+                advCtrl.loadFromTokenStream(this, advCtrlModbus);
                 this.AdvModBusTCP = advCtrl;
             }
             SerialTokens advCtrlMQTT = tks.findSubTokenByName("AdvCtrl_MQTT");
