@@ -357,8 +357,8 @@ namespace mivanor.agv4.implement.zenrivan
             if (isResponse_Event(pk)) return false;
             int at = pk[2] == 0xFF ? 5 : 3;
             if (pk.Length < at + 4) return false;
-            uint spes = (uint)(pk[at + 1] | (pk[at + 2] << 8));
-            return (channel < 0 || pk[at] == (channel | 0x80)) && spes == serialnumber;
+            uint replySerial = (uint)(pk[at + 1] | (pk[at + 2] << 8));
+            return (channel < 0 || pk[at] == (channel | 0x80)) && replySerial == serialnumber;
         }
 
         private void keepFrame(byte[] recvs)
@@ -465,7 +465,7 @@ namespace mivanor.agv4.implement.zenrivan
         {
             DALIEventListener[] listeners;
             lock (this.eventListeners) listeners = this.eventListeners.ToArray();
-            DateTime qxtt = DateTime.Now.AddMinutes(-30);
+            DateTime oldestKept = DateTime.Now.AddMinutes(-30);
             List<byte[]> events = new List<byte[]>();
             List<DateTime> ticks = new List<DateTime>();
             lock (buffedReplies)
@@ -477,7 +477,7 @@ namespace mivanor.agv4.implement.zenrivan
                         i++;
                         continue;
                     }
-                    if (RepliesTick[i] >= qxtt)
+                    if (RepliesTick[i] >= oldestKept)
                     {
                         events.Add(buffedReplies[i]);
                         ticks.Add(RepliesTick[i]);
@@ -612,39 +612,39 @@ namespace mivanor.agv4.implement.zenrivan
             randomN.GetBytes(key);
             byte[] oneByte = new byte[1];
             for (int i = 0; i < key.Length; i++) if (key[i] == 0) { randomN.GetBytes(oneByte); key[i] = (byte)(oneByte[0] | 1); }
-            byte[] rply = new byte[10];
-            rply[0] = 0xF0;
-            rply[1] = 0x01;
-            Array.Copy(key, 8, rply, 2, 8);
-            UInt32 serial = this.sendCodes(0xFF, rply);
+            byte[] request = new byte[10];
+            request[0] = 0xF0;
+            request[1] = 0x01;
+            Array.Copy(key, 8, request, 2, 8);
+            UInt32 serial = this.sendCodes(0xFF, request);
             if (!checkResponse(-1, serial, out byte[] replydata, out DateTime time, 300)) return false;
             if (replydata.Length < 16 || replydata[6] != 0 || replydata[7] != 0) return false;
             Array.Copy(replydata, 8, key, 0, 8);
-            byte[] nadt = padded(password, 16);
+            byte[] paddedPassword = padded(password, 16);
             long[] crc4 = new long[4];
             for (int i = 0; i < 16; i += 4)
             {
-                crc4[i >> 2] = ((key[i] & 0xFF) * (nadt[i] & 0xFF)) & 0xFFFF;
-                crc4[i >> 2] = (crc4[i >> 2] << 8) ^ (((key[i] & 0xFF) * (nadt[i + 1] & 0xFF)) & 0xFFFF);
-                crc4[i >> 2] = (crc4[i >> 2] << 8) ^ (((key[i] & 0xFF) * (nadt[i + 2] & 0xFF)) & 0xFFFF);
-                crc4[i >> 2] = (crc4[i >> 2] << 8) ^ (((key[i] & 0xFF) * (nadt[i + 3] & 0xFF)) & 0xFFFF);
+                crc4[i >> 2] = ((key[i] & 0xFF) * (paddedPassword[i] & 0xFF)) & 0xFFFF;
+                crc4[i >> 2] = (crc4[i >> 2] << 8) ^ (((key[i] & 0xFF) * (paddedPassword[i + 1] & 0xFF)) & 0xFFFF);
+                crc4[i >> 2] = (crc4[i >> 2] << 8) ^ (((key[i] & 0xFF) * (paddedPassword[i + 2] & 0xFF)) & 0xFFFF);
+                crc4[i >> 2] = (crc4[i >> 2] << 8) ^ (((key[i] & 0xFF) * (paddedPassword[i + 3] & 0xFF)) & 0xFFFF);
             }
             crc4[0] = crc4[0] + crc4[1] ^ crc4[2] + crc4[3];
             crc4[1] = (crc4[0] ^ crc4[1]) + (crc4[2] ^ crc4[3]);
             crc4[2] = crc4[0] + crc4[2] ^ crc4[1] + crc4[3];
             crc4[3] = (crc4[0] ^ crc4[2]) + (crc4[1] ^ crc4[3]);
-            rply = new byte[26];
-            rply[0] = 0xF0;
-            rply[1] = 0x01;
-            Array.Copy(padded(username, 8), 0, rply, 2, 8);
+            request = new byte[26];
+            request[0] = 0xF0;
+            request[1] = 0x01;
+            Array.Copy(padded(username, 8), 0, request, 2, 8);
             for (int i = 0; i < 4; i++)
             {
-                rply[10 + i * 4] = (byte)(crc4[i] >> 24);
-                rply[11 + i * 4] = (byte)(crc4[i] >> 16);
-                rply[12 + i * 4] = (byte)(crc4[i] >> 8);
-                rply[13 + i * 4] = (byte)(crc4[i]);
+                request[10 + i * 4] = (byte)(crc4[i] >> 24);
+                request[11 + i * 4] = (byte)(crc4[i] >> 16);
+                request[12 + i * 4] = (byte)(crc4[i] >> 8);
+                request[13 + i * 4] = (byte)(crc4[i]);
             }
-            serial = this.sendCodes(0xFF, rply);
+            serial = this.sendCodes(0xFF, request);
             if (!checkResponse(-1, serial, out replydata, out time, 300)) return false;
             return replydata.Length >= 8 && replydata[6] == 0 && replydata[7] == 0;
         }
