@@ -952,7 +952,7 @@ namespace mivanor.agv4.implement.smpip
                             if (!this.isResponse_Event(pk))
                             {
                                 DateTime ttpk = RepliesTick[i];
-                                uint spes = 0;
+                                uint replySerial = 0;
                                 if (pk[2] == 0xFF)
                                 {
                                     if (pk.Length < 8)
@@ -962,9 +962,9 @@ namespace mivanor.agv4.implement.smpip
                                         i--;
                                         continue;
                                     }
-                                    spes = (((uint)pk[7]) << 8);
-                                    spes |= (pk[6] & 0xFFU);
-                                    if ((channel >= 0 && pk[5] != (channel | 0x80)) || spes != serialnumber)
+                                    replySerial = (((uint)pk[7]) << 8);
+                                    replySerial |= (pk[6] & 0xFFU);
+                                    if ((channel >= 0 && pk[5] != (channel | 0x80)) || replySerial != serialnumber)
                                     {
                                         continue;
                                     }
@@ -978,9 +978,9 @@ namespace mivanor.agv4.implement.smpip
                                 {
                                     if (pk.Length > 6)
                                     {
-                                        spes = (((uint)pk[5]) << 8);
-                                        spes |= (pk[4] & 0xFFU);
-                                        if ((channel >= 0 && pk[3] != (channel | 0x80)) || spes != serialnumber)
+                                        replySerial = (((uint)pk[5]) << 8);
+                                        replySerial |= (pk[4] & 0xFFU);
+                                        if ((channel >= 0 && pk[3] != (channel | 0x80)) || replySerial != serialnumber)
                                         {
                                             continue;
                                         }
@@ -1006,16 +1006,16 @@ namespace mivanor.agv4.implement.smpip
                     catch (Exception) { }
                     if (recvs != null && recvs.Length > 6)
                     {
-                        uint spes = 0;
+                        uint replySerial = 0;
                         if (recvs[2] == 0xFF)
                         {
-                            spes = (((uint)recvs[7]) & 0xFF) << 8;
-                            spes |= recvs[6] & 0xFFU;
+                            replySerial = (((uint)recvs[7]) & 0xFF) << 8;
+                            replySerial |= recvs[6] & 0xFFU;
                             if (!isResponse_Event(recvs))
                             {
                                 if (channel < 0 || recvs[5] == (channel | 0x80))
                                 {
-                                    if (spes == serialnumber)
+                                    if (replySerial == serialnumber)
                                     {
                                         data = recvs;
                                         time = DateTime.Now;
@@ -1026,13 +1026,13 @@ namespace mivanor.agv4.implement.smpip
                         }
                         else
                         {
-                            spes = (((uint)recvs[5]) & 0xFF) << 8;
-                            spes |= recvs[4] & 0xFFU;
+                            replySerial = (((uint)recvs[5]) & 0xFF) << 8;
+                            replySerial |= recvs[4] & 0xFFU;
                             if (!isResponse_Event(recvs))
                             {
                                 if (channel < 0 || recvs[3] == (channel | 0x80))
                                 {
-                                    if (spes == serialnumber)
+                                    if (replySerial == serialnumber)
                                     {
                                         data = recvs;
                                         time = DateTime.Now;
@@ -1085,7 +1085,7 @@ namespace mivanor.agv4.implement.smpip
         {
             byte[] recvs = null;
             DateTime bktt = DateTime.MinValue;
-            DateTime qxtt = DateTime.Now.AddMinutes(-30);
+            DateTime oldestKept = DateTime.Now.AddMinutes(-30);
             try
             {
                 int ipts = 1;
@@ -1115,7 +1115,7 @@ namespace mivanor.agv4.implement.smpip
                             RepliesTick.RemoveAt(i);
                             continue;
                         }
-                        else if (bktt.CompareTo(qxtt) < 0)
+                        else if (bktt.CompareTo(oldestKept) < 0)
                         {
                             buffedReplies.RemoveAt(i);
                             RepliesTick.RemoveAt(i);
@@ -1670,14 +1670,14 @@ namespace mivanor.agv4.implement.smpip
             if (username == null || username == "") username = "admin";
             byte[] unda = Encoding.UTF8.GetBytes(username);
             byte[] key = new byte[16];
-            byte[] rply = new byte[10];
+            byte[] request = new byte[10];
             randomN.GetBytes(key);
             byte[] oneByte = new byte[1];
             for (int i = 0; i < key.Length; i++) if (key[i] == 0) { randomN.GetBytes(oneByte); key[i] = (byte)(oneByte[0] | 1); }
-            rply[0] = (byte)(0xF0);
-            rply[1] = (byte)(0x01);
-            for (int i = 0; i < 8; i++) rply[2 + i] = key[i + 8];
-            UInt32 serial = this.sendCodes(0xFF, rply, false);
+            request[0] = (byte)(0xF0);
+            request[1] = (byte)(0x01);
+            for (int i = 0; i < 8; i++) request[2 + i] = key[i + 8];
+            UInt32 serial = this.sendCodes(0xFF, request, false);
             if (!checkResponse(-1, serial, out byte[] replydata, out DateTime time, 300))
                 return false;
             if (replydata == null || replydata.Length < 16)
@@ -1686,34 +1686,34 @@ namespace mivanor.agv4.implement.smpip
                 return false;
             for (int i = 0; i < 8; i++) key[i] = replydata[8 + i];
             byte[] pwda = Encoding.UTF8.GetBytes(password);
-            byte[] nadt = new byte[16];
+            byte[] paddedPassword = new byte[16];
             long[] crc4 = new long[4];
             for (int i = 0; i < 16; i++)
             {
                 if (i < pwda.Length)
                 {
-                    nadt[i] = pwda[i];
+                    paddedPassword[i] = pwda[i];
                 }
-                else nadt[i] = 0x20;
+                else paddedPassword[i] = 0x20;
             }
-            rply = new byte[26];
-            rply[0] = (byte)(0xF0);
-            rply[1] = (byte)(0x01);
+            request = new byte[26];
+            request[0] = (byte)(0xF0);
+            request[1] = (byte)(0x01);
             for (int i = 0; i < 8; i++)
             {
                 if (i < unda.Length)
                 {
-                    rply[2 + i] = unda[i];
+                    request[2 + i] = unda[i];
                 }
-                else rply[2 + i] = 0x20;
+                else request[2 + i] = 0x20;
             }
 
             for (int i = 0; i < 16; i += 4)
             {
-                crc4[i >> 2] = ((key[i] & 0xFF) * (nadt[i] & 0xFF)) & 0xFFFF;
-                crc4[i >> 2] = (crc4[i >> 2] << 8) ^ (((key[i] & 0xFF) * (nadt[i + 1] & 0xFF)) & 0xFFFF);
-                crc4[i >> 2] = (crc4[i >> 2] << 8) ^ (((key[i] & 0xFF) * (nadt[i + 2] & 0xFF)) & 0xFFFF);
-                crc4[i >> 2] = (crc4[i >> 2] << 8) ^ (((key[i] & 0xFF) * (nadt[i + 3] & 0xFF)) & 0xFFFF);
+                crc4[i >> 2] = ((key[i] & 0xFF) * (paddedPassword[i] & 0xFF)) & 0xFFFF;
+                crc4[i >> 2] = (crc4[i >> 2] << 8) ^ (((key[i] & 0xFF) * (paddedPassword[i + 1] & 0xFF)) & 0xFFFF);
+                crc4[i >> 2] = (crc4[i >> 2] << 8) ^ (((key[i] & 0xFF) * (paddedPassword[i + 2] & 0xFF)) & 0xFFFF);
+                crc4[i >> 2] = (crc4[i >> 2] << 8) ^ (((key[i] & 0xFF) * (paddedPassword[i + 3] & 0xFF)) & 0xFFFF);
             }
             crc4[0] = crc4[0] + crc4[1] ^ crc4[2] + crc4[3];
             crc4[1] = (crc4[0] ^ crc4[1]) + (crc4[2] ^ crc4[3]);
@@ -1721,15 +1721,15 @@ namespace mivanor.agv4.implement.smpip
             crc4[3] = (crc4[0] ^ crc4[2]) + (crc4[1] ^ crc4[3]);
             for (int i = 0; i < 4; i++)
             {
-                rply[10 + i * 4] = (byte)(crc4[i] >> 24);
-                rply[11 + i * 4] = (byte)(crc4[i] >> 16);
-                rply[12 + i * 4] = (byte)(crc4[i] >> 8);
-                rply[13 + i * 4] = (byte)(crc4[i]);
+                request[10 + i * 4] = (byte)(crc4[i] >> 24);
+                request[11 + i * 4] = (byte)(crc4[i] >> 16);
+                request[12 + i * 4] = (byte)(crc4[i] >> 8);
+                request[13 + i * 4] = (byte)(crc4[i]);
             }
-            serial = this.sendCodes(0xFF, rply, false);
+            serial = this.sendCodes(0xFF, request, false);
             for (int i = 0; i < 16; i++)
             {
-                int tmp = (rply[10 + i] & 0xFF) * (nadt[i] & 0xFF);
+                int tmp = (request[10 + i] & 0xFF) * (paddedPassword[i] & 0xFF);
                 cloudMyKey[12 + i] = (byte)(tmp ^ (tmp >> 8));
             }
             encryptMode = 1;
