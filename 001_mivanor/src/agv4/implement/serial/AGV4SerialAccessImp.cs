@@ -478,11 +478,11 @@ namespace mivanor.agv4.implement.serial
                             byte[] et = buffedReplies[i];
                             if (isResponse_Event(et)) continue;
                             DateTime tk = RepliesTick[i];
-                            uint saltNo;
-                            saltNo = ((((uint)et[5]) << 8) & 0xFF00) | ((uint)et[4]);
+                            uint replySerial;
+                            replySerial = ((((uint)et[5]) << 8) & 0xFF00) | ((uint)et[4]);
                             if (channel >= 0 && et[3] != (channel | 0x80))
                                 continue;
-                            if (saltNo != serialnumber)
+                            if (replySerial != serialnumber)
                                 continue;
 
                             buffedReplies.RemoveAt(i);
@@ -501,13 +501,13 @@ namespace mivanor.agv4.implement.serial
                     }
                     if ((dr != null) && dr.Length > 6)
                     {
-                        uint saltNo;
-                        saltNo = ((((uint)dr[5]) << 8) & 0xFF00) | ((uint)dr[4]);
+                        uint replySerial;
+                        replySerial = ((((uint)dr[5]) << 8) & 0xFF00) | ((uint)dr[4]);
                         if (!isResponse_Event(dr))
                             if (channel >= 0 && dr[3] != (channel | 0x80))
                             {
                             }
-                            else if (saltNo != serialnumber)
+                            else if (replySerial != serialnumber)
                             {
                             }
                             else
