@@ -959,7 +959,7 @@ namespace mivanor.agv4.implement.ble
             lock (this)
             {
                 List<byte> replies = new List<byte>();
-                ulong errStatus = 0;
+                ulong validReplies = 0;
                 byte[] data;
                 DateTime time;
                 byte value = 0;
@@ -978,7 +978,7 @@ namespace mivanor.agv4.implement.ble
                     {
                         if (ac.isReplyValid(0))
                         {
-                            errStatus |= ((ulong)1) << i;
+                            validReplies |= ((ulong)1) << i;
                             value = ac.GetReplyData(0);
                         }
                     }
@@ -1005,8 +1005,8 @@ namespace mivanor.agv4.implement.ble
                     simulatecrp[5] = (byte)(serial >> 8);
                     simulatecrp[6] = (byte)0;
                     simulatecrp[7] = (byte)0;
-                    simulatecrp[8] = (byte)errStatus;
-                    simulatecrp[9] = (byte)(errStatus >> 8);
+                    simulatecrp[8] = (byte)validReplies;
+                    simulatecrp[9] = (byte)(validReplies >> 8);
                     for (int i = 0; i < replies.Count; i++)
                     {
                         simulatecrp[10 + i] = replies[i];
