@@ -190,27 +190,27 @@ namespace mivanor.agv4.dali
                             // A missing port key throws here; an unparsable port gives 0.
                             int.TryParse(portT.value, out port);
 
-                            MivanorGateway gwserial = MivanorGatewayManager.createGatewayConnectionByZenriVan(connection.value, port, 2);
-                            newList.Add(gwserial);
+                            MivanorGateway gw = MivanorGatewayManager.createGatewayConnectionByZenriVan(connection.value, port, 2);
+                            newList.Add(gw);
                         }
                         else if (connectType.value == APIMivanorGateway.GATEWAY_TYPE_BLE)
                         {
-                            var bleName = props.findSubTokenByName(APIMivanorGateway.CONFIGURATOR_BLENAME);
-                            var bleMacT = "";
+                            var bleToken = props.findSubTokenByName(APIMivanorGateway.CONFIGURATOR_BLENAME);
+                            var bleName = "";
                             var macaddr = 0UL;
 
-                            if (bleName != null)
-                                bleMacT = bleName.value;
+                            if (bleToken != null)
+                                bleName = bleToken.value;
 
                             // The BLE address is the connection value as hex. Failing that, it is
                             // the MAC key. Failing both, it is the text after the last '-' with
                             // colons removed. Example: "dev-AA:BB" gives 0xAABB.
                             if (!UInt64.TryParse(connection.value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out macaddr))
                             {
-                                bleName = props.findSubTokenByName(APIMivanorGateway.CONFIGURATOR_MACADDR);
-                                if (bleName != null)
+                                bleToken = props.findSubTokenByName(APIMivanorGateway.CONFIGURATOR_MACADDR);
+                                if (bleToken != null)
                                 {
-                                    if (UInt64.TryParse(bleName.value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out macaddr))
+                                    if (UInt64.TryParse(bleToken.value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out macaddr))
                                     {
                                     }
                                 }
@@ -226,9 +226,9 @@ namespace mivanor.agv4.dali
                                 }
                             }
 
-                            var gwserial = MivanorGatewayManager.createGatewayConnectionByBLE(macaddr, bleMacT, userName.value, password.value);
-                            if (gwserial != null)
-                                newList.Add(gwserial);
+                            var gw = MivanorGatewayManager.createGatewayConnectionByBLE(macaddr, bleName, userName.value, password.value);
+                            if (gw != null)
+                                newList.Add(gw);
                         }
                         else if (connectType.value == APIMivanorGateway.GATEWAY_TYPE_AGV3)
                         {
@@ -291,7 +291,7 @@ namespace mivanor.agv4.dali
             string[] tmpVal = uuid.Split('.');
             int gwys = 0;
             int chns = 0;
-            int ch = 0;
+            int index = 0;
             string key = "I";
 
             if (tmpVal.Length < 3)
@@ -303,7 +303,7 @@ namespace mivanor.agv4.dali
                     return null;
                 if (!int.TryParse(tmpVal[1], out chns))
                     return null;
-                if (!int.TryParse(tmpVal[2], out ch))
+                if (!int.TryParse(tmpVal[2], out index))
                     return null;
             }
             else if (tmpVal.Length > 3)
@@ -315,7 +315,7 @@ namespace mivanor.agv4.dali
 
                 key = tmpVal[2];
 
-                if (!int.TryParse(tmpVal[3], out ch))
+                if (!int.TryParse(tmpVal[3], out index))
                     return null;
             }
 
@@ -333,19 +333,19 @@ namespace mivanor.agv4.dali
             // channel 1 of gateway 0.
             if (key == "I")
             {
-                if (ch >= 64)
+                if (index >= 64)
                     return null;
-                return chn.Cache.Gears[ch];
+                return chn.Cache.Gears[index];
             }
             else if (key == "G")
             {
-                if (ch >= 16)
+                if (index >= 16)
                     return null;
-                return chn.Cache.GearGroups[ch];
+                return chn.Cache.GearGroups[index];
             }
             else if (key == "A")
             {
-                if (ch >= 64)
+                if (index >= 64)
                     return null;
                 return chn.Cache.GearAll;
             }
