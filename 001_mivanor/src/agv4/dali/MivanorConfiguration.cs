@@ -138,10 +138,7 @@ namespace mivanor.agv4.dali
                 for (int got = 0, n; got < bytes.Length && (n = fstream.Read(bytes, got, bytes.Length - got)) > 0; got += n) ;
                 fstream.Close();
 
-                StreamReader reader = null;
-                reader = new StreamReader(new MemoryStream(bytes));
-
-                this.loadFromStream(reader);
+                this.loadFromStream(new StreamReader(new MemoryStream(bytes)));
             }
             catch (Exception)
             {
@@ -237,25 +234,20 @@ namespace mivanor.agv4.dali
                             string instnm = props.getSubTokenStringByName(APIMivanorGateway.CONFIGURATOR_INSTANCENAME, "");
                             int chnls = props.getSubTokenIntByName(APIMivanorGateway.CONFIGURATOR_DALICHANNELS, 0);
 
-                            MivanorGateway gw = null;
-                            gw = MivanorGatewayManager.createGatewayConnectionByAGV3(
+                            newList.Add(MivanorGatewayManager.createGatewayConnectionByAGV3(
                                 connection.value, port, chnls,
-                                hostnm, instnm, userName.value, password.value);
-
-                            newList.Add(gw);
+                                hostnm, instnm, userName.value, password.value));
                         }
                         else if (connectType.value == APIMivanorGateway.GATEWAY_TYPE_SIMPLE_IP)
                         {
-                            string ipaddrt = (string)connection.value;
+                            string ipaddrt = connection.value;
                             var chT = props.findSubTokenByName(APIMivanorGateway.CONFIGURATOR_GRIDCHNLS);
                             int gridch = 0;
 
-                            MivanorGateway gw = null;
                             if (chT != null && chT.value != null)
                                 int.TryParse(chT.value, out gridch);
 
-                            gw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP(ipaddrt, props.getSubTokenIntByName(APIMivanorGateway.CONFIGURATOR_PORT, 8011), userName.value, password.value, gridch);
-                            newList.Add(gw);
+                            newList.Add(MivanorGatewayManager.createGatewayConnectionByV4SimpleIP(ipaddrt, props.getSubTokenIntByName(APIMivanorGateway.CONFIGURATOR_PORT, 8011), userName.value, password.value, gridch));
                         }
                     }
                 }
