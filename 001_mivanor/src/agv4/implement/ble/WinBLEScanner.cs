@@ -434,11 +434,11 @@ namespace mivanor.agv4.implement.ble
             lock (foundAGBLD)
             {
                 List<BLEDevices> list = new List<BLEDevices>();
-                string bug = AGV4BLEAccessImp.BLETxRxServiceID.ToString();
+                string txRxServiceId = AGV4BLEAccessImp.BLETxRxServiceID.ToString();
 
                 for (int k = 0; k < foundAGBLD.Count; k++)
                 {
-                    if (foundAGBLD[k].MainServiceList!=null && foundAGBLD[k].MainServiceList.Contains(bug))
+                    if (foundAGBLD[k].MainServiceList!=null && foundAGBLD[k].MainServiceList.Contains(txRxServiceId))
                     {
                         list.Add(foundAGBLD[k]);
                     }
@@ -600,13 +600,13 @@ namespace mivanor.agv4.implement.ble
                 //try open gateway features
                 lock (foundAGBLD)
                 {
-                    string agbee = AGV4BLEAccessImp.BLETxRxServiceID.ToString();
+                    string txRxServiceId = AGV4BLEAccessImp.BLETxRxServiceID.ToString();
                     List<MivanorGateway> foundGWS = new List<MivanorGateway>();
                     for (int k = 0; k < foundAGBLD.Count; k++)
                     {
                         ReadingTimePercentage = 75 + k * 25 / foundAGBLD.Count;
                         var b = foundAGBLD[k];
-                        if (b.MainServiceList != null && b.MainServiceList.Contains(agbee))
+                        if (b.MainServiceList != null && b.MainServiceList.Contains(txRxServiceId))
                         {
                             MivanorGateway agw = MivanorGatewayManager.createGatewayConnectionByBLE(b, "admin", "PASS");
                             if (agw == null)
