@@ -618,8 +618,7 @@ namespace mivanor.agv4.implement.ble
                             }
 
                             agw.AccessLayer.setOnline();
-                            bool check = agw.SmartEngineV4.readDeviceOpenInformation(agw.Cache.DeviceInformation);
-                            if (!check)
+                            if (!agw.SmartEngineV4.readDeviceOpenInformation(agw.Cache.DeviceInformation))
                             {
                                 agw.closeConnection();
                                 agw = null;
