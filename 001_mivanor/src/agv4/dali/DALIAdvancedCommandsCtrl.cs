@@ -117,10 +117,10 @@ namespace mivanor.agv4.dali
                         // This maps the low-level voltage onto a score. 6400 mV gives 5 and 12200
                         // mV or more gives 100, because the result is capped. The value of 5 set
                         // just above is always overwritten here.
-                        int cc1 = (qinfo.SignalVoltageLow - 6400) * 95 / 5800+5;   /// [6400 12200]->[0,95]
-                        if (cc1 > 100)
-                            cc1 = 100;
-                        qinfo.SignalVoltageRating = cc1;
+                        int voltageRating = (qinfo.SignalVoltageLow - 6400) * 95 / 5800+5;   /// [6400 12200]->[0,95]
+                        if (voltageRating > 100)
+                            voltageRating = 100;
+                        qinfo.SignalVoltageRating = voltageRating;
                     }
                     // Timing is parsed only when more than 48 bytes arrive, because the loop reads
                     // bytes 16 to 47. On shorter replies the timing fields keep whatever values
@@ -145,25 +145,25 @@ namespace mivanor.agv4.dali
                             if (qinfo.SingalTimings[i] > mid_v)
                             {
                                 /// 高缺陷
-                                int cc2 = qinfo.SingalTimings[i] > max_std
+                                int deviation = qinfo.SingalTimings[i] > max_std
                                     ? qinfo.SingalTimings[i] - max_std
                                     : max_std - qinfo.SingalTimings[i];
-                                if (cc2 > qinfo.SignalTimingWorse)
+                                if (deviation > qinfo.SignalTimingWorse)
                                 {
-                                    qinfo.SignalTimingWorse = cc2;
+                                    qinfo.SignalTimingWorse = deviation;
                                 }
                             }
                             else
                             {
                                 /// 低缺陷
-                                int cc2 = qinfo.SingalTimings[i] > min_std
+                                int deviation = qinfo.SingalTimings[i] > min_std
                                     ? qinfo.SingalTimings[i] - min_std
                                     : min_std - qinfo.SingalTimings[i];
                                 /// Mini总线时序不要求低电平端精确
-                                cc2 *= 2;
-                                if (cc2 > qinfo.SignalTimingWorse)
+                                deviation *= 2;
+                                if (deviation > qinfo.SignalTimingWorse)
                                 {
-                                    qinfo.SignalTimingWorse = cc2;
+                                    qinfo.SignalTimingWorse = deviation;
                                 }
                             }
                         }
