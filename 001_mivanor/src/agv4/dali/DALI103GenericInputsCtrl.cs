@@ -297,19 +297,19 @@ namespace mivanor.agv4.dali
         /// </summary>
         public bool setGroups(DALIAddress addr, bool[] grps)
         {
-            long a = 0;
-            long b = 0;
+            long addMask = 0;
+            long removeMask = 0;
             for (int n = 0; n < grps.Length; n++)
             {
                 if (grps[n])
-                    a |= (1L << n);
+                    addMask |= (1L << n);
                 else
-                    b |= (1L << n);
+                    removeMask |= (1L << n);
             }
 
             // The non-short-circuit & runs the remove step even when the add step fails, and the
             // result is true only if both succeed.
-            return addToGroups(addr, a) & removeFromGroups(addr, b);
+            return addToGroups(addr, addMask) & removeFromGroups(addr, removeMask);
         }
 
         public DALI103InputStatus getDeviceStatus(DALIAddress addr)
@@ -557,14 +557,14 @@ namespace mivanor.agv4.dali
                 if (!a.isSuccessfullyProcessed()) return new byte[0];
                 if (!a.isStatusCodePassed()) return new byte[0];
 
-                int bd = a.getMemoryReadCount();
-                int bm = a.getMemoryContinousReadCount();
+                int readCount = a.getMemoryReadCount();
+                int continuousCount = a.getMemoryContinousReadCount();
 
-                if (bd == 0)
+                if (readCount == 0)
                     return new byte[0];
                 // A read count that differs from the continuous count means the data has a gap,
                 // and such a reply is rejected as a whole.
-                if (bd != bm)
+                if (readCount != continuousCount)
                     return new byte[0];
 
                 for (int i = 0; (i < len) && (i < a.MemoryData.Length) && ((i / 8) < a.MemoryMask.Length); i++)
@@ -595,12 +595,12 @@ namespace mivanor.agv4.dali
                 if (!a.isSuccessfullyProcessed()) return 0;
                 if (!a.isStatusCodePassed()) return 0;
 
-                int bd = a.getMemoryReadCount();
-                int bm = a.getMemoryContinousReadCount();
+                int readCount = a.getMemoryReadCount();
+                int continuousCount = a.getMemoryContinousReadCount();
 
-                if (bd == 0)
+                if (readCount == 0)
                     return 0;
-                if (bd != bm)
+                if (readCount != continuousCount)
                     return 0;
 
                 // dataLoc is clamped to 256 before it indexes the cached bank.
