@@ -38,7 +38,7 @@ namespace mivanor.agv4.dali.config.codegen
                 {
                     cmdword = 0xC13000 | procvals[0];
                     sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
-                    cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_ACT_BRIGHTNESS;
+                    cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_ACT_BRIGHTNESS;
                     // Sent twice, as the protocol expects for configuration commands; a single
                     // send would not be acted on.
                     sbder.AppendLine("DALI.SENDTWICE(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
@@ -48,12 +48,12 @@ namespace mivanor.agv4.dali.config.codegen
                     cmdword = 0xC13000 | ((procvals[1] & 0x03) 
                         | ((procvals[2] & 0x03) << 2) | ((procvals[3] & 0x03) << 4));
                     sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
-                    cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_ACT_COLOR;
+                    cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_SET_ACT_COLOR;
                     sbder.AppendLine("DALI.SENDTWICE(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                 }
                 // The indication is switched on after any brightness or colour change, so the new
                 // values apply when it lights.
-                cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
+                cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
                 sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
             }
             // With no input instances, nothing is written and the result is still true.
@@ -107,15 +107,15 @@ namespace mivanor.agv4.dali.config.codegen
                     // state entry are always switched off.
                     if(usrCtrl.ControlCommandStateNumber.Count <= i)
                     {
-                        cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
+                        cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                     }
                     else if(state == usrCtrl.ControlCommandStateNumber[i])
                     {
-                        cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
+                        cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
                     }
                     else
                     {
-                        cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
+                        cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                     }
                     sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                 }
@@ -130,29 +130,29 @@ namespace mivanor.agv4.dali.config.codegen
                         // Group addressing reaches every panel of the area's group. Group 3 gives
                         // ((3 << 1) | 0x81) = 0x87 and (3 | 0xA0) = 0xA3, so the target is
                         // 0x87A300. The 0x0F mask keeps the group between 0 and 15.
-                        cmdtarget = ((((int)usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
-                            | (((int)usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
+                        cmdtarget = (((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
+                            | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
                         // Entry 1 is the "on" state. With fewer than two entries, the indication
                         // is always off.
                         if(usrCtrl.ControlCommandStateNumber.Count < 2)
                         {
-                            cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
+                            cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                         }
                         else if(state == usrCtrl.ControlCommandStateNumber[1])
                         {
-                            cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
+                            cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
                         }
                         else
                         {
-                            cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
+                            cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                         }
                         sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                     }
                 }
                 else
                 {
-                    cmdtarget = ((((int)usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
-                        | (((int)usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
+                    cmdtarget = (((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
+                        | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
                     for(int i = 0; i < usrCtrl.ControlCommandStateNumber.Count; i++)
                     {
                         // The first state that has a matching feedback entry writes that feedback
@@ -168,9 +168,9 @@ namespace mivanor.agv4.dali.config.codegen
                     for(int j = 0; j < usrCtrl.InputInstance.Count; j++)
                     {
                         DALI103InputInstance dali103InputInstance = usrCtrl.InputInstance[j];
-                        cmdtarget = ((((int)usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
-                            | (((int)usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
-                        cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
+                        cmdtarget = (((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
+                            | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
+                        cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                         sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                     }
                 }
@@ -192,11 +192,11 @@ namespace mivanor.agv4.dali.config.codegen
                         | ((usrCtrl.InputInstance[0].InstanceSequence | 0x20) << 8);
                     if(state == 0)
                     {
-                        cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
+                        cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                     }
                     else
                     {
-                        cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
+                        cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
                     }
                     sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                 }
@@ -206,11 +206,11 @@ namespace mivanor.agv4.dali.config.codegen
                         | ((usrCtrl.InputInstance[0].InstanceSequence | 0x20) << 8);
                     if(state == 0)
                     {
-                        cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
+                        cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                     }
                     else
                     {
-                        cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
+                        cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
                     }
                     sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                 }
@@ -230,7 +230,7 @@ namespace mivanor.agv4.dali.config.codegen
                         DALI103InputInstance dali103InputInstance = usrCtrl.ActivateInstance[i];
                         cmdtarget = (dali103InputInstance.OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
                             | ((dali103InputInstance.InstanceSequence | 0x20) << 8);
-                        cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
+                        cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
                         sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                     }
                     for(int i =0; i < usrCtrl.DeactivateInstance.Count; i++)
@@ -238,7 +238,7 @@ namespace mivanor.agv4.dali.config.codegen
                         DALI103InputInstance dali103InputInstance = usrCtrl.DeactivateInstance[i];
                         cmdtarget = (dali103InputInstance.OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
                             | ((dali103InputInstance.InstanceSequence | 0x20) << 8);
-                        cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
+                        cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                         sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                     }
                 }
@@ -250,7 +250,7 @@ namespace mivanor.agv4.dali.config.codegen
                         DALI103InputInstance dali103InputInstance = usrCtrl.ActivateInstance[i];
                         cmdtarget = (dali103InputInstance.OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
                             | ((dali103InputInstance.InstanceSequence | 0x20) << 8);
-                        cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
+                        cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                         sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                     }
                     for(int i =0; i<usrCtrl.DeactivateInstance.Count; i++)
@@ -262,11 +262,11 @@ namespace mivanor.agv4.dali.config.codegen
                         // must exist whenever the state differs from entry 0.
                         if (state == usrCtrl.ControlCommandStateNumber[1])
                         {
-                            cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
+                            cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
                         }
                         else
                         {
-                            cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
+                            cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                         }
                         sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                     }
@@ -301,7 +301,7 @@ namespace mivanor.agv4.dali.config.codegen
             }
             int cmdtarget = (usrCtrl.InputInstance[instNo].OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
                 | ((usrCtrl.InputInstance[instNo].InstanceSequence | 0x20) << 8);
-            cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
+            cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
             sbder.AppendLine("DALI.SEND(" + usrCtrl.InputInstance[instNo].OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
             return true;
         }
@@ -326,7 +326,7 @@ namespace mivanor.agv4.dali.config.codegen
             }
             int cmdtarget = (usrCtrl.InputInstance[instNo].OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
                 | ((usrCtrl.InputInstance[instNo].InstanceSequence | 0x20) << 8);
-            cmdword = cmdtarget | (int)DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
+            cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
             sbder.AppendLine("DALI.SEND(" + usrCtrl.InputInstance[instNo].OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
             return true;
         }
