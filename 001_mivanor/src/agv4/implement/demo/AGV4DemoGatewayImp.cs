@@ -169,7 +169,7 @@ namespace mivanor.agv4.implement.demo
 			0,
 			((byte)(0)), DALI102Target, DALI102Command, 
             };
-            return this.sendCodes((ushort)(channel ), bary);
+            return this.sendCodes(channel, bary);
 
         }
         public uint sendDALI102CommandWithDTRs(ushort channel, byte DALI102Target, byte DALI102Command,
@@ -197,10 +197,10 @@ namespace mivanor.agv4.implement.demo
     	        (byte)(DTR0),
     	        (byte)(DTR1),
     	        (byte)(DTR2),
-    	        (byte)(DALI102Target),
-    	        (byte)(DALI102Command),
+    	        DALI102Target,
+    	        DALI102Command,
             };
-            return this.sendCodes((ushort)(channel ), bary);
+            return this.sendCodes(channel, bary);
         }
         public uint sendDALI102DeviceTypeCommandWithDTRs(ushort channel, byte DeviceType,
                 byte DALI102Target, byte DALI102Command,
@@ -227,11 +227,11 @@ namespace mivanor.agv4.implement.demo
                 (byte)(DTR0),
                 (byte)(DTR1),
                 (byte)(DTR2),
-                (byte)(DeviceType),
-                (byte)(DALI102Target),
-                (byte)(DALI102Command),
+                DeviceType,
+                DALI102Target,
+                DALI102Command,
             };
-            return this.sendCodes((ushort)(channel ), bary);
+            return this.sendCodes(channel, bary);
         }
 
         public uint sendDALI103Command(ushort channel, byte DALI103Target, byte DALI103OpCode, byte DALI103Command, short priorty = 2, short repeattimes = 0)
@@ -239,9 +239,9 @@ namespace mivanor.agv4.implement.demo
             byte[] bary = new byte[] {
 			1, 0x18, (byte)((priorty&0x07)|((repeattimes&0x07)<<3)), 
 			0,
-			((byte)(DALI103Target)), ((byte)(DALI103OpCode)), ((byte)(DALI103Command)), 
+			DALI103Target, DALI103OpCode, DALI103Command, 
             };
-            return this.sendCodes((ushort)(channel ), bary);
+            return this.sendCodes(channel, bary);
         }
         public uint sendDALI103CommandWithDTRs(ushort channel, byte DALI103Target, byte DALI103OpCode, byte DALI103Command,
 	        bool twice = false,
@@ -265,11 +265,11 @@ namespace mivanor.agv4.implement.demo
     	        (byte)(DTR0),
     	        (byte)(DTR1),
     	        (byte)(DTR2),
-    	        (byte)(DALI103Target),
-    	        (byte)(DALI103OpCode),
-    	        (byte)(DALI103Command),
+    	        DALI103Target,
+    	        DALI103OpCode,
+    	        DALI103Command,
             };
-            return sendCodes((ushort)(channel ), bary);
+            return sendCodes(channel, bary);
         }
 
         public uint sendDALI102ReadBank(ushort channel, byte DALI102Target, int bank, int start, int end, short priorty = 2)
@@ -279,12 +279,12 @@ namespace mivanor.agv4.implement.demo
     	        (byte)(0x20),
     	        (byte)(0x81),
     	        (byte)((priorty&0x07)|((0<<3)&0x38)|((0<<6))),
-    	        (byte)(DALI102Target),
+    	        DALI102Target,
     	        (byte)(bank),
     	        (byte)(start),
     	        (byte)(end),
             };
-            return sendCodes((ushort)(channel ), bary);
+            return sendCodes(channel, bary);
         }
         public uint sendDALI102ReadWholeBank(ushort channel, byte DALI102Target, int bank, short priorty = 2)
         {
@@ -293,12 +293,12 @@ namespace mivanor.agv4.implement.demo
     	        (byte)(0x20),
     	        (byte)(0x80),
     	        (byte)((priorty&0x07)|((0<<3)&0x38)|((0<<6))),
-    	        (byte)(DALI102Target),
+    	        DALI102Target,
     	        (byte)(bank),
     	        (byte)(0),
     	        (byte)(0),
             };
-            return sendCodes((ushort)(channel ), bary);
+            return sendCodes(channel, bary);
         }
         public uint sendDALI103ReadBank(ushort channel, byte DALI102Target, int bank, int start, int end, short priorty = 2)
         {
@@ -307,12 +307,12 @@ namespace mivanor.agv4.implement.demo
     	        (byte)(0x30),
     	        (byte)(0x81),
     	        (byte)((priorty&0x07)|((0<<3)&0x38)|((0<<6))),
-    	        (byte)(DALI102Target),
+    	        DALI102Target,
     	        (byte)(bank),
     	        (byte)(start),
     	        (byte)(end),
             };
-            return sendCodes((ushort)(channel ), bary);
+            return sendCodes(channel, bary);
         }
 
 
@@ -323,12 +323,12 @@ namespace mivanor.agv4.implement.demo
     	        (byte)(0x30),
     	        (byte)(0x80),
     	        (byte)((priorty&0x07)|((0<<3)&0x38)|((0<<6))),
-    	        (byte)(DALI102Target),
+    	        DALI102Target,
     	        (byte)(bank),
     	        (byte)(0),
     	        (byte)(0),
             };
-            return sendCodes((ushort)(channel ), bary);
+            return sendCodes(channel, bary);
         }
 
         public uint sendDALI105Command(ushort channel, byte Op1, byte Op2, byte Op3, byte Op4, short priorty = 2, short repeattimes = 0)
@@ -336,12 +336,12 @@ namespace mivanor.agv4.implement.demo
             byte[] bary = new byte[]
             {
 			1, 0x20, (byte)((priorty&0x07)|((repeattimes&0x07)<<3)), 
-    	        (byte)(Op1),
-    	        (byte)(Op2),
-        	    (byte)(Op3),
-	            (byte)(Op4),
+    	        Op1,
+    	        Op2,
+        	    Op3,
+	            Op4,
             };
-            return this.sendCodes((ushort)(channel ), bary);
+            return this.sendCodes(channel, bary);
         }
         public uint stopAllRunningCommands(ushort channel)
         {
@@ -350,7 +350,7 @@ namespace mivanor.agv4.implement.demo
 	            (byte)(0),
 	            (byte)(0xFF),
             };
-            return this.sendCodes((ushort)(channel ), bary);
+            return this.sendCodes(channel, bary);
         }
         public uint sendStart103AutoAddress(ushort channel, byte[] addrs)
         {
@@ -385,10 +385,10 @@ namespace mivanor.agv4.implement.demo
             {
                 for (int ii = 0; ii < (addrs.Length); ii++)
                 {
-                    bary[7 + ii] = ((byte)(addrs[ii]));
+                    bary[7 + ii] = addrs[ii];
                 }
             }
-            return this.sendCodes((ushort)(channel ), bary);
+            return this.sendCodes(channel, bary);
         }
         public uint sendStart102AutoAddress(ushort channel, byte[] addrs)
         {
@@ -419,10 +419,10 @@ namespace mivanor.agv4.implement.demo
             {
                 for (int ii = 0; ii < (addrs.Length); ii++)
                 {
-                    bary[7 + ii] = ((byte)(addrs[ii]));
+                    bary[7 + ii] = addrs[ii];
                 }
             }
-            return this.sendCodes((ushort)(channel ), bary);
+            return this.sendCodes(channel, bary);
         }
         public uint sendStart102AutoAddress_Partial1(ushort channel, byte[] addrs)
         {
@@ -453,10 +453,10 @@ namespace mivanor.agv4.implement.demo
             {
                 for (int ii = 0; ii < addrs.Length; ii++)
                 {
-                    bary[7 + ii] = ((byte)(addrs[ii]));
+                    bary[7 + ii] = addrs[ii];
                 }
             }
-            return this.sendCodes((ushort)(channel ), bary);
+            return this.sendCodes(channel, bary);
         }
         public uint sendStart102ManualAddress_Partial1(ushort channel, byte srcDev, byte[] addrs)
         {
@@ -489,10 +489,10 @@ namespace mivanor.agv4.implement.demo
             {
                 for (int ii = 0; ii < (addrs.Length); ii++)
                 {
-                    bary[7 + ii] = ((byte)(addrs[ii]));
+                    bary[7 + ii] = addrs[ii];
                 }
             }
-            return sendCodes((ushort)(channel ), bary);
+            return sendCodes(channel, bary);
         }
         public uint sendStart102AutoAddress_Partial2(ushort channel, byte[] addrs)
         {
@@ -523,10 +523,10 @@ namespace mivanor.agv4.implement.demo
             {
                 for (int ii = 0; ii < (addrs.Length); ii++)
                 {
-                    bary[7 + ii] = ((byte)(addrs[ii]));
+                    bary[7 + ii] = addrs[ii];
                 }
             }
-            return sendCodes((ushort)(channel ), bary);
+            return sendCodes(channel, bary);
         }
         public uint sendDALI102MultipleCodes(ushort channel, byte[] mcds, short priorty = 2)
         {
@@ -590,7 +590,7 @@ namespace mivanor.agv4.implement.demo
                     bary[9] = (byte)(bCheck >> 8);
                     for (int jj = 0; jj < bslist.Count; jj++)
                     {
-                        bary[jj + 10] = (byte)(bslist[jj]);
+                        bary[jj + 10] = bslist[jj];
                     }
                 }
                 // The frame built above is not stored or sent anywhere. The caller only receives
