@@ -455,8 +455,7 @@ namespace mivanor.agv4.implement.ble
                 time = DateTime.MinValue;
                 return false;
             }
-            DateTime stt = DateTime.Now;
-            long time0 = stt.Ticks + timeout * 10000L;
+            long time0 = DateTime.Now.Ticks + timeout * 10000L;
             int start = 0;
             byte[] buffer = null;
             if (bleRx == null || serialnumber == uint.MaxValue)
@@ -717,7 +716,7 @@ namespace mivanor.agv4.implement.ble
                     (byte)(((byte)priorty) & 0x07),
                     (byte)(((DTR0<0 ? 0 : 0x01) | (DTR1<0 ? 0 : 0x02) | (DTR2<0 ? 0 : 0x04)) | ((queryDTR0 ? 0x10 : 0x00) | (queryDTR1 ? 0x20 : 0x00) | (queryDTR2 ? 0x40 : 0x00))),
                     (byte)DTR0, (byte)DTR1, (byte)DTR2,
-                    (byte)DALI102Target, (byte)DALI102Command };
+                    DALI102Target, DALI102Command };
             return sendCodes(channel, parys);
         }
         public uint sendDALI102DeviceTypeCommandWithDTRs(ushort channel,
@@ -730,8 +729,8 @@ namespace mivanor.agv4.implement.ble
                     (byte)(((byte)priorty) & 0x07),
                     (byte)(((DTR0<0 ? 0 : 0x01) | (DTR1<0 ? 0 : 0x02) | (DTR2<0 ? 0 : 0x04)) | ((queryDTR0 ? 0x10 : 0x00) | (queryDTR1 ? 0x20 : 0x00) | (queryDTR2 ? 0x40 : 0x00))),
                     (byte)DTR0, (byte)DTR1, (byte)DTR2,
-                    (byte)DeviceType,
-                    (byte)DALI102Target, (byte)DALI102Command };
+                    DeviceType,
+                    DALI102Target, DALI102Command };
             return sendCodes(channel, parys);
         }
         public uint sendDALI103Command(ushort channel, byte DALI103Target, byte DALI103OpCode, byte DALI103Command,
@@ -750,7 +749,7 @@ namespace mivanor.agv4.implement.ble
                     (byte)(((byte)priorty) & 0x07),
                     (byte)(((DTR0<0 ? 0 : 0x01) | (DTR1<0 ? 0 : 0x02) | (DTR2<0 ? 0 : 0x04)) | ((queryDTR0 ? 0x10 : 0x00) | (queryDTR1 ? 0x20 : 0x00) | (queryDTR2 ? 0x40 : 0x00))),
                     (byte)DTR0, (byte)DTR1, (byte)DTR2,
-                    (byte)DALI103Target, (byte)DALI103OpCode, (byte)DALI103Command };
+                    DALI103Target, DALI103OpCode, DALI103Command };
             return sendCodes(channel, parys);
         }
         public uint sendDALI102ReadBank(ushort channel, byte DALI102Target, int bank, int start, int end, short priorty = 2)
