@@ -607,8 +607,7 @@ namespace mivanor.agv4.implement.serial
                                 {
                                     try
                                     {
-                                        Byte[] eventmsg = notifyevt;
-                                        ev(ownerGateway, eventmsg, acT);
+                                        ev(ownerGateway, notifyevt, acT);
                                     }
                                     catch (Exception e)
                                     {
@@ -709,7 +708,7 @@ namespace mivanor.agv4.implement.serial
             c[4] = (byte)DTR0;
             c[5] = (byte)DTR1;
             c[6] = (byte)DTR2;
-            c[7] = (byte)DeviceType;
+            c[7] = DeviceType;
             c[8] = DALI102Target;
             c[9] = DALI102Command;
             return sendCodes(channel, c);
@@ -808,10 +807,10 @@ namespace mivanor.agv4.implement.serial
             c[0] = (byte)0x01;
             c[1] = (byte)0x20;
             c[2] = (byte)((priorty & 0x07) | ((repeattimes & 0x07) << 3));
-            c[3] = (byte)Op1;
-            c[4] = (byte)Op2;
-            c[5] = (byte)Op3;
-            c[6] = (byte)Op4;
+            c[3] = Op1;
+            c[4] = Op2;
+            c[5] = Op3;
+            c[6] = Op4;
             return sendCodes(channel, c);
         }
 
@@ -1032,7 +1031,7 @@ namespace mivanor.agv4.implement.serial
                     if (reply.isSuccessfullyProcessed() && reply.isReplyValid(0))
                     {
                         okscns |= (((ulong)1) << i);
-                        dv = (byte)reply.GetReplyData(0);
+                        dv = reply.GetReplyData(0);
                     }
                     vals.Add(dv);
                 }
@@ -1200,7 +1199,7 @@ namespace mivanor.agv4.implement.serial
             wins[0] = 0xF0; wins[1] = 0x01;
             for (var i = 0; i < 8; i++)
             {
-                wins[2 + i] = (byte)rnbys[i + 8];
+                wins[2 + i] = rnbys[i + 8];
             }
             uint scr = sendCodes(0xFF, wins);
             if (!checkResponse(-1, scr, out byte[] rins, out DateTime time, 300))
@@ -1233,7 +1232,7 @@ namespace mivanor.agv4.implement.serial
             {
                 if (i < udbys.Length)
                 {
-                    wins[2 + i] = (byte)udbys[i];
+                    wins[2 + i] = udbys[i];
                 }
                 else
                 {
@@ -1275,14 +1274,14 @@ namespace mivanor.agv4.implement.serial
             var time = DateTime.Now;
             List<byte> dtrs = new List<byte>();
             dtrs.Add(0xF0); dtrs.Add(0x03);
-            dtrs.Add((byte)((byte)(time.Year >> 8)));
-            dtrs.Add((byte)((byte)(time.Year)));
-            dtrs.Add((byte)((byte)(time.Month)));
-            dtrs.Add((byte)((byte)(time.Day)));
-            dtrs.Add((byte)((byte)(time.DayOfYear)));
-            dtrs.Add((byte)((byte)(time.Hour)));
-            dtrs.Add((byte)((byte)(time.Minute)));
-            dtrs.Add((byte)((byte)(time.Second)));
+            dtrs.Add((byte)(time.Year >> 8));
+            dtrs.Add((byte)(time.Year));
+            dtrs.Add((byte)(time.Month));
+            dtrs.Add((byte)(time.Day));
+            dtrs.Add((byte)(time.DayOfYear));
+            dtrs.Add((byte)(time.Hour));
+            dtrs.Add((byte)(time.Minute));
+            dtrs.Add((byte)(time.Second));
             dtrs.AddRange(key1);
             for (int i = 2; i < dtrs.Count; i++)
             {
