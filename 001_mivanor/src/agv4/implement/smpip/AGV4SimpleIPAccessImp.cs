@@ -471,8 +471,7 @@ namespace mivanor.agv4.implement.smpip
         private bool connectTo(String tip, Int32 tprt, int timeout)
         {
             IPAddress sip;
-            var flg = IPAddress.TryParse(tip, out sip);
-            if (!flg) return false;
+            if (!IPAddress.TryParse(tip, out sip)) return false;
             client = new TcpClient(sip.AddressFamily);
             try
             {
@@ -482,9 +481,9 @@ namespace mivanor.agv4.implement.smpip
                 uint interval = 50000;
                 uint retry = 50000;
                 byte[] inOptionValues = new byte[size * 3];
-                BitConverter.GetBytes((uint)keepAlive).CopyTo(inOptionValues, 0);
-                BitConverter.GetBytes((uint)interval).CopyTo(inOptionValues, size);
-                BitConverter.GetBytes((uint)retry).CopyTo(inOptionValues, size * 2);
+                BitConverter.GetBytes(keepAlive).CopyTo(inOptionValues, 0);
+                BitConverter.GetBytes(interval).CopyTo(inOptionValues, size);
+                BitConverter.GetBytes(retry).CopyTo(inOptionValues, size * 2);
                 client.Client.IOControl(System.Net.Sockets.IOControlCode.KeepAliveValues, inOptionValues, null);
 
                 IAsyncResult result = client.BeginConnect(sip, tprt, null, null);
@@ -563,8 +562,7 @@ namespace mivanor.agv4.implement.smpip
                         clink[20 + i] = (byte)(((this.uuid2) >> (8 * i)) & 0xFF);
                     }
                     // try to connect
-                    bool ssc = connectTo(this.cloudIP, this.cloudPort, timeout);
-                    if (ssc)
+                    if (connectTo(this.cloudIP, this.cloudPort, timeout))
                     {
                         client.ReceiveTimeout = ReadWaitTime;
                         client.SendTimeout = WriteWaitTime;
@@ -577,8 +575,7 @@ namespace mivanor.agv4.implement.smpip
                     else return false;
                 }
                 else if (this.connectMode == 2 ) {
-                    var ssc = connectTo(this.natIP, this.natPort, timeout);
-                    if (ssc)
+                    if (connectTo(this.natIP, this.natPort, timeout))
                     {
                         client.ReceiveTimeout = ReadWaitTime;
                         client.SendTimeout = WriteWaitTime;
@@ -611,8 +608,7 @@ namespace mivanor.agv4.implement.smpip
         {
             SerialNumberCount = (SerialNumberCount + 1) & 0xFFFF;
             if (SerialNumberCount == 0) SerialNumberCount = 1;
-            uint retval = SerialNumberCount;
-            return retval;
+            return SerialNumberCount;
         }
         public uint sendCodes(UInt16 channel, List<byte> barys)
         {
@@ -716,7 +712,7 @@ namespace mivanor.agv4.implement.smpip
                     if (receivedCount > 3 && receiveBuffers[2] != 0xFF)
                     {
                         int len = 0;
-                        len = (int)(receiveBuffers[2] & 0xFF) + 3;
+                        len = (receiveBuffers[2] & 0xFF) + 3;
                         if (len < 2 || len > 240)
                         {
                             Array.Copy(receiveBuffers, 3, receiveBuffers, 0, receivedCount - 3);
@@ -727,8 +723,8 @@ namespace mivanor.agv4.implement.smpip
                     if (receivedCount > 5 && receiveBuffers[2] == 0xFF)
                     {
                         int len = 0;
-                        len = (int)(receiveBuffers[3] & 0xFF) << 8;
-                        len = len + (int)(receiveBuffers[4] & 0xFF);
+                        len = (receiveBuffers[3] & 0xFF) << 8;
+                        len = len + (receiveBuffers[4] & 0xFF);
                         len = len + 3;
                         if (len < 2 || len > 4200)
                         {
@@ -1102,7 +1098,7 @@ namespace mivanor.agv4.implement.smpip
                 {
                     for (int i = 0; i < buffedReplies.Count; )
                     {
-                        recvs = buffedReplies[i] as byte[];
+                        recvs = buffedReplies[i];
                         if (!this.isResponse_Event(recvs))
                         {
                             i++;
@@ -1359,7 +1355,7 @@ namespace mivanor.agv4.implement.smpip
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    data[7 + i] = (byte)(addrs[i]);
+                    data[7 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, data);
@@ -1393,7 +1389,7 @@ namespace mivanor.agv4.implement.smpip
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    data[7 + i] = (byte)(addrs[i]);
+                    data[7 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, data);
@@ -1427,7 +1423,7 @@ namespace mivanor.agv4.implement.smpip
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    data[7 + i] = (byte)(addrs[i]);
+                    data[7 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, data);
@@ -1449,7 +1445,7 @@ namespace mivanor.agv4.implement.smpip
             data[3] = (byte)(0x01);
             data[4] = (byte)(0x00);
             data[5] = (byte)(0xFE);
-            data[6] = (byte)(srcDev);
+            data[6] = srcDev;
             if (addrs == null || addrs.Length == 0)
             {
                 for (int i = 0; i < 64; i++)
@@ -1461,7 +1457,7 @@ namespace mivanor.agv4.implement.smpip
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    data[7 + i] = (byte)(addrs[i]);
+                    data[7 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, data);
@@ -1495,7 +1491,7 @@ namespace mivanor.agv4.implement.smpip
             {
                 for (int i = 0; i < addrs.Length; i++)
                 {
-                    data[7 + i] = (byte)(addrs[i]);
+                    data[7 + i] = addrs[i];
                 }
             }
             return this.sendCodes(channel, data);
