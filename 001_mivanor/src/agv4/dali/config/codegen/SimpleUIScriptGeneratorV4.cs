@@ -134,7 +134,7 @@ namespace mivanor.agv4.dali.config.codegen
                 int k = 0;
                 if (!Int32.TryParse(kstr.Substring(0, kstr.Length - 1), out k)) return 0;
                 if (k <= 0) return 0;
-                return (int)( 1000000 / k );
+                return 1000000 / k;
             }
             if (kstr.EndsWith("M")) {
                 int m = 0;
@@ -145,7 +145,7 @@ namespace mivanor.agv4.dali.config.codegen
             int mk = 0;
             if (!Int32.TryParse(kstr, out mk)) return 0;
             if (mk > 1000) {
-                return (int)(1000000 / mk);
+                return 1000000 / mk;
             }
             return mk;
         }
@@ -430,7 +430,7 @@ namespace mivanor.agv4.dali.config.codegen
                                                 else if (maxCCT > minCCT)
                                                 {
                                                     outpState.ColorTemperature =
-                                                        (int)((maxCCT - minCCT) * (currLevel - midLevel) / (maxLevel - midLevel) ) + minCCT;
+                                                        ((maxCCT - minCCT) * (currLevel - midLevel) / (maxLevel - midLevel) ) + minCCT;
                                                 }
                                                 else
                                                 {
@@ -438,7 +438,7 @@ namespace mivanor.agv4.dali.config.codegen
                                                     // max 200, minCCT 370, maxCCT 175, level 150 gives
                                                     // (195 * 50 / 100) + 175 = 272.
                                                     outpState.ColorTemperature =
-                                                        (int)((minCCT - maxCCT) * (maxLevel - currLevel) / (maxLevel - midLevel)) + maxCCT;
+                                                        ((minCCT - maxCCT) * (maxLevel - currLevel) / (maxLevel - midLevel)) + maxCCT;
                                                 }
                                                 cl.OutputColor.Add(outpState);
                                             }
@@ -1799,8 +1799,8 @@ namespace mivanor.agv4.dali.config.codegen
                 baseAddress = (uint)(gateway.Cache.DeviceInformation.StorageInfo.RAMVariableCount - codeLength);
 
                 gateway.SmartEngineV4.changeRAMVariables((int)baseAddress, cds);
-                UInt32 testAddress = (UInt32)(0x80000000 | (baseAddress * 4));
-                gateway.SmartEngineV4.startThread(3, (int)testAddress, (int)(codeLength * 4 - 4), (int)(baseAddress - extendsUpto), (int)extendsUpto);
+                UInt32 testAddress = 0x80000000 | (baseAddress * 4);
+                gateway.SmartEngineV4.startThread(3, (int)testAddress, codeLength * 4 - 4, (int)(baseAddress - extendsUpto), (int)extendsUpto);
             }
             else
             {
@@ -2020,8 +2020,7 @@ namespace mivanor.agv4.dali.config.codegen
                     {
                         continue;
                     }
-                    string itm = j.ToString() + ";" + genSimpleUIString(rg.MemberUIs[j]);
-                    tmpbuf.Add(itm);
+                    tmpbuf.Add(j.ToString() + ";" + genSimpleUIString(rg.MemberUIs[j]));
                 }
                 saveToStringBuilder(sb, "C", tmpbuf.ToArray(), true);
 
@@ -2211,8 +2210,7 @@ namespace mivanor.agv4.dali.config.codegen
                     usrCtrl.MemberGear.copyGroups(channel.CtrlGear.getDeviceGroups(usrCtrl.MemberGear.ShortAddress));
                     if (RemoveGroup && (!ResetAll))
                     {
-                        int grupInfo = channel.CtrlGear.getDeviceGroups(usrCtrl.MemberGear.ShortAddress);
-                        usrCtrl.MemberGear.copyGroups(grupInfo);
+                        usrCtrl.MemberGear.copyGroups(channel.CtrlGear.getDeviceGroups(usrCtrl.MemberGear.ShortAddress));
                     }
 
                     for (int k = 0; k < 16; k++)
