@@ -904,8 +904,7 @@ namespace mivanor.agv4.dali.adv
             // devices take part.
             List<int> addrList = new List<int>();
             addrList.Add(to.Address);
-            int cnt = this.AutoAddressDALIGears(stfm, channel, from, addrList, true, true);
-            return cnt;
+            return this.AutoAddressDALIGears(stfm, channel, from, addrList, true, true);
         }
 
         /// <summary>
@@ -921,8 +920,7 @@ namespace mivanor.agv4.dali.adv
             // As with the gear version, only the first device found is given the target address.
             List<int> addrList = new List<int>();
             addrList.Add(to.Address);
-            int cnt = this.AutoAddressDALIInputs(stfm, channel, from, addrList, true, true);
-            return cnt;
+            return this.AutoAddressDALIInputs(stfm, channel, from, addrList, true, true);
         }
     }
 }
