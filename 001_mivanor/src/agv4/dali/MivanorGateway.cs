@@ -221,9 +221,7 @@ namespace mivanor.agv4.dali
             var reqNo = this.AccessLayer.stopAllRunningCommands(0xFF);
             byte[] bits; DateTime returnTime;
 
-            var result = this.AccessLayer.checkResponse(0xFF, reqNo, out bits, out returnTime, 1000);
-
-            return result;
+            return this.AccessLayer.checkResponse(0xFF, reqNo, out bits, out returnTime, 1000);
         }
 
         public void startDaemonNotifier()
