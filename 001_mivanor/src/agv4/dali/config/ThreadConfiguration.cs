@@ -98,8 +98,7 @@ namespace mivanor.agv4.dali.config
         /// </summary>
         public bool copyTo(List<Byte> buf)
         {
-            Byte byte1 = (Byte)((this.AutoStart ? 1 : 0) | (this.ResetLocalVars ? 2 : 0));
-            buf.Add(byte1);
+            buf.Add((Byte)((this.AutoStart ? 1 : 0) | (this.ResetLocalVars ? 2 : 0)));
 
             buf.Add((Byte)this.CodeStartAddress);
             buf.Add((Byte)(this.CodeStartAddress >> 8));
