@@ -626,8 +626,7 @@ namespace mivanor.agv4.dali.config
                     if (t1.values.Count <= i) break;
                     int px, py;
                     if (!int.TryParse(t1.values[i], out px) || !int.TryParse(t1.values[i+1], out py)) break;
-                    UICnfPoint p = new UICnfPoint(px, py);
-                    FloorAreaDimension.Add(p);
+                    FloorAreaDimension.Add(new UICnfPoint(px, py));
                 }
             }
             // Text that is not valid Base64 and an empty decode both load as null, so a saved null
