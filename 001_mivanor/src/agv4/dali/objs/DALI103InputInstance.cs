@@ -436,27 +436,27 @@ namespace mivanor.agv4.dali.objs
 
         public bool isFeedbackSupportVisual()
         {
-            return (Feedback.Capability & 0x01) != 0;
+            return (Feedback.Capability & DALI103Feedback.CAPABLE_VISUAL) != 0;
         }
         public bool isFeedbackSupportBrightness()
         {
-            return (Feedback.Capability & 0x02) != 0;
+            return (Feedback.Capability & DALI103Feedback.CAPABLE_BRIGHTNESS) != 0;
         }
         public bool isFeedbackSupportColor()
         {
-            return (Feedback.Capability & 0x04) != 0;
+            return (Feedback.Capability & DALI103Feedback.CAPABLE_COLOR) != 0;
         }
         public bool isFeedbackSupportAudio()
         {
-            return (Feedback.Capability & 0x08) != 0;
+            return (Feedback.Capability & DALI103Feedback.CAPABLE_AUDIO) != 0;
         }
         public bool isFeedbackSupportPitch()
         {
-            return (Feedback.Capability & 0x10) != 0;
+            return (Feedback.Capability & DALI103Feedback.CAPABLE_PITCH) != 0;
         }
         public bool isFeedbackSupportVolume()
         {
-            return (Feedback.Capability & 0x20) != 0;
+            return (Feedback.Capability & DALI103Feedback.CAPABLE_VOLUME) != 0;
         }
         public bool isOccupancySupportRange()
         {
