@@ -144,7 +144,7 @@ namespace mivanor.agv4.dali.config {
             // The array is applied only if it parsed as an array with at least four entries.
             // Otherwise the existing keys stay as they were.
             mivanor.agv4.util.SerialTokens cldtk = tks.findSubTokenByName("AGV3_19");
-            if (cldtk != null && cldtk.isArray && cldtk.values.Count >= 4) {
+            if (cldtk != null && cldtk.isArray && cldtk.values.Count >= CLOUD_KEY_COUNT) {
                 for (int i = 0; i < this.CloudServiceKeys.Length; i++) {
                     // A value that fails to parse leaves that slot at 0, because TryParse writes 0
                     // on failure.
@@ -161,13 +161,13 @@ namespace mivanor.agv4.dali.config {
             // The channel temperature and overheat arrays follow the same at-least-four-values
             // rule as the cloud keys.
             cldtk = tks.findSubTokenByName("AGV3_27");
-            if (cldtk != null && cldtk.isArray && cldtk.values.Count >= 4) {
+            if (cldtk != null && cldtk.isArray && cldtk.values.Count >= CHANNEL_COUNT) {
                 for (int i = 0; i < this.DALIChannelTemperature.Length; i++) {
                     uint.TryParse(cldtk.values[i], out this.DALIChannelTemperature[i]);
                 }
             }
             cldtk = tks.findSubTokenByName("AGV3_28");
-            if (cldtk != null && cldtk.isArray && cldtk.values.Count >= 4) {
+            if (cldtk != null && cldtk.isArray && cldtk.values.Count >= CHANNEL_COUNT) {
                 for (int i = 0; i < this.DALIChannelOverheat.Length; i++) {
                     uint.TryParse(cldtk.values[i], out this.DALIChannelOverheat[i]);
                 }
