@@ -527,8 +527,8 @@ namespace mivanor.agv4.dali
             if (isCancelled(ref cancel))
                 return false;
             inst.GeneralAlarmActivation = (ushort)v[0];
-            inst.GeneralAlarmType = (ushort)v[1];
-            inst.GeneralMeasureValueSigned = (v[2] & 1) != 0;
+            inst.GeneralAlarmType = (ushort)v[DALI103InstanceCtrl.GENVAR_ALARM_TYPE];
+            inst.GeneralMeasureValueSigned = (v[DALI103InstanceCtrl.GENVAR_FLAGS] & 1) != 0;
             inst.GeneralAlarm0 = (uint)((v[3] << 16) | (v[4] << 8) | v[5]);
             inst.GeneralAlarm1 = (uint)((v[6] << 16) | (v[7] << 8) | v[8]);
             inst.GeneralAlarm2 = (uint)((v[9] << 16) | (v[10] << 8) | v[11]);
@@ -537,11 +537,11 @@ namespace mivanor.agv4.dali
             inst.GeneralAlarmHysteresis1 = (uint)((v[18] << 16) | (v[19] << 8) | v[20]);
             inst.GeneralAlarmHysteresis2 = (uint)((v[21] << 16) | (v[22] << 8) | v[23]);
             inst.GeneralAlarmHysteresis3 = (uint)((v[24] << 16) | (v[25] << 8) | v[26]);
-            inst.GeneralMeasurementUnit = (ushort)v[27];
+            inst.GeneralMeasurementUnit = (ushort)v[DALI103InstanceCtrl.GENVAR_UNIT];
             inst.GeneralMeasurementUnitExt = (uint)((v[28] << 8) | v[29]);
             inst.GeneralQuantityName = (ushort)v[30];
             inst.GeneralQuantityNameExt = (uint)((v[31] << 8) | v[32]);
-            inst.GeneralMagnitude = (uint)v[33];
+            inst.GeneralMagnitude = (uint)v[DALI103InstanceCtrl.GENVAR_MAGNITUDE];
             inst.GeneralMagnitudePhMax = (uint)v[34];
             inst.GeneralMagnitudePhMin = (uint)v[35];
             inst.GeneralMaxMeasuredValue = ((uint)v[36] << 24) | ((uint)v[37] << 16) | ((uint)v[38] << 8) | (uint)v[39];
