@@ -82,7 +82,7 @@ namespace mivanor.agv4.dali.config.codegen
                                 sbder.AppendLine("DALI.SEND(" + chnls[dib].ChannelID.ToString() + ", 16, 0x" + iac.ToString("X2") + ")");
                                 iac = (DALIOpCodes.DALI102Special_SetDTR2 << 8) | (int)((usrCtrl.OutputColor[inx].RGBWAF >> 16) & 0xff);
                                 sbder.AppendLine("DALI.SEND(" + chnls[dib].ChannelID.ToString() + ", 16, 0x" + iac.ToString("X2") + ")");
-                                iac = (DALIOpCodes.DALI102Special_EnableDeviceX << 8) | 8;
+                                iac = (DALIOpCodes.DALI102Special_EnableDeviceX << 8) | DeviceInformation.DEVICE_TYPE_DT8;
                                 sbder.AppendLine("DALI.SEND(" + chnls[dib].ChannelID.ToString() + ", 16, 0x" + iac.ToString("X2") + ")");
 
                                 iac = DALIOpCodes.DALI209Color_SetTempRGB | ((GI & 0x0f) << 9 | 0x8100);
@@ -100,7 +100,7 @@ namespace mivanor.agv4.dali.config.codegen
                                 sbder.AppendLine("DALI.SEND(" + chnls[dib].ChannelID.ToString() + ", 16, 0x" + iac.ToString("X2") + ")");
                                 iac = (DALIOpCodes.DALI102Special_SetDTR2 << 8) | (int)((usrCtrl.OutputColor[inx].RGBWAF >> 40) & 0xff);
                                 sbder.AppendLine("DALI.SEND(" + chnls[dib].ChannelID.ToString() + ", 16, 0x" + iac.ToString("X2") + ")");
-                                iac = (DALIOpCodes.DALI102Special_EnableDeviceX << 8) | 8;
+                                iac = (DALIOpCodes.DALI102Special_EnableDeviceX << 8) | DeviceInformation.DEVICE_TYPE_DT8;
                                 sbder.AppendLine("DALI.SEND(" + chnls[dib].ChannelID.ToString() + ", 16, 0x" + iac.ToString("X2") + ")");
 
                                 iac = DALIOpCodes.DALI209Color_SetTempWAF | ((GI & 0x0f) << 9 | 0x8100);
