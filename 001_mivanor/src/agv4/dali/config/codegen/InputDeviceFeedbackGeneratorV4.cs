@@ -102,7 +102,7 @@ namespace mivanor.agv4.dali.config.codegen
                     // the instance byte (sequence | 0x20) in bits 8 to 15, and the opcode in the
                     // low byte. "X2" prints all six hex digits.
                     cmdtarget = (dali103InputInstance.OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
-                        | ((dali103InputInstance.InstanceSequence | 0x20) << 8);
+                        | ((dali103InputInstance.InstanceSequence | DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINST) << 8);
                     // Instance i is lit only in the state at the same index. Instances with no
                     // state entry are always switched off.
                     if(usrCtrl.ControlCommandStateNumber.Count <= i)
@@ -131,7 +131,7 @@ namespace mivanor.agv4.dali.config.codegen
                         // ((3 << 1) | 0x81) = 0x87 and (3 | 0xA0) = 0xA3, so the target is
                         // 0x87A300. The 0x0F mask keeps the group between 0 and 15.
                         cmdtarget = (((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
-                            | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
+                            | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINSTGROUP) << 8;
                         // Entry 1 is the "on" state. With fewer than two entries, the indication
                         // is always off.
                         if(usrCtrl.ControlCommandStateNumber.Count < 2)
@@ -152,7 +152,7 @@ namespace mivanor.agv4.dali.config.codegen
                 else
                 {
                     cmdtarget = (((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
-                        | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
+                        | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINSTGROUP) << 8;
                     for(int i = 0; i < usrCtrl.ControlCommandStateNumber.Count; i++)
                     {
                         // The first state that has a matching feedback entry writes that feedback
@@ -169,7 +169,7 @@ namespace mivanor.agv4.dali.config.codegen
                     {
                         DALI103InputInstance dali103InputInstance = usrCtrl.InputInstance[j];
                         cmdtarget = (((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) << 1) | 0x81) << 16
-                            | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | 0xA0) << 8;
+                            | ((usrCtrl.ControlRegion.DALIGroupNo & 0x0F) | DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINSTGROUP) << 8;
                         cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                         sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                     }
@@ -189,7 +189,7 @@ namespace mivanor.agv4.dali.config.codegen
                 if(usrCtrl.ControlAdditionParameters[0] == "ONE")
                 {
                     cmdtarget = (usrCtrl.InputInstance[0].OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
-                        | ((usrCtrl.InputInstance[0].InstanceSequence | 0x20) << 8);
+                        | ((usrCtrl.InputInstance[0].InstanceSequence | DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINST) << 8);
                     if(state == 0)
                     {
                         cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
@@ -203,7 +203,7 @@ namespace mivanor.agv4.dali.config.codegen
                 else if(usrCtrl.ControlAdditionParameters[0] == "THREE")
                 {
                     cmdtarget = (usrCtrl.InputInstance[0].OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
-                        | ((usrCtrl.InputInstance[0].InstanceSequence | 0x20) << 8);
+                        | ((usrCtrl.InputInstance[0].InstanceSequence | DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINST) << 8);
                     if(state == 0)
                     {
                         cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
@@ -229,7 +229,7 @@ namespace mivanor.agv4.dali.config.codegen
                     {
                         DALI103InputInstance dali103InputInstance = usrCtrl.ActivateInstance[i];
                         cmdtarget = (dali103InputInstance.OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
-                            | ((dali103InputInstance.InstanceSequence | 0x20) << 8);
+                            | ((dali103InputInstance.InstanceSequence | DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINST) << 8);
                         cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
                         sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                     }
@@ -237,7 +237,7 @@ namespace mivanor.agv4.dali.config.codegen
                     {
                         DALI103InputInstance dali103InputInstance = usrCtrl.DeactivateInstance[i];
                         cmdtarget = (dali103InputInstance.OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
-                            | ((dali103InputInstance.InstanceSequence | 0x20) << 8);
+                            | ((dali103InputInstance.InstanceSequence | DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINST) << 8);
                         cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                         sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                     }
@@ -249,7 +249,7 @@ namespace mivanor.agv4.dali.config.codegen
                     {
                         DALI103InputInstance dali103InputInstance = usrCtrl.ActivateInstance[i];
                         cmdtarget = (dali103InputInstance.OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
-                            | ((dali103InputInstance.InstanceSequence | 0x20) << 8);
+                            | ((dali103InputInstance.InstanceSequence | DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINST) << 8);
                         cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
                         sbder.AppendLine("DALI.SEND(" + dali103InputInstance.OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
                     }
@@ -257,7 +257,7 @@ namespace mivanor.agv4.dali.config.codegen
                     {
                         DALI103InputInstance dali103InputInstance = usrCtrl.DeactivateInstance[i];
                         cmdtarget = (dali103InputInstance.OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
-                            | ((dali103InputInstance.InstanceSequence | 0x20) << 8);
+                            | ((dali103InputInstance.InstanceSequence | DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINST) << 8);
                         // The deactivate set lights only in the state at entry 1. A second entry
                         // must exist whenever the state differs from entry 0.
                         if (state == usrCtrl.ControlCommandStateNumber[1])
@@ -300,7 +300,7 @@ namespace mivanor.agv4.dali.config.codegen
                 return true;
             }
             int cmdtarget = (usrCtrl.InputInstance[instNo].OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
-                | ((usrCtrl.InputInstance[instNo].InstanceSequence | 0x20) << 8);
+                | ((usrCtrl.InputInstance[instNo].InstanceSequence | DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINST) << 8);
             cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_ACTIVATE;
             sbder.AppendLine("DALI.SEND(" + usrCtrl.InputInstance[instNo].OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
             return true;
@@ -325,7 +325,7 @@ namespace mivanor.agv4.dali.config.codegen
                 return true;
             }
             int cmdtarget = (usrCtrl.InputInstance[instNo].OwnerDevice.ShortAddress.toCommandShortAddress() | 0x01) << 16
-                | ((usrCtrl.InputInstance[instNo].InstanceSequence | 0x20) << 8);
+                | ((usrCtrl.InputInstance[instNo].InstanceSequence | DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINST) << 8);
             cmdword = cmdtarget | DALIOpCodes.DALI103FEATURE_FEEDBACK_STOP;
             sbder.AppendLine("DALI.SEND(" + usrCtrl.InputInstance[instNo].OwnerDevice.ChannelID + ", 24, 0x" + cmdword.ToString("X2") + ")");
             return true;
