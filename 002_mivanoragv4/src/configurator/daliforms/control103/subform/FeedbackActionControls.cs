@@ -784,10 +784,10 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
                 // any value whose top three bits are 110 is moved into the 96 range with its low
                 // five bits kept. Example: 197 (0xC5) becomes 96 | 5 = 101. Other sequences pass
                 // through unchanged.
-                if (address == 255)
-                    address = 253;
-                else if ((address & 224) == 192)
-                    address = 96 | address & 31;
+                if (address == DALI103GenericInputsCtrl.DALIINST_ALLINST)
+                    address = DALI103GenericInputsCtrl.DALIINST_FEATURE_ALLINST;
+                else if ((address & DALI103GenericInputsCtrl.DALIINST_MASK) == DALI103GenericInputsCtrl.DALIINST_TO_INSTTYPE)
+                    address = DALI103GenericInputsCtrl.DALIINST_FEATURE_TOINSTTYPE | address & 31;
             }
             else if (p1 is DALI103Inputs)
             {
