@@ -214,7 +214,7 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
         {
             this.gateway = daligateway;
             this.actDevice = acdev;
-            this.actInstance = (DALI103InputInstance) null;
+            this.actInstance = null;
             this.tpChnl = daligateway.Channels[(int) this.actDevice.ChannelID];
             this.feedback = this.actDevice.Feedback;
             this.doAllChnls = false;
@@ -227,7 +227,7 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
         {
             this.gateway = daligateway;
             this.actDevice = acdev;
-            this.actInstance = (DALI103InputInstance) null;
+            this.actInstance = null;
             this.tpChnl = daligateway.Channels[(int) this.actDevice.ChannelID];
             this.feedback = this.actDevice.Feedback;
             this.doAllChnls = true;
@@ -269,7 +269,7 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
                 return;
             // TargetAddress selects device-level or instance-level feedback. Only the device-level
             // form also updates each channel's cache.
-            int targetAddress = (int) this.feedback.TargetAddress;
+            int targetAddress = this.feedback.TargetAddress;
             int index = 0;
             while (index < this.gateway.Channels.Length)
             {
@@ -329,7 +329,7 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
             this.feedback.ActiveBrightness = (ushort) selectedIndex;
             // When the instance reports device-wide brightness, active and inactive brightness are
             // kept equal, and the other combo box is moved to match.
-            if (this.actInstance != null && ((int) this.actInstance.Feedback.Capability & (int) DALI103Feedback.CAPABLE_BRIGHTNESS_DEVICEWISED) != 0)
+            if (this.actInstance != null && ((int) this.actInstance.Feedback.Capability & DALI103Feedback.CAPABLE_BRIGHTNESS_DEVICEWISED) != 0)
             {
                 this.feedback.InactiveBrightness = (ushort) selectedIndex;
                 // Suppresses the other box's change handler so the mirrored change does not queue
@@ -365,7 +365,7 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
                 return;
             int selectedIndex = ((ComboBox) sender).SelectedIndex;
             this.feedback.InactiveBrightness = (ushort) selectedIndex;
-            if (this.actInstance != null && ((int) this.actInstance.Feedback.Capability & (int) DALI103Feedback.CAPABLE_BRIGHTNESS_DEVICEWISED) != 0)
+            if (this.actInstance != null && ((int) this.actInstance.Feedback.Capability & DALI103Feedback.CAPABLE_BRIGHTNESS_DEVICEWISED) != 0)
             {
                 this.feedback.ActiveBrightness = (ushort) selectedIndex;
                 this.stopHandleEvents = true;
@@ -435,21 +435,21 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
                     // 2-3, blue in bits 4-5. When mixing is possible, masks 60, 51 and 15 keep the
                     // other two components. Otherwise the whole value is replaced, so only one
                     // component is ever non-zero.
-                    if (((int) this.feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_MIXABLE) != 0)
+                    if (((int) this.feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_MIXABLE) != 0)
                         this.feedback.ActiveColor = (ushort) ((int) this.feedback.ActiveColor & 60 | level & 3);
                     else
                         this.feedback.ActiveColor = (ushort) (level & 3);
                 }
                 if (component == 2)
                 {
-                    if (((int) this.feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_MIXABLE) != 0)
+                    if (((int) this.feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_MIXABLE) != 0)
                         this.feedback.ActiveColor = (ushort) ((int) this.feedback.ActiveColor & 51 | (level & 3) << 2);
                     else
                         this.feedback.ActiveColor = (ushort) ((level & 3) << 2);
                 }
                 if (component == 3)
                 {
-                    if (((int) this.feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_MIXABLE) != 0)
+                    if (((int) this.feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_MIXABLE) != 0)
                         this.feedback.ActiveColor = (ushort) ((int) this.feedback.ActiveColor & 15 | (level & 3) << 4);
                     else
                         this.feedback.ActiveColor = (ushort) ((level & 3) << 4);
@@ -457,18 +457,18 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
                 this.setLabelHighLight(this.FBACReds, (int) this.feedback.ActiveColor & 3, 0);
                 this.setLabelHighLight(this.FBACGreens, ((int) this.feedback.ActiveColor >> 2) & 3, 1);
                 this.setLabelHighLight(this.FBACBlues, ((int) this.feedback.ActiveColor >> 4) & 3, 2);
-                color = this.createColor((int) this.feedback.ActiveColor & 3, ((int) this.feedback.ActiveColor >> 2) & 3, ((int) this.feedback.ActiveColor >> 4) & 3, ((int) this.feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_4LEVELS) != 0);
+                color = this.createColor((int) this.feedback.ActiveColor & 3, ((int) this.feedback.ActiveColor >> 2) & 3, ((int) this.feedback.ActiveColor >> 4) & 3, ((int) this.feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_4LEVELS) != 0);
                 this.label43.BackColor = color;
                 // Only for an instance of a device in operation mode 0 with device-wide colour:
                 // the inactive colour is forced to equal the active one and both previews are
                 // redrawn.
-                if (this.actInstance != null && this.actDevice.OperationMode == 0 && ((int) this.actInstance.Feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_COLOR_DEVICEWISED) != 0)
+                if (this.actInstance != null && this.actDevice.OperationMode == 0 && ((int) this.actInstance.Feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_COLOR_DEVICEWISED) != 0)
                 {
                     this.feedback.InactiveColor = this.feedback.ActiveColor;
                     this.setLabelHighLight(this.FBIAReds, (int) this.feedback.InactiveColor & 3, 0);
                     this.setLabelHighLight(this.FBIAGreens, ((int) this.feedback.InactiveColor >> 2) & 3, 1);
                     this.setLabelHighLight(this.FBIABlues, ((int) this.feedback.InactiveColor >> 4) & 3, 2);
-                    color = this.createColor((int) this.feedback.InactiveColor & 3, ((int) this.feedback.InactiveColor >> 2) & 3, ((int) this.feedback.InactiveColor >> 4) & 3, ((int) this.feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_4LEVELS) != 0);
+                    color = this.createColor((int) this.feedback.InactiveColor & 3, ((int) this.feedback.InactiveColor >> 2) & 3, ((int) this.feedback.InactiveColor >> 4) & 3, ((int) this.feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_4LEVELS) != 0);
                     this.label44.BackColor = color;
                 }
                 DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(FeedbackActionControls.BackendUpdateRoutine), 0, this.actInstance == null ? (object) this.actDevice : (object) this.actInstance, 70005, this.doAllChnls ? 1 : 0, 0);
@@ -479,21 +479,21 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
                 return;
             if (component == 1)
             {
-                if (((int) this.feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_MIXABLE) != 0)
+                if (((int) this.feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_MIXABLE) != 0)
                     this.feedback.InactiveColor = (ushort) ((int) this.feedback.InactiveColor & 60 | level & 3);
                 else
                     this.feedback.InactiveColor = (ushort) (level & 3);
             }
             if (component == 2)
             {
-                if (((int) this.feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_MIXABLE) != 0)
+                if (((int) this.feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_MIXABLE) != 0)
                     this.feedback.InactiveColor = (ushort) ((int) this.feedback.InactiveColor & 51 | (level & 3) << 2);
                 else
                     this.feedback.InactiveColor = (ushort) ((level & 3) << 2);
             }
             if (component == 3)
             {
-                if (((int) this.feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_MIXABLE) != 0)
+                if (((int) this.feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_MIXABLE) != 0)
                     this.feedback.InactiveColor = (ushort) ((int) this.feedback.InactiveColor & 15 | (level & 3) << 4);
                 else
                     this.feedback.InactiveColor = (ushort) ((level & 3) << 4);
@@ -501,17 +501,17 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
             this.setLabelHighLight(this.FBIAReds, (int) this.feedback.InactiveColor & 3, 0);
             this.setLabelHighLight(this.FBIAGreens, ((int) this.feedback.InactiveColor >> 2) & 3, 1);
             this.setLabelHighLight(this.FBIABlues, ((int) this.feedback.InactiveColor >> 4) & 3, 2);
-            color = this.createColor((int) this.feedback.InactiveColor & 3, ((int) this.feedback.InactiveColor >> 2) & 3, ((int) this.feedback.InactiveColor >> 4) & 3, ((int) this.feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_4LEVELS) != 0);
+            color = this.createColor((int) this.feedback.InactiveColor & 3, ((int) this.feedback.InactiveColor >> 2) & 3, ((int) this.feedback.InactiveColor >> 4) & 3, ((int) this.feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_4LEVELS) != 0);
             this.label44.BackColor = color;
             // Same device-wide colour rule in the other direction: the active colour follows the
             // inactive one.
-            if (this.actInstance != null && this.actDevice.OperationMode == 0 && ((int) this.actInstance.Feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_COLOR_DEVICEWISED) != 0)
+            if (this.actInstance != null && this.actDevice.OperationMode == 0 && ((int) this.actInstance.Feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_COLOR_DEVICEWISED) != 0)
             {
                 this.feedback.ActiveColor = this.feedback.InactiveColor;
                 this.setLabelHighLight(this.FBACReds, (int) this.feedback.ActiveColor & 3, 0);
                 this.setLabelHighLight(this.FBACGreens, ((int) this.feedback.ActiveColor >> 2) & 3, 1);
                 this.setLabelHighLight(this.FBACBlues, ((int) this.feedback.ActiveColor >> 4) & 3, 2);
-                color = this.createColor((int) this.feedback.ActiveColor & 3, ((int) this.feedback.ActiveColor >> 2) & 3, ((int) this.feedback.ActiveColor >> 4) & 3, ((int) this.feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_4LEVELS) != 0);
+                color = this.createColor((int) this.feedback.ActiveColor & 3, ((int) this.feedback.ActiveColor >> 2) & 3, ((int) this.feedback.ActiveColor >> 4) & 3, ((int) this.feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_4LEVELS) != 0);
                 this.label43.BackColor = color;
             }
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(FeedbackActionControls.BackendUpdateRoutine), 0, this.actInstance == null ? (object) this.actDevice : (object) this.actInstance, 70007, this.doAllChnls ? 1 : 0, 0);
@@ -603,7 +603,7 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
                 // evaluates both sides.
                 if (!(this.actDevice != null & this.actInstance != null))
                     return;
-                this.actInstance.Features = this.tpChnl.CtrlInstance.getInstanceFeatures(this.actInstance.OwnerDevice.ShortAddress, (int) this.actInstance.InstanceSequence);
+                this.actInstance.Features = this.tpChnl.CtrlInstance.getInstanceFeatures(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence);
                 this.gateway.DALIQuicks.loadDALI103InstanceFeatures(this.gateway.Channels[(int) this.actInstance.OwnerDevice.ChannelID], this.actInstance, ref pm.Cancel.Value);
             }
         }
@@ -636,29 +636,29 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
             {
                 if (this.actDevice == null || this.actInstance == null)
                     return;
-                instanceAddress = (int) this.actInstance.InstanceSequence;
+                instanceAddress = this.actInstance.InstanceSequence;
                 dali103Feedback = this.actInstance.Feedback;
                 address = this.actDevice.ShortAddress;
             }
             this.tpChnl.CtrlFeature.setFeabackActivateness(address, instanceAddress, dali103Feedback.Activated);
-            if (((int) dali103Feedback.Capability & (int) DALI103Feedback.CAPABLE_VISUAL) != 0 | forceAll)
+            if (((int) dali103Feedback.Capability & DALI103Feedback.CAPABLE_VISUAL) != 0 | forceAll)
             {
-                if (((int) dali103Feedback.Capability & (int) DALI103Feedback.CAPABLE_BRIGHTNESS) != 0 | forceAll)
+                if (((int) dali103Feedback.Capability & DALI103Feedback.CAPABLE_BRIGHTNESS) != 0 | forceAll)
                 {
                     this.tpChnl.CtrlFeature.setFeedbackActiveBrightness(address, instanceAddress, (int) dali103Feedback.ActiveBrightness);
                     this.tpChnl.CtrlFeature.setFeedbackInactiveBrightness(address, instanceAddress, (int) dali103Feedback.InactiveBrightness);
                 }
-                if (((int) dali103Feedback.Capability & (int) DALI103Feedback.CAPABLE_COLOR) != 0 | forceAll)
+                if (((int) dali103Feedback.Capability & DALI103Feedback.CAPABLE_COLOR) != 0 | forceAll)
                 {
                     this.tpChnl.CtrlFeature.setFeedbackActiveColor(address, instanceAddress, (int) dali103Feedback.ActiveColor);
                     this.tpChnl.CtrlFeature.setFeedbackInactiveColor(address, instanceAddress, (int) dali103Feedback.InactiveColor);
                 }
             }
-            if (((int) dali103Feedback.Capability & (int) DALI103Feedback.CAPABLE_AUDIO) != 0 | forceAll)
+            if (((int) dali103Feedback.Capability & DALI103Feedback.CAPABLE_AUDIO) != 0 | forceAll)
             {
-                if (((int) dali103Feedback.Capability & (int) DALI103Feedback.CAPABLE_PITCH) != 0 | forceAll)
+                if (((int) dali103Feedback.Capability & DALI103Feedback.CAPABLE_PITCH) != 0 | forceAll)
                     this.tpChnl.CtrlFeature.setFeedbackSoundPitch(address, instanceAddress, (int) dali103Feedback.ActivePitch);
-                if (((int) dali103Feedback.Capability & (int) DALI103Feedback.CAPABLE_VOLUME) != 0 | forceAll)
+                if (((int) dali103Feedback.Capability & DALI103Feedback.CAPABLE_VOLUME) != 0 | forceAll)
                     this.tpChnl.CtrlFeature.setFeedbackSoundVolume(address, instanceAddress, (int) dali103Feedback.ActiveVolume);
             }
             this.tpChnl.CtrlFeature.setFeedbackTiming(address, instanceAddress, (int) dali103Feedback.Timing);
@@ -688,22 +688,22 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
                 this.setLabelHighLight(this.FBIAReds, (int) this.feedback.InactiveColor & 3, 0);
                 this.setLabelHighLight(this.FBIAGreens, ((int) this.feedback.InactiveColor >> 2) & 3, 1);
                 this.setLabelHighLight(this.FBIABlues, ((int) this.feedback.InactiveColor >> 4) & 3, 2);
-                Color color = this.createColor((int) this.feedback.ActiveColor & 3, ((int) this.feedback.ActiveColor >> 2) & 3, ((int) this.feedback.ActiveColor >> 4) & 3, ((int) this.feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_4LEVELS) != 0);
+                Color color = this.createColor((int) this.feedback.ActiveColor & 3, ((int) this.feedback.ActiveColor >> 2) & 3, ((int) this.feedback.ActiveColor >> 4) & 3, ((int) this.feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_4LEVELS) != 0);
                 this.label43.BackColor = color;
-                color = this.createColor((int) this.feedback.InactiveColor & 3, ((int) this.feedback.InactiveColor >> 2) & 3, ((int) this.feedback.InactiveColor >> 4) & 3, ((int) this.feedback.ColorCapability & (int) DALI103Feedback.COLOR_CAPABLE_4LEVELS) != 0);
+                color = this.createColor((int) this.feedback.InactiveColor & 3, ((int) this.feedback.InactiveColor >> 2) & 3, ((int) this.feedback.InactiveColor >> 4) & 3, ((int) this.feedback.ColorCapability & DALI103Feedback.COLOR_CAPABLE_4LEVELS) != 0);
                 this.label44.BackColor = color;
                 // Controls are enabled from the capability bits. The timing controls depend on the
                 // visual capability, not on a separate timing bit.
                 int brightIndex = 0;
                 while (brightIndex < this.FBBrightCtrls.Length)
                 {
-                    this.FBBrightCtrls[brightIndex].Enabled = ((int) this.feedback.Capability & (int) DALI103Feedback.CAPABLE_BRIGHTNESS) != 0;
+                    this.FBBrightCtrls[brightIndex].Enabled = ((int) this.feedback.Capability & DALI103Feedback.CAPABLE_BRIGHTNESS) != 0;
                     checked { ++brightIndex; }
                 }
                 int colorIndex = 0;
                 while (colorIndex < this.FBColorCtrls.Length)
                 {
-                    this.FBColorCtrls[colorIndex].Enabled = ((int) this.feedback.Capability & (int) DALI103Feedback.CAPABLE_COLOR) != 0;
+                    this.FBColorCtrls[colorIndex].Enabled = ((int) this.feedback.Capability & DALI103Feedback.CAPABLE_COLOR) != 0;
                     checked { ++colorIndex; }
                 }
                 int levelIndex = 0;
@@ -711,30 +711,30 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
                 // the constructor fixes at 4.
                 while (levelIndex < this.FBACReds.Length)
                 {
-                    this.FBACReds[levelIndex].Enabled = ((int) this.feedback.Capability & (int) DALI103Feedback.CAPABLE_COLOR) != 0;
-                    this.FBACGreens[levelIndex].Enabled = ((int) this.feedback.Capability & (int) DALI103Feedback.CAPABLE_COLOR) != 0;
-                    this.FBACBlues[levelIndex].Enabled = ((int) this.feedback.Capability & (int) DALI103Feedback.CAPABLE_COLOR) != 0;
-                    this.FBIAReds[levelIndex].Enabled = ((int) this.feedback.Capability & (int) DALI103Feedback.CAPABLE_COLOR) != 0;
-                    this.FBIAGreens[levelIndex].Enabled = ((int) this.feedback.Capability & (int) DALI103Feedback.CAPABLE_COLOR) != 0;
-                    this.FBIABlues[levelIndex].Enabled = ((int) this.feedback.Capability & (int) DALI103Feedback.CAPABLE_COLOR) != 0;
+                    this.FBACReds[levelIndex].Enabled = ((int) this.feedback.Capability & DALI103Feedback.CAPABLE_COLOR) != 0;
+                    this.FBACGreens[levelIndex].Enabled = ((int) this.feedback.Capability & DALI103Feedback.CAPABLE_COLOR) != 0;
+                    this.FBACBlues[levelIndex].Enabled = ((int) this.feedback.Capability & DALI103Feedback.CAPABLE_COLOR) != 0;
+                    this.FBIAReds[levelIndex].Enabled = ((int) this.feedback.Capability & DALI103Feedback.CAPABLE_COLOR) != 0;
+                    this.FBIAGreens[levelIndex].Enabled = ((int) this.feedback.Capability & DALI103Feedback.CAPABLE_COLOR) != 0;
+                    this.FBIABlues[levelIndex].Enabled = ((int) this.feedback.Capability & DALI103Feedback.CAPABLE_COLOR) != 0;
                     checked { ++levelIndex; }
                 }
                 int pitchIndex = 0;
                 while (pitchIndex < this.FBPitchCtrls.Length)
                 {
-                    this.FBPitchCtrls[pitchIndex].Enabled = ((int) this.feedback.Capability & (int) DALI103Feedback.CAPABLE_PITCH) != 0;
+                    this.FBPitchCtrls[pitchIndex].Enabled = ((int) this.feedback.Capability & DALI103Feedback.CAPABLE_PITCH) != 0;
                     checked { ++pitchIndex; }
                 }
                 int volumeIndex = 0;
                 while (volumeIndex < this.FBVolumeCtrls.Length)
                 {
-                    this.FBVolumeCtrls[volumeIndex].Enabled = ((int) this.feedback.Capability & (int) DALI103Feedback.CAPABLE_VOLUME) != 0;
+                    this.FBVolumeCtrls[volumeIndex].Enabled = ((int) this.feedback.Capability & DALI103Feedback.CAPABLE_VOLUME) != 0;
                     checked { ++volumeIndex; }
                 }
                 int timerIndex = 0;
                 while (timerIndex < this.FBTimerCtrls.Length)
                 {
-                    this.FBTimerCtrls[timerIndex].Enabled = ((int) this.feedback.Capability & (int) DALI103Feedback.CAPABLE_VISUAL) != 0;
+                    this.FBTimerCtrls[timerIndex].Enabled = ((int) this.feedback.Capability & DALI103Feedback.CAPABLE_VISUAL) != 0;
                     checked { ++timerIndex; }
                 }
             }
@@ -767,8 +767,8 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
             if (p1 == null)
                 return;
             DALI103InputInstance inputInstance;
-            DALI103Inputs inputDevice = (DALI103Inputs) null;
-            DALI103Feedback feedback = (DALI103Feedback) null;
+            DALI103Inputs inputDevice = null;
+            DALI103Feedback feedback = null;
             // Stays at the device-level address when p1 is a device. Only an instance replaces it
             // with its sequence number.
             int address = DALI103Features.DALIINST_FEATURE_TODEVICE;
@@ -779,7 +779,7 @@ namespace mivanor.agv4.configurator.daliforms.control103.subform
                 if (inputDevice == null)
                     return;
                 feedback = inputInstance.Feedback;
-                address = (int) inputInstance.InstanceSequence;
+                address = inputInstance.InstanceSequence;
                 // Instance sequences are remapped before they reach the bus: 255 becomes 253, and
                 // any value whose top three bits are 110 is moved into the 96 range with its low
                 // five bits kept. Example: 197 (0xC5) becomes 96 | 5 = 101. Other sequences pass
