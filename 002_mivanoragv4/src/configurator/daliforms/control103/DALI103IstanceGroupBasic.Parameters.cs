@@ -104,7 +104,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
             // branches match, and the current actDevice is simply reapplied.
             if (selDGrp.SelectedIndex == 0) actDevice = ((APIDALIChannelControl)tpChnl).Cache.InputAll;
             else if (selDGrp.SelectedIndex == 1) actDevice = ((APIDALIChannelControl)tpChnl).Cache.InputUnaddr;
-            else if (selDGrp.SelectedIndex > 0) actDevice = ((APIDALIChannelControl)tpChnl).Cache.InputGroups[(int)(selDGrp.SelectedIndex - 2)];
+            else if (selDGrp.SelectedIndex > 0) actDevice = ((APIDALIChannelControl)tpChnl).Cache.InputGroups[selDGrp.SelectedIndex - 2];
             // associator is optional and follows the same target device when present.
             changeTargetDevice(actDevice);
             if (associator != null) associator.changeTargetDevice(actDevice);
@@ -236,9 +236,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             // applied, so after any click at most that one bit stays set in that span. Bits 0 to 8
             // and 24 to 31 keep their values. The Tag holds the bit index: Tag "10" sets or clears
             // 0x400.
-            actInstance.EventFilter = (uint)(((uint)actInstance.EventFilter) & ~(0x7FFFUL << 9));
-            if (flag) actInstance.EventFilter |= (uint)(((uint)1) << (int)val);
-            else      actInstance.EventFilter &= (uint)~(((uint)1) << (int)val);
+            actInstance.EventFilter = (uint)(actInstance.EventFilter & ~(0x7FFFUL << 9));
+            if (flag) actInstance.EventFilter |= ((uint)1) << (int)val;
+            else      actInstance.EventFilter &= ~(((uint)1) << (int)val);
             DaemonBackAccessManager.addQueueControlNoRepeat(BackendUpdateRoutine, 0, actInstance, 9001, 0, 0);
         }
         void GSDeadTime_TextChanged(object sender, EventArgs e) {
@@ -362,14 +362,14 @@ namespace mivanor.agv4.configurator.daliforms.control103
             // Tag sets the bit when its button is checked, and a "-" Tag sets it when unchecked,
             // so both buttons of a pair write the same bit with opposite sense. The 0xF? masks
             // also drop everything above bit 7.
-            if (rb.Tag.ToString() == "0") actInstance.GeneralAlarmType = (ushort)((((ushort)actInstance.GeneralAlarmType) & 0xFE) | ((rb.Checked ? 1 : 0)));
-            if (rb.Tag.ToString() == "1") actInstance.GeneralAlarmType = (ushort)((((ushort)actInstance.GeneralAlarmType) & 0xFD) | ((rb.Checked ? 2 : 0)));
-            if (rb.Tag.ToString() == "2") actInstance.GeneralAlarmType = (ushort)((((ushort)actInstance.GeneralAlarmType) & 0xFB) | ((rb.Checked ? 4 : 0)));
-            if (rb.Tag.ToString() == "3") actInstance.GeneralAlarmType = (ushort)((((ushort)actInstance.GeneralAlarmType) & 0xF7) | ((rb.Checked ? 8 : 0)));
-            if (rb.Tag.ToString() == "-0") actInstance.GeneralAlarmType = (ushort)((((ushort)actInstance.GeneralAlarmType) & 0xFE) | ((rb.Checked ? 0 : 1)));
-            if (rb.Tag.ToString() == "-1") actInstance.GeneralAlarmType = (ushort)((((ushort)actInstance.GeneralAlarmType) & 0xFD) | ((rb.Checked ? 0 : 2)));
-            if (rb.Tag.ToString() == "-2") actInstance.GeneralAlarmType = (ushort)((((ushort)actInstance.GeneralAlarmType) & 0xFB) | ((rb.Checked ? 0 : 4)));
-            if (rb.Tag.ToString() == "-3") actInstance.GeneralAlarmType = (ushort)((((ushort)actInstance.GeneralAlarmType) & 0xF7) | ((rb.Checked ? 0 : 8)));
+            if (rb.Tag.ToString() == "0") actInstance.GeneralAlarmType = (ushort)((actInstance.GeneralAlarmType & 0xFE) | ((rb.Checked ? 1 : 0)));
+            if (rb.Tag.ToString() == "1") actInstance.GeneralAlarmType = (ushort)((actInstance.GeneralAlarmType & 0xFD) | ((rb.Checked ? 2 : 0)));
+            if (rb.Tag.ToString() == "2") actInstance.GeneralAlarmType = (ushort)((actInstance.GeneralAlarmType & 0xFB) | ((rb.Checked ? 4 : 0)));
+            if (rb.Tag.ToString() == "3") actInstance.GeneralAlarmType = (ushort)((actInstance.GeneralAlarmType & 0xF7) | ((rb.Checked ? 8 : 0)));
+            if (rb.Tag.ToString() == "-0") actInstance.GeneralAlarmType = (ushort)((actInstance.GeneralAlarmType & 0xFE) | ((rb.Checked ? 0 : 1)));
+            if (rb.Tag.ToString() == "-1") actInstance.GeneralAlarmType = (ushort)((actInstance.GeneralAlarmType & 0xFD) | ((rb.Checked ? 0 : 2)));
+            if (rb.Tag.ToString() == "-2") actInstance.GeneralAlarmType = (ushort)((actInstance.GeneralAlarmType & 0xFB) | ((rb.Checked ? 0 : 4)));
+            if (rb.Tag.ToString() == "-3") actInstance.GeneralAlarmType = (ushort)((actInstance.GeneralAlarmType & 0xF7) | ((rb.Checked ? 0 : 8)));
             DaemonBackAccessManager.addQueueControlNoRepeat(BackendUpdateRoutine, 0, actInstance, 80007, 0, 0);
         }
         ///////////////////////////////////////////
@@ -431,8 +431,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (pm.isCancel()) return;
             // Only the low byte is taken from the device, so bits 8 and up of EventFilter are zero
             // after a download. The upload writes all 32 bits through setInstanceEventFilterLong.
-            uint val = (uint)(tpChnl.CtrlInstance.getInstanceFilter07(actInstance.OwnerDevice.ShortAddress, actInstance.InstanceSequence) & 0xff);
-            actInstance.EventFilter = val;
+            actInstance.EventFilter = (uint)(tpChnl.CtrlInstance.getInstanceFilter07(actInstance.OwnerDevice.ShortAddress, actInstance.InstanceSequence) & 0xff);
         }
         private void uploadUnknownFilter_Click(object sender, EventArgs e) {
             if (MessageBox.Show(suplTexts["msgK17"], suplTexts["msgK11"], MessageBoxButtons.YesNo) != DialogResult.Yes) return;
