@@ -61,19 +61,19 @@ namespace mivanor.agv4.configurator.daliforms.control103
 
 			// Each getter result is masked to its low byte, so every part fills exactly 8 bits of
 			// the event filter.
-			uint resp = (uint)(tpChnl.CtrlInstance.
+			uint filter0to7 = (uint)(tpChnl.CtrlInstance.
 				getInstanceFilter07(actInstance.OwnerDevice.ShortAddress,
 				actInstance.InstanceSequence) & 0xff);
-			uint retATX = (uint)(tpChnl.CtrlInstance.
+			uint filter8to15 = (uint)(tpChnl.CtrlInstance.
 				getInstanceFilter815(actInstance.OwnerDevice.ShortAddress,
 				actInstance.InstanceSequence) & 0xff);
-			uint auxFlt = (uint)(tpChnl.CtrlInstance.
+			uint filter16to23 = (uint)(tpChnl.CtrlInstance.
 				getInstanceFilter1623(actInstance.OwnerDevice.ShortAddress,
 				actInstance.InstanceSequence) & 0xff);
 
-			// << binds tighter than |, so this is (auxFlt << 16) | (retATX << 8) | resp. For
-			// example, resp 0x12, retATX 0x34 and auxFlt 0x56 give 0x563412.
-			actInstance.EventFilter = auxFlt << 16 | retATX << 8 | resp;
+			// << binds tighter than |, so this is (filter16to23 << 16) | (filter8to15 << 8) | filter0to7.
+			// For example, filter0to7 0x12, filter8to15 0x34 and filter16to23 0x56 give 0x563412.
+			actInstance.EventFilter = filter16to23 << 16 | filter8to15 << 8 | filter0to7;
 		}
 
 		private void downloadAbsoluteTiming_Click(object sender, EventArgs e)
@@ -203,7 +203,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
 
 			tpChnl.CtrlInstance.
 				setInstanceEventFilterByte(actInstance.OwnerDevice.ShortAddress,
-				actInstance.InstanceSequence, (uint)actInstance.EventFilter);
+				actInstance.InstanceSequence, actInstance.EventFilter);
 			if (pm.isCancel()) return;
 
 			tpChnl.CtrlInstance.
@@ -328,10 +328,10 @@ namespace mivanor.agv4.configurator.daliforms.control103
 			// Bytes 28 to 43 come from consecutive Next calls, in order, right after the explicit
 			// read of variable 27. Any other bus read placed in between would shift every later
 			// byte.
-			for (int ative = 28; ative < generalMeasurementData.Length; ative++)
+			for (int varNo = 28; varNo < generalMeasurementData.Length; varNo++)
 			{
 				//Response extended
-				generalMeasurementData[ative] = (byte)(tpChnl.CtrlInstance.
+				generalMeasurementData[varNo] = (byte)(tpChnl.CtrlInstance.
 					getGeneralMeasurementVariableNext(actInstance.OwnerDevice.ShortAddress,
 					actInstance.InstanceSequence) & 0xff);
 			}
@@ -405,16 +405,16 @@ namespace mivanor.agv4.configurator.daliforms.control103
 				return;
 			if (pm.isCancel()) return;
 
-			uint retATX = (uint)(tpChnl.CtrlInstance.
+			uint filter0to7 = (uint)(tpChnl.CtrlInstance.
 				getInstanceFilter07(actInstance.OwnerDevice.ShortAddress,
 				actInstance.InstanceSequence) & 0xff);
-			uint auxFlt = (uint)(tpChnl.CtrlInstance.
+			uint filter8to15 = (uint)(tpChnl.CtrlInstance.
 				getInstanceFilter815(actInstance.OwnerDevice.ShortAddress,
 				actInstance.InstanceSequence) & 0xff);
 
-			// This is the two-byte form, and bits 16 to 23 are left zero. Here retATX holds bits 0
-			// to 7 and auxFlt holds bits 8 to 15. For example, 0x34 and 0x56 give 0x5634.
-			actInstance.EventFilter = auxFlt << 8 | retATX;
+			// This is the two-byte form, and bits 16 to 23 are left zero. Here filter0to7 holds bits 0
+			// to 7 and filter8to15 holds bits 8 to 15. For example, 0x34 and 0x56 give 0x5634.
+			actInstance.EventFilter = filter8to15 << 8 | filter0to7;
 		}
 		private void downloadGeneralTiming_Click(object sender, EventArgs e)
 		{
@@ -495,12 +495,12 @@ namespace mivanor.agv4.configurator.daliforms.control103
 				getGeneralMeasurementVariable(actInstance.OwnerDevice.ShortAddress,
 				actInstance.InstanceSequence,0)&0xff);
 
-			for (int ative = 1; ative < 27; ative++)
+			for (int varNo = 1; varNo < 27; varNo++)
 			{
 				// Cancel is checked on every read. All assignments to actInstance come after the
 				// loop, so a cancel here leaves every alarm value unchanged.
 				if (pm.isCancel()) return;
-				generalMeasurementData[ative] =(byte)( tpChnl.CtrlInstance.
+				generalMeasurementData[varNo] =(byte)( tpChnl.CtrlInstance.
 					getGeneralMeasurementVariableNext(actInstance.OwnerDevice.ShortAddress,
 					actInstance.InstanceSequence) & 0xff);
 			}
