@@ -27,8 +27,8 @@ namespace mivanor.agv4.configurator.daliforms.control103 {
             if (srcDevice == null) return;
             dali.DALIChannelControl srcChnnel = srcDevice.OwnerChannel;
             if (srcChnnel == null) return;
-            dali.MivanorGateway gTway = srcChnnel.OwnerGateway;
-            if (gTway == null) return;
+            dali.MivanorGateway ownerGateway = srcChnnel.OwnerGateway;
+            if (ownerGateway == null) return;
             // get Address of Sensor
             dali.objs.DALIAddress actSensorAddress = srcDevice.ShortAddress;
             // The sequence number is narrowed to short because the gateway setters take it in that
@@ -43,9 +43,9 @@ namespace mivanor.agv4.configurator.daliforms.control103 {
 
             // Without p3 > 0, only the loop index equal to the device's ChannelID does any work.
             // The other channels are just skipped.
-            for (int i = 0; i < gTway.Channels.Length; i++) {
+            for (int i = 0; i < ownerGateway.Channels.Length; i++) {
                 if (PutOnEveryChannel || (i == actChannelID)) {
-                    DALIChannelControl crtChannel = gTway.Channels[i];
+                    DALIChannelControl crtChannel = ownerGateway.Channels[i];
                     // The cached device is looked up by the sensor's short address on the channel
                     // being written. This lets the same sensor on another channel receive the
                     // copy. The cast means every channel in Channels must be an
