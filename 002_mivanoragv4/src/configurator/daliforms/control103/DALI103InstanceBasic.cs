@@ -304,17 +304,17 @@ namespace mivanor.agv4.configurator.daliforms.control103
             uint filterNum = 0;
             if (!uint.TryParse(tagdat, out filterNum)) return;
             bool chkd = ((CheckBox)sender).Checked;
-            uint bitset = filterNum / 1000;
+            uint shift = filterNum / 1000;
             filterNum = filterNum % 1000;
             // The Tag packs two numbers: thousands give a shift, the remainder a bit number. Bits
             // from the shift upward, 24 of them within the 32, are cleared before the one bit is
             // set or cleared. Tag 24005 clears bits 24 to 31, then updates bit 5. Tag 5 clears
             // bits 0 to 23, so every other flag in that range is dropped.
-            actInstance.EventFilter &= ~(0xffffffu << (int)bitset); // removing flags
+            actInstance.EventFilter &= ~(0xffffffu << (int)shift); // removing flags
             // C# uses only the low five bits of a uint shift count, so a bit number of 32 or more
             // wraps: 33 acts as bit 1.
-            if (chkd) actInstance.EventFilter |= (uint)(1u << (int)filterNum);
-            else actInstance.EventFilter &= ~(uint)(1u << (int)filterNum);
+            if (chkd) actInstance.EventFilter |= 1u << (int)filterNum;
+            else actInstance.EventFilter &= ~(1u << (int)filterNum);
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 9000, 0, 0);
             dataupdated = true;
         }
@@ -330,9 +330,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.AbsoluteDeadTimer = (UInt16)(intval / 50);
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 30001, 0, 0);
             dataupdated = true;
@@ -343,9 +343,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             // Report timers are stored unscaled, the same as they are shown.
             actInstance.AbsoluteReportTimer = (UInt16)intval;
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 30002, 0, 0);
@@ -357,9 +357,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.LightDeadTimer = (UInt16)(intval / 50);
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 40001, 0, 0);
             dataupdated = true;
@@ -370,9 +370,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.LightReportTimer = (UInt16)intval;
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 40002, 0, 0);
             dataupdated = true;
@@ -383,9 +383,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.LightHysteresis = (UInt16)intval;
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 40003, 0, 0);
             dataupdated = true;
@@ -396,9 +396,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.LightHysteresisMin = (UInt16)intval;
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 40004, 0, 0);
             dataupdated = true;
@@ -410,9 +410,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.OccupancyDeadTimer = (UInt16)(intval / 50);
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 20001, 0, 0);
             dataupdated = true;
@@ -423,9 +423,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             // Integer division truncates: 25 stores 2 and shows 20 on the next refresh.
             actInstance.OccupancyHoldTimer = (UInt16)(intval / 10);
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 20003, 0, 0);
@@ -437,9 +437,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.OccupancyReportTimer = (UInt16)intval;
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 20002, 0, 0);
             dataupdated = true;
@@ -450,9 +450,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.OccupancyDetectRange = (UInt16)intval;
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 20004, 0, 0);
             dataupdated = true;
@@ -463,9 +463,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.OccupancySensitivity = (UInt16)intval;
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 20005, 0, 0);
             dataupdated = true;
@@ -479,9 +479,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.PushButtonShortTimer = (UInt16)(intval / 20);
             // Raised to the stored minimum. The text box keeps what was typed until the next
             // refresh.
@@ -495,9 +495,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.PushButtonDoubleTimer = (UInt16)(intval / 20);
             if (actInstance.PushButtonDoubleTimer < actInstance.PushButtonMinDoubleTimer) actInstance.PushButtonDoubleTimer = actInstance.PushButtonMinDoubleTimer;
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 50002, 0, 0);
@@ -509,9 +509,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.PushButtonRepeatTimer = (UInt16)(intval / 20);
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 50003, 0, 0);
             dataupdated = true;
@@ -527,9 +527,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             int intval = 0;
-            if (!int.TryParse(tagdat, out intval)) return;
+            if (!int.TryParse(text, out intval)) return;
             actInstance.PushButtonStuckTimer = (UInt16)intval;
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 50004, 0, 0);
             dataupdated = true;
@@ -541,9 +541,9 @@ namespace mivanor.agv4.configurator.daliforms.control103
             if (stopHandleEvents) return;
             if (actInstance == null) return;
             if (sender == null) return;
-            String tagdat = ((TextBox)sender).Text;
+            String text = ((TextBox)sender).Text;
             uint intval = 0;
-            if (!uint.TryParse(tagdat, out intval)) return;
+            if (!uint.TryParse(text, out intval)) return;
             // Replaces the whole filter, unlike the per-bit path, which uses code 9000.
             actInstance.EventFilter = intval;
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, actInstance, 9001, 0, 0);
