@@ -173,7 +173,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
             }
             else
             {
-                this.actInstance.EventFilter = (uint) (this.actInstance.EventFilter & ~((uint) (((ulong) (1L << (int) (num & 0x1f))) & 0xffffffffL)));
+                this.actInstance.EventFilter = this.actInstance.EventFilter & ~((uint) (((ulong) (1L << (int) (num & 0x1f))) & 0xffffffffL));
             }
             // Each edited field passes its own code (9001 here, 80001–80015 elsewhere). A new
             // field therefore needs its own code rather than reusing one.
@@ -599,12 +599,12 @@ namespace mivanor.agv4.configurator.daliforms.control103
             }
             if (!pm.isCancel())
             {
-                uint num = (uint) (this.tpChnl.CtrlInstance.getInstanceFilter07(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence) & 0xff);
-                uint num2 = (uint) (this.tpChnl.CtrlInstance.getInstanceFilter815(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence) & 0xff);
-                uint num3 = (uint) (this.tpChnl.CtrlInstance.getInstanceFilter1623(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence) & 0xff);
+                uint filter0to7 = (uint) (this.tpChnl.CtrlInstance.getInstanceFilter07(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence) & 0xff);
+                uint filter8to15 = (uint) (this.tpChnl.CtrlInstance.getInstanceFilter815(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence) & 0xff);
+                uint filter16to23 = (uint) (this.tpChnl.CtrlInstance.getInstanceFilter1623(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence) & 0xff);
                 // The three filter bytes are packed low byte first. For example, 0x12, 0x34 and
                 // 0x56 give 0x563412. Bits 24–31 are always left at zero.
-                this.actInstance.EventFilter = ((num3 << 0x10) | (num2 << 8)) | num;
+                this.actInstance.EventFilter = ((filter16to23 << 0x10) | (filter8to15 << 8)) | filter0to7;
             }
         }
 
@@ -616,11 +616,11 @@ namespace mivanor.agv4.configurator.daliforms.control103
             }
             if (!pm.isCancel())
             {
-                uint num = (uint) (this.tpChnl.CtrlInstance.getInstanceFilter07(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence) & 0xff);
-                uint num2 = (uint) (this.tpChnl.CtrlInstance.getInstanceFilter815(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence) & 0xff);
+                uint filter0to7 = (uint) (this.tpChnl.CtrlInstance.getInstanceFilter07(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence) & 0xff);
+                uint filter8to15 = (uint) (this.tpChnl.CtrlInstance.getInstanceFilter815(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence) & 0xff);
                 // Only the two lower bytes are read, so bits 16 and up of the previous EventFilter
                 // are dropped. The whole field is replaced, not merged.
-                this.actInstance.EventFilter = (num2 << 8) | num;
+                this.actInstance.EventFilter = (filter8to15 << 8) | filter0to7;
             }
         }
 
@@ -632,9 +632,8 @@ namespace mivanor.agv4.configurator.daliforms.control103
             }
             if (!pm.isCancel())
             {
-                uint num = (uint) (this.tpChnl.CtrlInstance.getInstanceFilter07(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence) & 0xff);
                 // Only the lowest byte is read, so every higher bit of EventFilter ends up zero.
-                this.actInstance.EventFilter = num;
+                this.actInstance.EventFilter = (uint) (this.tpChnl.CtrlInstance.getInstanceFilter07(this.actInstance.OwnerDevice.ShortAddress, this.actInstance.InstanceSequence) & 0xff);
             }
         }
 
