@@ -193,32 +193,32 @@ namespace mivanor.agv4.configurator.daliforms.control103
             {
                 return;
             }
-            // The array is sized and indexed by variable number, so var[i] holds variable i; only
-            // 2 and 27..43 are filled here and the rest stay zero.
-            byte[] var = new byte[44];
-            var[2] = (byte)tpChnl.CtrlInstance.getGeneralMeasurementVariable(actInstance.OwnerDevice.ShortAddress, actInstance.InstanceSequence, 2);
-            var[27] = (byte)tpChnl.CtrlInstance.getGeneralMeasurementVariable(actInstance.OwnerDevice.ShortAddress, actInstance.InstanceSequence, 27);
+            // The array is sized and indexed by variable number, so measurementData[i] holds
+            // variable i; only 2 and 27..43 are filled here and the rest stay zero.
+            byte[] measurementData = new byte[44];
+            measurementData[2] = (byte)tpChnl.CtrlInstance.getGeneralMeasurementVariable(actInstance.OwnerDevice.ShortAddress, actInstance.InstanceSequence, 2);
+            measurementData[27] = (byte)tpChnl.CtrlInstance.getGeneralMeasurementVariable(actInstance.OwnerDevice.ShortAddress, actInstance.InstanceSequence, 27);
 
             // Only variable 27 is read by number; 28..43 come from "Next" reads, which depend on
             // the device stepping on from the last variable read. No other read may run between
             // them, and cancellation is not checked inside this loop.
-            for (int i = 28; i < var.Length; i++)
+            for (int i = 28; i < measurementData.Length; i++)
             {
-                var[i] = (byte)tpChnl.CtrlInstance.getGeneralMeasurementVariableNext(actInstance.OwnerDevice.ShortAddress, actInstance.InstanceSequence);
+                measurementData[i] = (byte)tpChnl.CtrlInstance.getGeneralMeasurementVariableNext(actInstance.OwnerDevice.ShortAddress, actInstance.InstanceSequence);
             }
-            actInstance.GeneralMeasureValueSigned = (var[2] & 1) != 0;
-            actInstance.GeneralMeasurementUnit = (ushort)(var[27] & 0xff);
-            // Two-byte big-endian value, e.g. var[28]=0x12, var[29]=0x34 gives 0x1234.
-            actInstance.GeneralMeasurementUnitExt = ((uint)(var[28] & 0xff) << 8) | ((uint)(var[29] & 0xff));
-            actInstance.GeneralQuantityName = (ushort)(var[30] & 0xff);
-            actInstance.GeneralQuantityNameExt = ((uint)(var[31] & 0xff) << 8) | ((uint)(var[32] & 0xff));
-            actInstance.GeneralMagnitude = (ushort)(var[33] & 0xff);
-            actInstance.GeneralMagnitudePhMax = (ushort)(var[34] & 0xff);
-            actInstance.GeneralMagnitudePhMin = (ushort)(var[35] & 0xff);
-            // Four-byte big-endian value, e.g. var[36..39] = 0x00,0x01,0x02,0x03 gives 0x00010203
+            actInstance.GeneralMeasureValueSigned = (measurementData[2] & 1) != 0;
+            actInstance.GeneralMeasurementUnit = (ushort)(measurementData[27] & 0xff);
+            // Two-byte big-endian value, e.g. measurementData[28]=0x12, measurementData[29]=0x34 gives 0x1234.
+            actInstance.GeneralMeasurementUnitExt = ((uint)(measurementData[28] & 0xff) << 8) | ((uint)(measurementData[29] & 0xff));
+            actInstance.GeneralQuantityName = (ushort)(measurementData[30] & 0xff);
+            actInstance.GeneralQuantityNameExt = ((uint)(measurementData[31] & 0xff) << 8) | ((uint)(measurementData[32] & 0xff));
+            actInstance.GeneralMagnitude = (ushort)(measurementData[33] & 0xff);
+            actInstance.GeneralMagnitudePhMax = (ushort)(measurementData[34] & 0xff);
+            actInstance.GeneralMagnitudePhMin = (ushort)(measurementData[35] & 0xff);
+            // Four-byte big-endian value, e.g. measurementData[36..39] = 0x00,0x01,0x02,0x03 gives 0x00010203
             // = 66051.
-            actInstance.GeneralMaxMeasuredValue = ((ulong)(var[36] & 0xff) << 24) | ((ulong)(var[37] & 0xff) << 16) | ((ulong)(var[38] & 0xff) << 8) | ((ulong)(var[39] & 0xff));
-            actInstance.GeneralMinMeasuredValue = ((ulong)(var[40] & 0xff) << 24) | ((ulong)(var[41] & 0xff) << 16) | ((ulong)(var[42] & 0xff) << 8) | ((ulong)(var[43] & 0xff));
+            actInstance.GeneralMaxMeasuredValue = ((ulong)(measurementData[36] & 0xff) << 24) | ((ulong)(measurementData[37] & 0xff) << 16) | ((ulong)(measurementData[38] & 0xff) << 8) | ((ulong)(measurementData[39] & 0xff));
+            actInstance.GeneralMinMeasuredValue = ((ulong)(measurementData[40] & 0xff) << 24) | ((ulong)(measurementData[41] & 0xff) << 16) | ((ulong)(measurementData[42] & 0xff) << 8) | ((ulong)(measurementData[43] & 0xff));
         }
 
         private void downloadGeneralTiming_Click(object sender, EventArgs e)
@@ -302,14 +302,14 @@ namespace mivanor.agv4.configurator.daliforms.control103
                 return;
             }
             // Indexed by variable number like the general info read; only 0..26 are filled here.
-            byte[] var = new byte[44];
+            byte[] measurementData = new byte[44];
             if (pm.isCancel())
             {
                 return;
             }
             // Variable 0 is read by number so the following "Next" reads start at 1. Moving this
             // read or adding one in between would shift every byte below.
-            var[0] = (byte)tpChnl.CtrlInstance.getGeneralMeasurementVariable(actInstance.OwnerDevice.ShortAddress, actInstance.InstanceSequence, 0);
+            measurementData[0] = (byte)tpChnl.CtrlInstance.getGeneralMeasurementVariable(actInstance.OwnerDevice.ShortAddress, actInstance.InstanceSequence, 0);
 
             for (int i = 1; i < 27; i++)
             {
@@ -319,20 +319,20 @@ namespace mivanor.agv4.configurator.daliforms.control103
                 {
                     return;
                 }
-                var[i] = (byte)tpChnl.CtrlInstance.getGeneralMeasurementVariableNext(actInstance.OwnerDevice.ShortAddress, actInstance.InstanceSequence);
+                measurementData[i] = (byte)tpChnl.CtrlInstance.getGeneralMeasurementVariableNext(actInstance.OwnerDevice.ShortAddress, actInstance.InstanceSequence);
             }
-            actInstance.GeneralAlarmActivation = (ushort)(var[0] & 0xff);
+            actInstance.GeneralAlarmActivation = (ushort)(measurementData[0] & 0xff);
             // Each threshold and each hysteresis is a three-byte big-endian value. Thresholds 0..3
-            // sit at 3..14 and their hysteresis at 15..26, each three bytes apart; e.g. var[3..5]
-            // = 0x01,0x02,0x03 gives 66051.
-            actInstance.GeneralAlarm0 = ((uint)(var[3] & 0xff) << 16) | ((uint)(var[4] & 0xff) << 8) | ((uint)(var[5] & 0xff));
-            actInstance.GeneralAlarmHysteresis0 = ((uint)(var[15] & 0xff) << 16) | ((uint)(var[16] & 0xff) << 8) | ((uint)(var[17] & 0xff));
-            actInstance.GeneralAlarm1 = ((uint)(var[6] & 0xff) << 16) | ((uint)(var[7] & 0xff) << 8) | ((uint)(var[8] & 0xff));
-            actInstance.GeneralAlarmHysteresis1 = ((uint)(var[18] & 0xff) << 16) | ((uint)(var[19] & 0xff) << 8) | ((uint)(var[20] & 0xff));
-            actInstance.GeneralAlarm2 = ((uint)(var[9] & 0xff) << 16) | ((uint)(var[10] & 0xff) << 8) | ((uint)(var[11] & 0xff));
-            actInstance.GeneralAlarmHysteresis2 = ((uint)(var[21] & 0xff) << 16) | ((uint)(var[22] & 0xff) << 8) | ((uint)(var[23] & 0xff));
-            actInstance.GeneralAlarm3 = ((uint)(var[12] & 0xff) << 16) | ((uint)(var[13] & 0xff) << 8) | ((uint)(var[14] & 0xff));
-            actInstance.GeneralAlarmHysteresis3 = ((uint)(var[24] & 0xff) << 16) | ((uint)(var[25] & 0xff) << 8) | ((uint)(var[26] & 0xff));
+            // sit at 3..14 and their hysteresis at 15..26, each three bytes apart; e.g.
+            // measurementData[3..5] = 0x01,0x02,0x03 gives 66051.
+            actInstance.GeneralAlarm0 = ((uint)(measurementData[3] & 0xff) << 16) | ((uint)(measurementData[4] & 0xff) << 8) | ((uint)(measurementData[5] & 0xff));
+            actInstance.GeneralAlarmHysteresis0 = ((uint)(measurementData[15] & 0xff) << 16) | ((uint)(measurementData[16] & 0xff) << 8) | ((uint)(measurementData[17] & 0xff));
+            actInstance.GeneralAlarm1 = ((uint)(measurementData[6] & 0xff) << 16) | ((uint)(measurementData[7] & 0xff) << 8) | ((uint)(measurementData[8] & 0xff));
+            actInstance.GeneralAlarmHysteresis1 = ((uint)(measurementData[18] & 0xff) << 16) | ((uint)(measurementData[19] & 0xff) << 8) | ((uint)(measurementData[20] & 0xff));
+            actInstance.GeneralAlarm2 = ((uint)(measurementData[9] & 0xff) << 16) | ((uint)(measurementData[10] & 0xff) << 8) | ((uint)(measurementData[11] & 0xff));
+            actInstance.GeneralAlarmHysteresis2 = ((uint)(measurementData[21] & 0xff) << 16) | ((uint)(measurementData[22] & 0xff) << 8) | ((uint)(measurementData[23] & 0xff));
+            actInstance.GeneralAlarm3 = ((uint)(measurementData[12] & 0xff) << 16) | ((uint)(measurementData[13] & 0xff) << 8) | ((uint)(measurementData[14] & 0xff));
+            actInstance.GeneralAlarmHysteresis3 = ((uint)(measurementData[24] & 0xff) << 16) | ((uint)(measurementData[25] & 0xff) << 8) | ((uint)(measurementData[26] & 0xff));
         }
 
         private void uploadGeneralAlarm_Click(object sender, EventArgs e)
