@@ -520,18 +520,18 @@ namespace mivanor.agv4.configurator.daliforms.control103
             }
             else if (p2 >= BACKEND_UPDATE_GROUP_BIT_MODIFIED && p2 <= BACKEND_UPDATE_GROUP_BIT_MODIFIED + 31)
             {
-                bool b = inp.Groups[(p2 - BACKEND_UPDATE_GROUP_BIT_MODIFIED)];
+                bool inGroup = inp.Groups[(p2 - BACKEND_UPDATE_GROUP_BIT_MODIFIED)];
                 // This is a bit mask, not a group number. For example, p2 = 105 gives index 4 and
                 // mask 1 << 4 = 16.
-                int groupNo = (1 << (p2 - BACKEND_UPDATE_GROUP_BIT_MODIFIED));
+                int groupMask = (1 << (p2 - BACKEND_UPDATE_GROUP_BIT_MODIFIED));
 
-                if (b)
+                if (inGroup)
                 {
-                    chl.CtrlInput.addToGroups(daddr, groupNo);
+                    chl.CtrlInput.addToGroups(daddr, groupMask);
                 }
                 else
                 {
-                    chl.CtrlInput.removeFromGroups(daddr, groupNo);
+                    chl.CtrlInput.removeFromGroups(daddr, groupMask);
                 }
             }
         }
@@ -714,8 +714,6 @@ namespace mivanor.agv4.configurator.daliforms.control103
             }
 
             // Unlike the other uploads, this does not resend the mute state first.
-            DALIAddress dam = actDevice.ShortAddress;
-
             gateway.DALIQuicks.CancelReading = false;
 
             // Ignore handling to keep the original mute status to prevent from unused CEnD feedback.
@@ -775,8 +773,7 @@ namespace mivanor.agv4.configurator.daliforms.control103
 
             // The device's groups come back as a bit mask, which copyGroups expands into Groups.
             // The page redraws afterwards through updateDALIText.
-            long grvExisted = tpChnl.CtrlInput.getDeviceGroups(actDevice.ShortAddress);
-            actDevice.copyGroups(grvExisted);
+            actDevice.copyGroups(tpChnl.CtrlInput.getDeviceGroups(actDevice.ShortAddress));
         }
 
         private void uploadGroups_Click(object sender, EventArgs e)
