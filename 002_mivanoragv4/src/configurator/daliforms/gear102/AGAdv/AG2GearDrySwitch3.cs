@@ -54,9 +54,9 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
             ToolDisplayLanguage.roundDisplayTextOfSets(suplTexts, "ADVDrySwitchDriver_A");
         }
 
-        public void changeWorkingObject(MivanorGateway cnf, DALI102Gear g)
+        public void changeWorkingObject(MivanorGateway gw, DALI102Gear g)
         {
-            this.gateway = cnf;
+            this.gateway = gw;
             this.actDevice = g;
             this.selChannel = g.ChannelID;
             this.tpChnl = this.gateway.Channels[(int)this.selChannel];
@@ -165,19 +165,19 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 
             DALIAddress devAddr = actDevice.ShortAddress;
 
-            byte[] p1;
+            byte[] bankBytes;
 
-            p1 = actDevice.Banks[3].Memory.ToArray();
+            bankBytes = actDevice.Banks[3].Memory.ToArray();
             // Sends the same 0x55 to byte 2 that BackendUpdateRoutine sends before its first
             // write, then writes the data blocks.
-            tpChnl.CtrlGear.writeBankMemory(devAddr, 3, 2, (int)0x55);
+            tpChnl.CtrlGear.writeBankMemory(devAddr, 3, 2, 0x55);
 
 
             // 5~6
             int startAddr = 5;
             // The length is end-exclusive: 7 - 5 = 2 bytes, at offsets 5 and 6.
             byte[] partial_memory = new byte[7 - startAddr];
-            Array.Copy(p1, startAddr, partial_memory, 0, partial_memory.Length);
+            Array.Copy(bankBytes, startAddr, partial_memory, 0, partial_memory.Length);
 
             // Cancel is checked between blocks, so a cancel can leave earlier blocks written and
             // later ones not.
@@ -188,7 +188,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
             // 8~9
             startAddr = 8;
             partial_memory = new byte[10 - startAddr];
-            Array.Copy(p1, startAddr, partial_memory, 0, partial_memory.Length);
+            Array.Copy(bankBytes, startAddr, partial_memory, 0, partial_memory.Length);
 
             if (pm.Cancel.Value) return;
             tpChnl.CtrlGear.writeBankMemory(devAddr, 3, startAddr, partial_memory);
@@ -282,24 +282,24 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 
 
 
-            int t2;
-            bool oUnlocked;
+            int codeGroup;
+            bool alreadyUnlocked;
 
-            oUnlocked = p3 > 0;
-            t2 = p2 & 0xFF00;
+            alreadyUnlocked = p3 > 0;
+            codeGroup = p2 & 0xFF00;
 
 
             // Only 0x30xx codes are acted on; any other code does nothing. The 0x55 to byte 2 is
             // sent only when the caller passed p3 <= 0.
-            if (t2 == 0x3000)
+            if (codeGroup == 0x3000)
             {
-                t2 = p2 & 0xFF;
+                int offset = p2 & 0xFF;
 
-                if (!oUnlocked)
+                if (!alreadyUnlocked)
                 {
-                    tpChnl.CtrlGear.writeBankMemory(devAddr, 3, 2, (int)0x55);
+                    tpChnl.CtrlGear.writeBankMemory(devAddr, 3, 2, 0x55);
                 }
-                tpChnl.CtrlGear.writeBankMemory(devAddr, 3, t2, dev.Banks[3].Memory[t2]);
+                tpChnl.CtrlGear.writeBankMemory(devAddr, 3, offset, dev.Banks[3].Memory[offset]);
             }
         }
 
@@ -311,12 +311,11 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
             if (actDevice.Banks[3].Memory.Count < 16) return;
 
             stopHandleEvents = true;
-            var d0 = actDevice;
             if (agontime == sender)
             {
                 // Redisplays the stored value, so text that failed to parse is replaced by what
                 // memory holds. The flag keeps this from queueing another write.
-                agontime.Text = ((d0.Banks[3].Memory[5] * 256) + (d0.Banks[3].Memory[6])).ToString();
+                agontime.Text = ((actDevice.Banks[3].Memory[5] * 256) + (actDevice.Banks[3].Memory[6])).ToString();
             }
             stopHandleEvents = false;
         }
