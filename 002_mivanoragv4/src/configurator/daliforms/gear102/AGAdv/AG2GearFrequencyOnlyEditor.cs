@@ -56,9 +56,9 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
         /// Must be called before any editing; the handlers and upload use the gateway, device and
         /// channel set here, and the lock state is reset so the next edit unlocks the bank again.
         /// </summary>
-        public void changeWorkingObject(MivanorGateway cnf, DALI102Gear g)
+        public void changeWorkingObject(MivanorGateway gw, DALI102Gear g)
         {
-            gateway = cnf;
+            gateway = gw;
             actDevice = g;
             selChannel = g.ChannelID;
             tpChnl = gateway.Channels[(int)selChannel];
@@ -79,17 +79,15 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
             // be out of range.
             if (actDevice.Banks[3].Memory.Count >= 16)
             {
-                String dText = suplTexts["msgK03"];
-
                 // Bytes 12-13 hold the first limit little-endian, low byte first: 0x58, 0x02 gives
                 // 2*256 + 88 = 600.
-                int llimi = (actDevice.Banks[3].Memory[13] & 0xff);
-                llimi = llimi * 256 + (actDevice.Banks[3].Memory[12] & 0xff);
-                dmRange1.Text = llimi.ToString();
+                int firstLimit = (actDevice.Banks[3].Memory[13] & 0xff);
+                firstLimit = firstLimit * 256 + (actDevice.Banks[3].Memory[12] & 0xff);
+                dmRange1.Text = firstLimit.ToString();
 
-                int ulimi = (actDevice.Banks[3].Memory[15] & 0xff);
-                ulimi = ulimi * 256 + (actDevice.Banks[3].Memory[14] & 0xff);
-                dmRange2.Text = ulimi.ToString();
+                int secondLimit = (actDevice.Banks[3].Memory[15] & 0xff);
+                secondLimit = secondLimit * 256 + (actDevice.Banks[3].Memory[14] & 0xff);
+                dmRange2.Text = secondLimit.ToString();
             }
 
             stopHandleEvents = false;
@@ -155,16 +153,16 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
             DALIAddress devAddr = actDevice.ShortAddress;
 
             // Bank Unlock - for writing memory
-            byte[] mybnk = actDevice.Banks[3].Memory.ToArray();
+            byte[] bankBytes = actDevice.Banks[3].Memory.ToArray();
             tpChnl.CtrlGear.writeBankMemory(devAddr, 3, 2, 0x55);
 
             // Update the content of the device memory
-            int llimi = 12;
-            byte[] rbyt = new byte[16 - llimi];
-            Array.Copy(mybnk, llimi, rbyt, 0, rbyt.Length);
+            int offset = 12;
+            byte[] limitBytes = new byte[16 - offset];
+            Array.Copy(bankBytes, offset, limitBytes, 0, limitBytes.Length);
 
             if (pm.Cancel.Value) return;
-            tpChnl.CtrlGear.writeBankMemory(devAddr, 3, llimi, rbyt);
+            tpChnl.CtrlGear.writeBankMemory(devAddr, 3, offset, limitBytes);
         }
 
         /// <summary>
@@ -221,13 +219,13 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
             if (actDevice.Banks[3].Memory.Count < 16) return;
             if (sender == null) return;
 
-            int upper = 600;
-            if (!int.TryParse(dmRange1.Text, out upper)) return;
+            int firstLimit = 600;
+            if (!int.TryParse(dmRange1.Text, out firstLimit)) return;
 
             // Stored little-endian into bytes 12-13; only the low 16 bits survive, so 70000 is
             // stored as 4464 and a negative value wraps.
-            actDevice.Banks[3].Memory[12] = (byte)(upper & 0xff);
-            actDevice.Banks[3].Memory[13] = (byte)((upper >> 8) & 0xff);
+            actDevice.Banks[3].Memory[12] = (byte)(firstLimit & 0xff);
+            actDevice.Banks[3].Memory[13] = (byte)((firstLimit >> 8) & 0xff);
 
 
             // The first edit after loading queues with p3 = 0 so the routine unlocks the bank;
@@ -248,12 +246,12 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
             if (actDevice.Banks[3].Memory.Count < 16) return;
             if (sender == null) return;
 
-            int lower = 50;
-            if (!int.TryParse(dmRange2.Text, out lower)) return;
+            int secondLimit = 50;
+            if (!int.TryParse(dmRange2.Text, out secondLimit)) return;
 
             // Same little-endian layout as the first limit, at bytes 14-15.
-            actDevice.Banks[3].Memory[14] = (byte)(lower & 0xff);
-            actDevice.Banks[3].Memory[15] = (byte)((lower >> 8) & 0xff);
+            actDevice.Banks[3].Memory[14] = (byte)(secondLimit & 0xff);
+            actDevice.Banks[3].Memory[15] = (byte)((secondLimit >> 8) & 0xff);
 
             DaemonBackAccessManager.addQueueControlNoRepeat(
                     new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine),
