@@ -156,9 +156,9 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 		/// groups: 1 shows all three, 2 shows frequency and protection, 3 shows frequency and
 		/// special dimming, and anything else shows frequency only.
 		/// </summary>
-		public void changeWorkingObject(MivanorGateway cnf, DALI102Gear g, int freq, int optMode)
+		public void changeWorkingObject(MivanorGateway gw, DALI102Gear g, int freq, int optMode)
 		{
-			gateway = cnf;
+			gateway = gw;
 			actDevice = g;
 			selChannel = g.ChannelID;
 			BaseFrequency = freq;
@@ -202,37 +202,32 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 				string text = suplTexts["msgK03"];
 				// The period count is 16-bit, low byte at offset 22 and high byte at offset 23.
 				// The scale byte at offset 24 follows them.
-				int num = (actDevice.Banks[3].Memory[PWMRosul_POS_H] & 0xFF) * 256;
-				num += actDevice.Banks[3].Memory[PWMRosul_POS_L] & 0xFF;
-				int num2 = actDevice.Banks[3].Memory[PWMScale_POS];
-				num2++;
-				if (num2 <= 0)
+				int periodCounts = (actDevice.Banks[3].Memory[PWMRosul_POS_H] & 0xFF) * 256;
+				periodCounts += actDevice.Banks[3].Memory[PWMRosul_POS_L] & 0xFF;
+				int divider = actDevice.Banks[3].Memory[PWMScale_POS];
+				divider++;
+				if (divider <= 0)
 				{
-					num2 = 1;
+					divider = 1;
 				}
-				if (num <= 0)
+				if (periodCounts <= 0)
 				{
-					num = 1;
+					periodCounts = 1;
 				}
 				// Output frequency = base / divider / period counts. With a 16 MHz base, scale
 				// byte 0 (divider 1) and counts 60000 (0x60 at offset 22, 0xEA at 23), this shows
 				// 266 Hz after integer division.
-				int num3 = BaseFrequency / num2;
-				int num4 = num3 / num;
-				dmFGTxt.Text = num4.ToString();
-				label1.Text = text.Replace("%1%", (BaseFrequency / 1000000).ToString()).Replace("%2%", num2.ToString()).Replace("%3%", (num3 / 1000000).ToString())
-					.Replace("%4%", num.ToString())
-					.Replace("%5%", num4.ToString());
-				TextBox textBox = spLimit;
-				textBox.Text = actDevice.Banks[3].Memory[27].ToString();
-				num = ((actDevice.Banks[3].Memory[29] & 0xFF) * 256) + (actDevice.Banks[3].Memory[28] & 0xFF);
-				dmRange1.Text = num.ToString();
-				num = ((actDevice.Banks[3].Memory[31] & 0xFF) * 256) + (actDevice.Banks[3].Memory[30] & 0xFF);
-				dmRange2.Text = num.ToString();
-				TextBox textBox2 = phyMinLv;
-				textBox2.Text = actDevice.Banks[3].Memory[15].ToString();
-				TextBox textBox3 = opnWLoop;
-				textBox3.Text = actDevice.Banks[3].Memory[12].ToString();
+				int dividedClock = BaseFrequency / divider;
+				int outputFrequency = dividedClock / periodCounts;
+				dmFGTxt.Text = outputFrequency.ToString();
+				label1.Text = text.Replace("%1%", (BaseFrequency / 1000000).ToString()).Replace("%2%", divider.ToString()).Replace("%3%", (dividedClock / 1000000).ToString())
+					.Replace("%4%", periodCounts.ToString())
+					.Replace("%5%", outputFrequency.ToString());
+				spLimit.Text = actDevice.Banks[3].Memory[27].ToString();
+				dmRange1.Text = (((actDevice.Banks[3].Memory[29] & 0xFF) * 256) + (actDevice.Banks[3].Memory[28] & 0xFF)).ToString();
+				dmRange2.Text = (((actDevice.Banks[3].Memory[31] & 0xFF) * 256) + (actDevice.Banks[3].Memory[30] & 0xFF)).ToString();
+				phyMinLv.Text = actDevice.Banks[3].Memory[15].ToString();
+				opnWLoop.Text = actDevice.Banks[3].Memory[12].ToString();
 				// Shown in ms and mA, matching the 50 ms and 100 mA steps the edit handlers divide
 				// by.
 				opnChkPeriod.Text = (actDevice.Banks[3].Memory[13] * 50).ToString();
@@ -281,20 +276,20 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 			if (actDevice != null && actDevice.Banks.Count >= 4 && actDevice.Banks[3].Memory.Count >= 32 && gateway.isConnected())
 			{
 				DALIAddress shortAddress = actDevice.ShortAddress;
-				byte[] array = actDevice.Banks[3].Memory.ToArray();
+				byte[] bank = actDevice.Banks[3].Memory.ToArray();
 				tpChnl.CtrlGear.writeBankMemory(shortAddress, 3, 2, 85);
-				int num = PWMRosul_POS_L;
-				byte[] array2 = new byte[25 - num];
-				Array.Copy(array, num, array2, 0, array2.Length);
+				int offset = PWMRosul_POS_L;
+				byte[] chunk = new byte[25 - offset];
+				Array.Copy(bank, offset, chunk, 0, chunk.Length);
 				if (!pm.Cancel.Value)
 				{
-					tpChnl.CtrlGear.writeBankMemory(shortAddress, 3, num, array2);
-					num = 27;
-					array2 = new byte[32 - num];
-					Array.Copy(array, num, array2, 0, array2.Length);
+					tpChnl.CtrlGear.writeBankMemory(shortAddress, 3, offset, chunk);
+					offset = 27;
+					chunk = new byte[32 - offset];
+					Array.Copy(bank, offset, chunk, 0, chunk.Length);
 					if (!pm.Cancel.Value)
 					{
-						tpChnl.CtrlGear.writeBankMemory(shortAddress, 3, num, array2);
+						tpChnl.CtrlGear.writeBankMemory(shortAddress, 3, offset, chunk);
 					}
 				}
 			}
@@ -312,29 +307,29 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 				// since the count is stored in two bytes. With a 16 MHz base and 100 Hz typed:
 				// 160000 counts is too many, divider 2 gives 80000, divider 3 gives 53333, so
 				// 53333 counts and divider 3 are kept.
-				int num = BaseFrequency / result;
-				int num2 = 1;
-				while (num > 65534)
+				int periodCounts = BaseFrequency / result;
+				int divider = 1;
+				while (periodCounts > 65534)
 				{
-					num2++;
-					num = BaseFrequency / (result * num2);
+					divider++;
+					periodCounts = BaseFrequency / (result * divider);
 				}
-				int num3 = BaseFrequency / num2;
-				int num4 = num3 / num;
+				int dividedClock = BaseFrequency / divider;
+				int outputFrequency = dividedClock / periodCounts;
 				string text = suplTexts["msgK03"];
-				label1.Text = text.Replace("%1%", (BaseFrequency / 1000000).ToString()).Replace("%2%", num2.ToString()).Replace("%3%", (num3 / 1000000).ToString())
-					.Replace("%4%", num.ToString())
-					.Replace("%5%", num4.ToString());
+				label1.Text = text.Replace("%1%", (BaseFrequency / 1000000).ToString()).Replace("%2%", divider.ToString()).Replace("%3%", (dividedClock / 1000000).ToString())
+					.Replace("%4%", periodCounts.ToString())
+					.Replace("%5%", outputFrequency.ToString());
 				// The device byte holds the divider minus one, and every reader adds the one back.
 				// Divider 3 is stored as 2.
-				num2--;
-				if (num2 < 0)
+				divider--;
+				if (divider < 0)
 				{
-					num2 = 0;
+					divider = 0;
 				}
-				actDevice.Banks[3].Memory[PWMRosul_POS_H] = (byte)(num >> 8);
-				actDevice.Banks[3].Memory[PWMRosul_POS_L] = (byte)num;
-				actDevice.Banks[3].Memory[PWMScale_POS] = (byte)num2;
+				actDevice.Banks[3].Memory[PWMRosul_POS_H] = (byte)(periodCounts >> 8);
+				actDevice.Banks[3].Memory[PWMRosul_POS_L] = (byte)periodCounts;
+				actDevice.Banks[3].Memory[PWMScale_POS] = (byte)divider;
 				// unlocked is passed before it is set. The first edit after a load or a device
 				// change carries 0 and triggers the offset-2 write, and later edits carry 1 and
 				// skip it.
@@ -353,12 +348,12 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 		{
 			if (p1 != null && p1 is DALI102Gear)
 			{
-				DALI102Gear dALI102Gear = (DALI102Gear)p1;
-				DALIChannelControl ownerChannel = dALI102Gear.OwnerChannel;
+				DALI102Gear gear = (DALI102Gear)p1;
+				DALIChannelControl ownerChannel = gear.OwnerChannel;
 				if (ownerChannel != null)
 				{
-					DALIAddress shortAddress = dALI102Gear.ShortAddress;
-					bool flag = p3 > 0;
+					DALIAddress shortAddress = gear.ShortAddress;
+					bool alreadyUnlocked = p3 > 0;
 					switch (p2)
 					{
 					// Code 12288 stands for the whole frequency group rather than offset 0.
@@ -368,15 +363,15 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 					{
 						// The offset-2 write of 85 goes first in every path unless p3 says an
 						// earlier write in this session already sent it.
-						if (!flag)
+						if (!alreadyUnlocked)
 						{
 							ownerChannel.CtrlGear.writeBankMemory(shortAddress, 3, 2, 85);
 						}
 						byte[] data3 = new byte[3]
 						{
-							dALI102Gear.Banks[3].Memory[22],
-							dALI102Gear.Banks[3].Memory[23],
-							dALI102Gear.Banks[3].Memory[24]
+							gear.Banks[3].Memory[22],
+							gear.Banks[3].Memory[23],
+							gear.Banks[3].Memory[24]
 						};
 						ownerChannel.CtrlGear.writeBankMemory(shortAddress, 3, 22, data3);
 						break;
@@ -385,28 +380,28 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 					// never holds half of an update.
 					case 12316:
 					{
-						if (!flag)
+						if (!alreadyUnlocked)
 						{
 							ownerChannel.CtrlGear.writeBankMemory(shortAddress, 3, 2, 85);
 						}
 						byte[] data2 = new byte[2]
 						{
-							dALI102Gear.Banks[3].Memory[28],
-							dALI102Gear.Banks[3].Memory[29]
+							gear.Banks[3].Memory[28],
+							gear.Banks[3].Memory[29]
 						};
 						ownerChannel.CtrlGear.writeBankMemory(shortAddress, 3, 28, data2);
 						break;
 					}
 					case 12318:
 					{
-						if (!flag)
+						if (!alreadyUnlocked)
 						{
 							ownerChannel.CtrlGear.writeBankMemory(shortAddress, 3, 2, 85);
 						}
 						byte[] data = new byte[2]
 						{
-							dALI102Gear.Banks[3].Memory[30],
-							dALI102Gear.Banks[3].Memory[31]
+							gear.Banks[3].Memory[30],
+							gear.Banks[3].Memory[31]
 						};
 						ownerChannel.CtrlGear.writeBankMemory(shortAddress, 3, 30, data);
 						break;
@@ -414,12 +409,12 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 					default:
 						if (p2 >= 12288 && p2 < 12320)
 						{
-							int num = p2 - 12288;
-							if (!flag)
+							int offset = p2 - 12288;
+							if (!alreadyUnlocked)
 							{
 								ownerChannel.CtrlGear.writeBankMemory(shortAddress, 3, 2, 85);
 							}
-							ownerChannel.CtrlGear.writeBankMemory(shortAddress, 3, num, dALI102Gear.Banks[3].Memory[num]);
+							ownerChannel.CtrlGear.writeBankMemory(shortAddress, 3, offset, gear.Banks[3].Memory[offset]);
 						}
 						break;
 					}
@@ -566,49 +561,44 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 			if (dmFGTxt == sender)
 			{
 				string text = suplTexts["msgK03"];
-				int num = (actDevice.Banks[3].Memory[PWMRosul_POS_H] & 0xFF) * 256;
-				num += actDevice.Banks[3].Memory[PWMRosul_POS_L] & 0xFF;
-				int num2 = actDevice.Banks[3].Memory[PWMScale_POS];
-				num2++;
-				if (num2 <= 0)
+				int periodCounts = (actDevice.Banks[3].Memory[PWMRosul_POS_H] & 0xFF) * 256;
+				periodCounts += actDevice.Banks[3].Memory[PWMRosul_POS_L] & 0xFF;
+				int divider = actDevice.Banks[3].Memory[PWMScale_POS];
+				divider++;
+				if (divider <= 0)
 				{
-					num2 = 1;
+					divider = 1;
 				}
-				if (num <= 0)
+				if (periodCounts <= 0)
 				{
-					num = 1;
+					periodCounts = 1;
 				}
-				int num3 = BaseFrequency / num2;
-				int num4 = num3 / num;
-				dmFGTxt.Text = num4.ToString();
-				label1.Text = text.Replace("%1%", (BaseFrequency / 1000000).ToString()).Replace("%2%", num2.ToString()).Replace("%3%", (num3 / 1000000).ToString())
-					.Replace("%4%", num.ToString())
-					.Replace("%5%", num4.ToString());
+				int dividedClock = BaseFrequency / divider;
+				int outputFrequency = dividedClock / periodCounts;
+				dmFGTxt.Text = outputFrequency.ToString();
+				label1.Text = text.Replace("%1%", (BaseFrequency / 1000000).ToString()).Replace("%2%", divider.ToString()).Replace("%3%", (dividedClock / 1000000).ToString())
+					.Replace("%4%", periodCounts.ToString())
+					.Replace("%5%", outputFrequency.ToString());
 			}
 			if (spLimit == sender)
 			{
-				TextBox textBox = spLimit;
-				textBox.Text = actDevice.Banks[3].Memory[27].ToString();
+				spLimit.Text = actDevice.Banks[3].Memory[27].ToString();
 			}
 			if (dmRange1 == sender)
 			{
-				int num5 = ((actDevice.Banks[3].Memory[29] & 0xFF) * 256) + (actDevice.Banks[3].Memory[28] & 0xFF);
-				dmRange1.Text = num5.ToString();
+				dmRange1.Text = (((actDevice.Banks[3].Memory[29] & 0xFF) * 256) + (actDevice.Banks[3].Memory[28] & 0xFF)).ToString();
 			}
 			if (dmRange2 == sender)
 			{
-				int num6 = ((actDevice.Banks[3].Memory[31] & 0xFF) * 256) + (actDevice.Banks[3].Memory[30] & 0xFF);
-				dmRange2.Text = num6.ToString();
+				dmRange2.Text = (((actDevice.Banks[3].Memory[31] & 0xFF) * 256) + (actDevice.Banks[3].Memory[30] & 0xFF)).ToString();
 			}
 			if (phyMinLv == sender)
 			{
-				TextBox textBox2 = phyMinLv;
-				textBox2.Text = actDevice.Banks[3].Memory[15].ToString();
+				phyMinLv.Text = actDevice.Banks[3].Memory[15].ToString();
 			}
 			if (opnWLoop == sender)
 			{
-				TextBox textBox3 = opnWLoop;
-				textBox3.Text = actDevice.Banks[3].Memory[12].ToString();
+				opnWLoop.Text = actDevice.Banks[3].Memory[12].ToString();
 			}
 			if (opnChkPeriod == sender)
 			{
@@ -661,10 +651,8 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 				}
 				else
 				{
-					int pOS_L = PWMRosul_POS_L;
-					int pWMScale_POS = PWMScale_POS;
-					int num = pWMScale_POS - pOS_L + 1;
-					gateway.Channels[(int)selChannel].CtrlGear.readBankMemoryRange(actDevice, 3, pOS_L, num);
+					int count = PWMScale_POS - PWMRosul_POS_L + 1;
+					gateway.Channels[(int)selChannel].CtrlGear.readBankMemoryRange(actDevice, 3, PWMRosul_POS_L, count);
 				}
 			}
 		}
@@ -693,10 +681,10 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 				{
 					// Rereads offsets 27 to 31, which is 5 bytes: the speed limit plus both range
 					// values.
-					int num = 27;
-					int num2 = 31;
-					int count = num2 - num + 1;
-					gateway.Channels[(int)selChannel].CtrlGear.readBankMemoryRange(actDevice, 3, num, count);
+					int first = 27;
+					int last = 31;
+					int count = last - first + 1;
+					gateway.Channels[(int)selChannel].CtrlGear.readBankMemoryRange(actDevice, 3, first, count);
 				}
 			}
 		}
@@ -725,10 +713,10 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 				{
 					// Rereads offsets 12 to 17, which is 6 bytes and includes offset 14, which
 					// this panel does not show.
-					int num = 12;
-					int num2 = 17;
-					int count = num2 - num + 1;
-					gateway.Channels[(int)selChannel].CtrlGear.readBankMemoryRange(actDevice, 3, num, count);
+					int first = 12;
+					int last = 17;
+					int count = last - first + 1;
+					gateway.Channels[(int)selChannel].CtrlGear.readBankMemoryRange(actDevice, 3, first, count);
 				}
 			}
 		}
