@@ -382,13 +382,13 @@ namespace mivanor.agv4.configurator.daliforms.gear102
             if (stopHandleEvents) return;
             if (actDevice == null) return;
 
-            double vint = 0;
+            double minutes = 0;
             // Text that does not parse, such as a half-typed value, is ignored and the last stored
             // value stays.
-            if (!Double.TryParse(((Control)sender).Text, out vint)) return;
+            if (!Double.TryParse(((Control)sender).Text, out minutes)) return;
             // Prolong time is kept in half-minute steps, so typing 1.5 stores 3. The cast
             // truncates, so 1.3 becomes 2.6 and then 2.
-            actDevice.DT1Emergency.ProlongTime = (short)(vint*2);
+            actDevice.DT1Emergency.ProlongTime = (short)(minutes*2);
             // The trailing 2 selects the prolong time write.
             DaemonBackAccessManager.addQueueControlNoRepeat(new DaemonBackAccessManager.SimpleParameterHandler(BackendUpdateRoutine), 0, null, 2);
         }
