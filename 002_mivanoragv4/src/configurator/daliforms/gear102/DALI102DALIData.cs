@@ -151,10 +151,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 
 					if (actDevice.Banks.Count >= 206 && actDevice.Banks[205].Memory.Count >= 29)
 					{
-						string st;
-
-						st = actDevice.EMSData.getDriverRunningTimeInString();
-						d205_1.Text = st;
+						d205_1.Text = actDevice.EMSData.getDriverRunningTimeInString();
 
 						int drivercount;
 						drivercount = actDevice.EMSData.getDriverStartCount();
@@ -311,9 +308,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 
 					if (actDevice.Banks.Count >= 208 && actDevice.Banks[207].Memory.Count >= 8)
 					{
-						string st;
-						st = actDevice.EMSData.getUsefulLifeTimeInString();
-						d207_1.Text = st;
+						d207_1.Text = actDevice.EMSData.getUsefulLifeTimeInString();
 
 						int vv;
 						vv = actDevice.EMSData.getReferenceTemperature();
@@ -588,7 +583,6 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 			while (actDevice.Banks.Count < 208)
 				actDevice.Banks.Add(new DALI10xMemoryBank());
 
-			DALIAddress da = actDevice.ShortAddress;
 			// Reads banks 202 through 207 one at a time on the wait-form worker. updateDALIText
 			// runs as the completion callback.
 			for(int i = 202; i < 208; i ++)
@@ -611,10 +605,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 			while (actDevice.Banks.Count < 208)
 				actDevice.Banks.Add(new DALI10xMemoryBank());
 
-			DALIAddress da = actDevice.ShortAddress;
-
-			int bn = 202;	// Active Energy & Power
-			tpChnl.CtrlGear.readWholeBank(actDevice, bn);
+			tpChnl.CtrlGear.readWholeBank(actDevice, 202);	// Active Energy & Power
 		}
 
 
@@ -632,10 +623,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 			while (actDevice.Banks.Count < 208)
 				actDevice.Banks.Add(new DALI10xMemoryBank());
 
-			DALIAddress da = actDevice.ShortAddress;
-
-			int bn = 203;	// Apparent Energy and Power
-			tpChnl.CtrlGear.readWholeBank(actDevice, bn);
+			tpChnl.CtrlGear.readWholeBank(actDevice, 203);	// Apparent Energy and Power
 		}
 
 		private void btn204_Click(object sender, EventArgs e)
@@ -652,10 +640,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 			while (actDevice.Banks.Count < 208)
 				actDevice.Banks.Add(new DALI10xMemoryBank());
 
-			DALIAddress da = actDevice.ShortAddress;
-
-			int bn = 204;	// Output E&P
-			tpChnl.CtrlGear.readWholeBank(actDevice, bn);
+			tpChnl.CtrlGear.readWholeBank(actDevice, 204);	// Output E&P
 		}
 
 		private void Button3_Click(object sender, EventArgs e)
@@ -672,10 +657,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 			while (actDevice.Banks.Count < 208)
 				actDevice.Banks.Add(new DALI10xMemoryBank());
 
-			DALIAddress da = actDevice.ShortAddress;
-
-			int bn = 205;	// Control Gear Diagnostics
-			tpChnl.CtrlGear.readWholeBank(actDevice, bn);
+			tpChnl.CtrlGear.readWholeBank(actDevice, 205);	// Control Gear Diagnostics
 		}
 
 		private void Button1_Click_1(object sender, EventArgs e)
@@ -692,11 +674,8 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 			while (actDevice.Banks.Count < 208)
 				actDevice.Banks.Add(new DALI10xMemoryBank());
 
-			DALIAddress da = actDevice.ShortAddress;
-
 			// Light Source Diagnostics
-			int bn = 206;
-			tpChnl.CtrlGear.readWholeBank(actDevice, bn);
+			tpChnl.CtrlGear.readWholeBank(actDevice, 206);
 		}
 
 		private void Button2_Click(object sender, EventArgs e)
@@ -713,11 +692,8 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 			while (actDevice.Banks.Count < 208)
 				actDevice.Banks.Add(new DALI10xMemoryBank());
 
-			DALIAddress da = actDevice.ShortAddress;
-
 			// Luminaire Maintenance
-			int bn = 207;
-			tpChnl.CtrlGear.readWholeBank(actDevice, bn);
+			tpChnl.CtrlGear.readWholeBank(actDevice, 207);
 		}
 
 		private void Button4_Click(object sender, EventArgs e)
@@ -738,9 +714,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 			while (actDevice.Banks.Count < 208)
 				actDevice.Banks.Add(new DALI10xMemoryBank());
 
-			int BankNo = 205;
-			DALIAddress da = actDevice.ShortAddress;
-			tpChnl.CtrlGear.resetMemoryBank(da, BankNo);
+			tpChnl.CtrlGear.resetMemoryBank(actDevice.ShortAddress, 205);
 		}
 
 		private void Button5_Click(object sender, EventArgs e)
@@ -757,9 +731,7 @@ namespace mivanor.agv4.configurator.daliforms.gear102
 			while (actDevice.Banks.Count < 208)
 				actDevice.Banks.Add(new DALI10xMemoryBank());
 
-			int BankNo = 206;
-			DALIAddress da = actDevice.ShortAddress;
-			tpChnl.CtrlGear.resetMemoryBank(da, BankNo);
+			tpChnl.CtrlGear.resetMemoryBank(actDevice.ShortAddress, 206);
 		}
 
 
