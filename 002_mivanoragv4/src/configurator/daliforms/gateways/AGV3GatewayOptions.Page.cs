@@ -817,18 +817,18 @@ namespace mivanor.agv4.configurator.daliforms.gateways
         // Change Super-Username and Password: the user of the page with a new password.
         private void button9_Click(object sender, EventArgs e)
         {
-            using (EnterNewGatewayPasswordForm a = new EnterNewGatewayPasswordForm(usrPass.Text))
+            using (EnterNewGatewayPasswordForm passwordForm = new EnterNewGatewayPasswordForm(usrPass.Text))
             {
-                a.ShowDialog();
-                string x = a.nPSWD.Text.Trim();
-                if (x.Length <= 0)
+                passwordForm.ShowDialog();
+                string newPassword = passwordForm.nPSWD.Text.Trim();
+                if (newPassword.Length <= 0)
                     return;
-                if (!gateway.SmartEngineV4.changePassword(usrName.Text, x))
+                if (!gateway.SmartEngineV4.changePassword(usrName.Text, newPassword))
                 {
                     done(false);
                     return;
                 }
-                usrPass.Text = x;
+                usrPass.Text = newPassword;
             }
         }
 

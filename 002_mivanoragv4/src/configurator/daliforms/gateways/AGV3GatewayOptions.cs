@@ -50,8 +50,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
             IPAddress tmp;
             // Invalid or partly typed text leaves the cache at its last parsed address.
             // IPAddress.TryParse also accepts short forms such as "1".
-            bool check1 = IPAddress.TryParse(sNATIP.Text,out tmp);
-            if(check1)
+            if(IPAddress.TryParse(sNATIP.Text,out tmp))
             {
                 gateway.Cache.DeviceInformation.AGV3Extend.AGCloudServer.NATIP = sNATIP.Text;
             }
@@ -64,8 +63,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
                 return;
             int port;
             // Only non-numeric text is rejected, and the parsed number is stored as is.
-            bool check1 = int.TryParse(sNATPORT.Text, out port);
-            if(check1)
+            if(int.TryParse(sNATPORT.Text, out port))
             {
                 gateway.Cache.DeviceInformation.AGV3Extend.AGCloudServer.NATPort = port;
             }
@@ -90,44 +88,44 @@ namespace mivanor.agv4.configurator.daliforms.gateways
                 return;
             if (configFile.Gateways.Count <= 0)
                 return;
-            AGV3ExtendDeviceInformation p1 = gateway.Cache.DeviceInformation.AGV3Extend;
+            AGV3ExtendDeviceInformation source = gateway.Cache.DeviceInformation.AGV3Extend;
             // The source gateway is in this list too, so it is rewritten with its own settings.
-            foreach (MivanorGateway gateway1 in configFile.Gateways)
+            foreach (MivanorGateway targetGateway in configFile.Gateways)
             {
-                AGV3ExtendDeviceInformation p2 = gateway1.Cache.DeviceInformation.AGV3Extend;
+                AGV3ExtendDeviceInformation target = targetGateway.Cache.DeviceInformation.AGV3Extend;
                 // Only 30.1.x firmware receives the grid settings.
-                if (!p2.FirmwareVersion.StartsWith("30.1."))
+                if (!target.FirmwareVersion.StartsWith("30.1."))
                     continue;
 
-                if (!(gateway1.AccessLayer is MivanorV3AccessImp))
+                if (!(targetGateway.AccessLayer is MivanorV3AccessImp))
                     continue;
-                AGV3ServerTCP v = ((MivanorV3AccessImp)gateway1.AccessLayer).agv3Imp;
-                if (gateway1 == null)
+                AGV3ServerTCP targetServer = ((MivanorV3AccessImp)targetGateway.AccessLayer).agv3Imp;
+                if (targetGateway == null)
                     return;
 
                 // ConnectedButNotOpened also counts as reachable. Other results skip this gateway
                 // without any message.
-                TestConnectionResult result = gateway1.AccessLayer.sendTest(600);
+                TestConnectionResult result = targetGateway.AccessLayer.sendTest(600);
                 if (result != TestConnectionResult.Success && result != TestConnectionResult.ConnectedButNotOpened)
                     continue;
 
-                v.SmartGrid.setSmartGridEnableness(p1.SmartGrid.CopyEnableTo());
-                v.SmartGrid.setSmartGridIPGroup(p1.SmartGrid.GRIDMulticastIP);
-                v.SmartGrid.setSmartGridPort(p1.SmartGrid.GRIDMulticastPort);
+                targetServer.SmartGrid.setSmartGridEnableness(source.SmartGrid.CopyEnableTo());
+                targetServer.SmartGrid.setSmartGridIPGroup(source.SmartGrid.GRIDMulticastIP);
+                targetServer.SmartGrid.setSmartGridPort(source.SmartGrid.GRIDMulticastPort);
                 // Cleared first so that slots beyond the copied servers hold no stale entries.
-                v.SmartGrid.clearAllGridServers();
+                targetServer.SmartGrid.clearAllGridServers();
 
-                uint gridServerCount = v.SmartGrid.getGridServerCount();
+                uint gridServerCount = targetServer.SmartGrid.getGridServerCount();
                 // Bounded by both the device's slot count and the source list, so extra servers on
                 // either side are dropped.
-                for (int j = 0; j < gridServerCount && j < p1.SmartGrid.GRIDServers.Length; j++)
+                for (int j = 0; j < gridServerCount && j < source.SmartGrid.GRIDServers.Length; j++)
                 {
-                    v.SmartGrid.setGridServer(j, p1.SmartGrid.GRIDServers[j]);
+                    targetServer.SmartGrid.setGridServer(j, source.SmartGrid.GRIDServers[j]);
                     // The own grid is matched against the target's myGRIDID, not the source's, so
                     // each gateway keeps its own grid identity.
-                    if (p1.SmartGrid.GRIDServers[j].GRIDID == p2.SmartGrid.myGRIDID)
+                    if (source.SmartGrid.GRIDServers[j].GRIDID == target.SmartGrid.myGRIDID)
                     {
-                        v.SmartGrid.setMySmartGrid(p1.SmartGrid.GRIDServers[j]);
+                        targetServer.SmartGrid.setMySmartGrid(source.SmartGrid.GRIDServers[j]);
                     }
                 }
             }
