@@ -40,10 +40,10 @@ namespace mivanor.agv4.configurator.daliforms.gateways
         /// updateViews dereferences the gateway without a null check, so a non-null gateway is
         /// required here.
         /// </summary>
-        public void setAccessDevice(MivanorGateway daligateway, IntermediaAccessLayer chnlNo)
+        public void setAccessDevice(MivanorGateway daligateway, IntermediaAccessLayer accessLayer)
         {
             gateway = daligateway;
-            accLayer = chnlNo;
+            accLayer = accessLayer;
             updateViews();
         }
 
@@ -56,8 +56,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
             // password (empty when none is stored yet).
             if (rs == TestConnectionResult.SUCCESS_WITH_ESTABLISHED || rs == TestConnectionResult.SUCCESS_WITH_NEW_CONNECTION)
             {
-                bool signin = ((APIMivanorGateway)gateway).signIn("", gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_PASSWORD, ""));
-                if (signin)
+                if (((APIMivanorGateway)gateway).signIn("", gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_PASSWORD, "")))
                     MessageBox.Show(suplTexts["msgK1"]);
                 else
                 {
@@ -106,10 +105,8 @@ namespace mivanor.agv4.configurator.daliforms.gateways
                 // get blank fields.
                 if (gwType == APIMivanorGateway.GATEWAY_TYPE_ZENRIVAN)
                 {
-                    String cnn = gateway.getConfigurationValue("CONNECTION", "");
-                    String prt = gateway.getConfigurationValue("PORT", "");
-                    cnnTxt.Text = cnn;
-                    cmPrt.Text = prt;
+                    cnnTxt.Text = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_CONNECTION, "");
+                    cmPrt.Text = gateway.getConfigurationValue(APIMivanorGateway.CONFIGURATOR_PORT, "");
                 }
                 else
                 {
