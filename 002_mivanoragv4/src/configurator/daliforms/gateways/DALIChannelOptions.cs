@@ -46,14 +46,14 @@ namespace mivanor.agv4.configurator.daliforms.gateways
 		/// <param name="daligateway">
 		/// A <see cref="MivanorGateway"/>
 		/// </param>
-		/// <param name="chnlNo">
+		/// <param name="channel">
 		/// A <see cref="DALIChannelControl"/>
 		/// </param>
-		public void setAccessDevice(MivanorGateway daligateway, DALIChannelControl chnlNo){
+		public void setAccessDevice(MivanorGateway daligateway, DALIChannelControl channel){
 			// gateway and chnl stay null until this is called. The reboot and firmware handlers
 			// dereference gateway directly, so this must run before those buttons are usable.
 			gateway = daligateway;
-			chnl = chnlNo;
+			chnl = channel;
 			// The reorder is applied again whenever a new gateway and channel are assigned, not
 			// only in the constructor.
 			this.gboxReoder.changeGroupBox(groupBoxs);
