@@ -108,8 +108,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
         {
             try
             {
-                bool enableok = gateway.SmartEngineV4.enableFirmwareUpdate((gateway.Cache.DeviceInformation.getV4AccessKey()));
-                if (!enableok)
+                if (!gateway.SmartEngineV4.enableFirmwareUpdate((gateway.Cache.DeviceInformation.getV4AccessKey())))
                 {
                     this.Invoke((MethodInvoker)delegate
                     {
@@ -166,8 +165,8 @@ namespace mivanor.agv4.configurator.daliforms.gateways
                 List<byte> nbuf = new List<byte>();
                 nbuf.AddRange(file105.bk0DeviceKeyByte);
                 byte[] lastbuf = file105.BlockByteData[file105.BlockByteData.Count - 1];
-                uint chksum = (uint)((lastbuf[0] * 256) + lastbuf[1]);
-                for (int x = 15; x < chksum - 2; x++)
+                uint blockLength = (uint)((lastbuf[0] * 256) + lastbuf[1]);
+                for (int x = 15; x < blockLength - 2; x++)
                 {
                     nbuf.Add(lastbuf[x]);
                 }
@@ -210,8 +209,8 @@ namespace mivanor.agv4.configurator.daliforms.gateways
         /// </summary>
         private void appendAndWrite(byte[] cds)
         {
-            uint chksum = (uint)((cds[0] * 256) + cds[1]);
-            for (int x = 15; x < chksum - 2; x++)
+            uint blockLength = (uint)((cds[0] * 256) + cds[1]);
+            for (int x = 15; x < blockLength - 2; x++)
             {
                 codebuf.Add(cds[x]);
                 if (codebuf.Count >= 64)
@@ -268,8 +267,7 @@ namespace mivanor.agv4.configurator.daliforms.gateways
         {
             // Hidden-button path. Unlike the main update, it sends the whole last block, header
             // included, with no erase and no page writes.
-            bool enableok = gateway.SmartEngineV4.enableFirmwareUpdate((gateway.Cache.DeviceInformation.getV4AccessKey()));
-            if (!enableok)
+            if (!gateway.SmartEngineV4.enableFirmwareUpdate((gateway.Cache.DeviceInformation.getV4AccessKey())))
             {
                 return;
             }
