@@ -149,7 +149,7 @@ namespace mivanor.agv4.configurator.forms.subform
 		{
 			if(gt==null) return;
 			this.Invoke(new Action(() => {
-				   bool ChkFnd= true;
+				   bool isNewGateway= true;
 				   if(FoundGateways != null)
 				   {
 				       ulong uid1 = gt.Cache.DeviceInformation.DeviceUUID1;
@@ -162,11 +162,11 @@ namespace mivanor.agv4.configurator.forms.subform
 				              ulong uuid1 = FoundGateways[i].Cache.DeviceInformation.DeviceUUID1;
 				              ulong uuid2 = FoundGateways[i].Cache.DeviceInformation.DeviceUUID2;
 				              if (uid1 == uuid1 && uid2 == uuid2)
-				                  ChkFnd = false;
+				                  isNewGateway = false;
 				           }
 				       }
 				   }
-				   if(!ChkFnd) return;
+				   if(!isNewGateway) return;
 				   
 				   if(gt!=null)
 				   {
@@ -262,19 +262,19 @@ namespace mivanor.agv4.configurator.forms.subform
 						if (FoundGateways[i].AccessLayer is MivanorV3AccessImp) {
 							MivanorV3AccessImp v3imp = FoundGateways[i].AccessLayer as MivanorV3AccessImp;
 							var id = ((AGV3Server)v3imp.agv3Imp).Configurator.GetUniqueIDAndVersion();
-							var daviInfo = FoundGateways[i].Cache.DeviceInformation;
+							var devInfo = FoundGateways[i].Cache.DeviceInformation;
 
 							if (id != null) {
 								// Two 32-bit halves per UUID word, e.g. UniqueID1 = 0x12345678 and
 								// UniqueID2 = 0x9ABCDEF0 give 0x123456789ABCDEF0.
-								daviInfo.DeviceUUID1 = (ulong)id.UniqueID1 << 32 |id.UniqueID2;
-								daviInfo.DeviceUUID2 = (ulong)id.UniqueID3 << 32 |id.UniqueID4;
+								devInfo.DeviceUUID1 = (ulong)id.UniqueID1 << 32 |id.UniqueID2;
+								devInfo.DeviceUUID2 = (ulong)id.UniqueID3 << 32 |id.UniqueID4;
 
-								(daviInfo.AGV3Extend as AGV3ServerParameters).ServiceHostName = ((AGV3Server)v3imp.agv3Imp).Configurator.getServiceHostName();
-								(daviInfo.AGV3Extend as AGV3ServerParameters).ServiceInstanceName = ((AGV3Server)v3imp.agv3Imp).Configurator.getServiceInstanceName();
-								(daviInfo.AGV3Extend as AGV3ServerParameters).ProgramProtected = ((AGV3Server)v3imp.agv3Imp).Configurator.isProgramProtected();
-								(daviInfo.AGV3Extend as AGV3ServerParameters).FirmwareVersion = ((AGV3Server)v3imp.agv3Imp).Configurator.getFirmwareVersion();
-								(daviInfo.AGV3Extend as AGV3ServerParameters).HardwareVersion = ((AGV3Server)v3imp.agv3Imp).Configurator.getHardwareVersion();
+								(devInfo.AGV3Extend as AGV3ServerParameters).ServiceHostName = ((AGV3Server)v3imp.agv3Imp).Configurator.getServiceHostName();
+								(devInfo.AGV3Extend as AGV3ServerParameters).ServiceInstanceName = ((AGV3Server)v3imp.agv3Imp).Configurator.getServiceInstanceName();
+								(devInfo.AGV3Extend as AGV3ServerParameters).ProgramProtected = ((AGV3Server)v3imp.agv3Imp).Configurator.isProgramProtected();
+								(devInfo.AGV3Extend as AGV3ServerParameters).FirmwareVersion = ((AGV3Server)v3imp.agv3Imp).Configurator.getFirmwareVersion();
+								(devInfo.AGV3Extend as AGV3ServerParameters).HardwareVersion = ((AGV3Server)v3imp.agv3Imp).Configurator.getHardwareVersion();
 
 								// The lowest byte is printed first, e.g. 0x0000AABBCCDDEEFF gives
 								// "FF-EE-DD-CC-BB-AA"; the top two bytes are never shown.
@@ -285,7 +285,7 @@ namespace mivanor.agv4.configurator.forms.subform
 								macaddr = macaddr + string.Format("{0:X2}", (mac0 >> 24) & 0xFF) + "-";
 								macaddr = macaddr + string.Format("{0:X2}", (mac0 >> 32) & 0xFF) + "-";
 								macaddr = macaddr + string.Format("{0:X2}", (mac0 >> 40) & 0xFF);
-								(daviInfo.AGV3Extend as AGV3ServerParameters).MacAddress = macaddr;
+								(devInfo.AGV3Extend as AGV3ServerParameters).MacAddress = macaddr;
 							}
 							
 							// Connecting always leaves an AGV3 server with program protection on.
@@ -417,10 +417,10 @@ namespace mivanor.agv4.configurator.forms.subform
 		/// </summary>
 		public void backgroundCheckComport2()
 		{
-			string mycnName = bkPortName;
+			string portName = bkPortName;
 			Thread.Sleep(100);
 			MivanorGateway daliGateway = MivanorGatewayManager.createGatewayConnectionBySerialPort(
-				mycnName, CommonAttributes.DefaultV4Username, CommonAttributes.DefaultV4UserPassword);
+				portName, CommonAttributes.DefaultV4Username, CommonAttributes.DefaultV4UserPassword);
 			daliGateway.AccessLayer.setOnline();
 			try {
 				if (daliGateway.testConnection(3000) == TestConnectionResult.CONNECTION_INVALID) {
@@ -429,7 +429,7 @@ namespace mivanor.agv4.configurator.forms.subform
 					// The result is dropped if another port was picked or the form is closing or
 					// disposed.
 					lock (this) {
-						if (mycnName != bkPortName) {
+						if (portName != bkPortName) {
 							return;
 						}
 						if (meclosing || IsDisposed || Disposing) {
@@ -452,7 +452,7 @@ namespace mivanor.agv4.configurator.forms.subform
 					daliGateway.Cache.DeviceInformation)) {
 					daliGateway.closeConnection();
 					lock (this) {
-						if (mycnName != bkPortName) {
+						if (portName != bkPortName) {
 							return;
 						}
 						if (meclosing || IsDisposed || Disposing) {
@@ -476,7 +476,7 @@ namespace mivanor.agv4.configurator.forms.subform
 
 				daliGateway.closeConnection();
 				lock (this) {
-					if (mycnName != bkPortName) {
+					if (portName != bkPortName) {
 						return;
 					}
 					if (meclosing || IsDisposed || Disposing) {
@@ -488,11 +488,11 @@ namespace mivanor.agv4.configurator.forms.subform
                       this.Invoke(new Action(() => {
                         // A serial source holds exactly one gateway, so the list is replaced, not
                         // appended to, on the UI thread and only while this port is still shown.
-                        if (SelectedGatewayType != 0 || mycnName != bkPortName) return;
+                        if (SelectedGatewayType != 0 || portName != bkPortName) return;
                         FoundGateways.Clear();
                         FoundGateways.Add(daliGateway);
                         TreeNode parNode = opCGWT.Nodes.Add(daliGateway.Cache.DeviceInformation.DeviceName);
-                        parNode.Nodes.Add(suplTexts["msgK8"] + mycnName);
+                        parNode.Nodes.Add(suplTexts["msgK8"] + portName);
                         parNode.Nodes.Add(suplTexts["msgK9"] + ver);
                         parNode.Nodes.Add(suplTexts["msgK10"] + daliGateway.Cache.DeviceInformation.DeviceUUID1.ToString("X16") +
 						  "." + daliGateway.Cache.DeviceInformation.DeviceUUID2.ToString("X16"));
@@ -525,9 +525,9 @@ namespace mivanor.agv4.configurator.forms.subform
 		{
 			GatewayTypeCatalog.GWTYPE selectedGwType = GatewayTypeCatalog.GWTYPE.NONE;
 			if (0<=selInx && selInx<listGatewayCatalogs.Count) {
-				var dd = listGatewayCatalogs[selInx];
-				if (dd is GatewayTypeCatalog) {
-					selectedGwType = (dd as GatewayTypeCatalog).GWType;
+				var catalog = listGatewayCatalogs[selInx];
+				if (catalog is GatewayTypeCatalog) {
+					selectedGwType = catalog.GWType;
 				}
 			}
 			// The cleared text boxes would otherwise write blanks into a gateway's credentials.
@@ -982,12 +982,12 @@ namespace mivanor.agv4.configurator.forms.subform
 			ToolDisplayLanguage.roundDisplayTextByName(this, "SELECTGATEWAY");
 			ToolDisplayLanguage.roundDisplayTextOfSets(suplTexts, "SELECTGATEWAY");
 			
-            string autoCfgV3 = CommonAttributes.VarGatewayTypes;
-            if (autoCfgV3 != null && autoCfgV3.Length > 0) {
-                string[] setV3 = autoCfgV3.Split(';');
+            string typeLabels = CommonAttributes.VarGatewayTypes;
+            if (typeLabels != null && typeLabels.Length > 0) {
+                string[] labels = typeLabels.Split(';');
                 int maxCnt = GatewayTypeCatalog.DisplayText.Length;
-                for (int i = 0; i < maxCnt && i < setV3.Length; ++i) {
-                    GatewayTypeCatalog.DisplayText[i] = setV3[i];
+                for (int i = 0; i < maxCnt && i < labels.Length; ++i) {
+                    GatewayTypeCatalog.DisplayText[i] = labels[i];
                 }
             }
             optGwyType0.Text = GatewayTypeCatalog.DisplayText[0];
