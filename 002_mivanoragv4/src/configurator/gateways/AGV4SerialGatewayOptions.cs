@@ -57,10 +57,10 @@ namespace mivanor.agv4.configurator.gateways
         /// Until this runs, gateway is null and the control-edit handlers return early. Calling it
         /// fills every field from the current cache.
         /// </summary>
-        public void setAccessDevice(MivanorGateway daligateway, IntermediaAccessLayer chnlNo)
+        public void setAccessDevice(MivanorGateway daligateway, IntermediaAccessLayer accessLayer)
         {
             gateway = daligateway;
-            accLayer = chnlNo;
+            accLayer = accessLayer;
             updateViews();
         }
 
@@ -113,11 +113,11 @@ namespace mivanor.agv4.configurator.gateways
         {
             if (accLayer is AGV4SerialAccessImp)
             {
-                var p = new ChangeSerialGatewayPortForm(gateway);
-                p.ShowDialog();
+                var portForm = new ChangeSerialGatewayPortForm(gateway);
+                portForm.ShowDialog();
                 // A cancelled port dialog leaves passedGateway null. The method returns before the
                 // display refresh and the state notification.
-                if (p.passedGateway == null) return;
+                if (portForm.passedGateway == null) return;
 
                 var cType = gateway.getGatewayType();
                 if (cType == APIMivanorGateway.GATEWAY_TYPE_SERIAL)
@@ -148,8 +148,8 @@ namespace mivanor.agv4.configurator.gateways
             }
             else if (accLayer is AGV4BLEAccessImp)
             {
-                var p = new ChangeBLEGatewayPortForm(gateway);
-                p.ShowDialog();
+                var portForm = new ChangeBLEGatewayPortForm(gateway);
+                portForm.ShowDialog();
 
                 var cType = gateway.getGatewayType();
                 if (cType == APIMivanorGateway.GATEWAY_TYPE_SERIAL)
@@ -221,8 +221,8 @@ namespace mivanor.agv4.configurator.gateways
 
         private void button22_Click(object sender, EventArgs e)
         {
-            var s = new GatewayUpdateFirmware(gateway);
-            s.ShowDialog();
+            var firmwareForm = new GatewayUpdateFirmware(gateway);
+            firmwareForm.ShowDialog();
         }
 
         private void button6_Click(object sender, EventArgs e)
@@ -354,9 +354,8 @@ namespace mivanor.agv4.configurator.gateways
                 daQuieMdOn.Checked = (gateway.Cache.DeviceInformation.DALIQuiescentModeOn);
 
                 //Mini DALI Signal Quality
-                var up = gateway.Cache.DeviceInformation.DALIBusVotlageHigh;
                 // For example, a raw value of 2040 is shown as "2.00".
-                daliBsVltg.Text = (up / 1020.0).ToString("0.00");
+                daliBsVltg.Text = (gateway.Cache.DeviceInformation.DALIBusVotlageHigh / 1020.0).ToString("0.00");
             }
             finally
             {
@@ -418,8 +417,7 @@ namespace mivanor.agv4.configurator.gateways
             // what the device actually holds.
             if (gateway.Cache.DeviceInformation.Clock == null)
                 gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
-            var ii1 = DateTime.Now;
-            gateway.Cache.DeviceInformation.Clock.fromDateTime(ii1);
+            gateway.Cache.DeviceInformation.Clock.fromDateTime(DateTime.Now);
             gateway.SmartEngineV4.setDeviceClock(gateway.Cache.DeviceInformation.Clock);
             gateway.Cache.DeviceInformation.Clock = gateway.SmartEngineV4.getDeviceClock();
         }
@@ -552,21 +550,21 @@ namespace mivanor.agv4.configurator.gateways
 
         private void button3_Click(object sender, EventArgs e)
         {
-            var a = new EnterNewGatewayPasswordForm(txUsrPass.Text);
-            a.ShowDialog();
-            var x = a.nPSWD.Text.Trim();
+            var passwordForm = new EnterNewGatewayPasswordForm(txUsrPass.Text);
+            passwordForm.ShowDialog();
+            var newPassword = passwordForm.nPSWD.Text.Trim();
             // An empty or whitespace-only entry, including a cancelled dialog, changes nothing.
-            if (x.Length <= 0) return;
+            if (newPassword.Length <= 0) return;
             // The stored sign-in password is replaced only after the device accepts the change, so
             // a rejected change keeps the old working credentials.
-            if (!gateway.SmartEngineV4.changePassword(x))
+            if (!gateway.SmartEngineV4.changePassword(newPassword))
                 return;
             // Setting the text also fires textBox7_TextChanged, which writes the same value to the
             // configuration.
-            txUsrPass.Text = x;
-            gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD] = x;
+            txUsrPass.Text = newPassword;
+            gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD] = newPassword;
             // The link signs in again with the new password, so that a reconnect does not use the old one.
-            gateway.signIn(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME], x);
+            gateway.signIn(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME], newPassword);
         }
 
         public void changeLanguageTextAtPost()
@@ -610,23 +608,23 @@ namespace mivanor.agv4.configurator.gateways
         
         private void button1_Click_1(object sender, EventArgs e)
         {
-            var a = new EnterNewGatewayPasswordForm("");
-            a.ShowDialog();
-            var x = a.nPSWD.Text.Trim();
-            if (x.Length <= 0) return;
+            var passwordForm = new EnterNewGatewayPasswordForm("");
+            passwordForm.ShowDialog();
+            var newPassword = passwordForm.nPSWD.Text.Trim();
+            if (newPassword.Length <= 0) return;
             // This changes another account's password. The stored sign-in details for this page
             // are left as they are.
-            gateway.SmartEngineV4.changePassword("operator",x);
+            gateway.SmartEngineV4.changePassword("operator",newPassword);
         }
 
         private void button2_Click_1(object sender, EventArgs e)
         {
-            var a = new EnterNewGatewayPasswordForm("");
-            a.ShowDialog();
-            var x = a.nPSWD.Text.Trim();
-            if (x.Length <= 0) return;
+            var passwordForm = new EnterNewGatewayPasswordForm("");
+            passwordForm.ShowDialog();
+            var newPassword = passwordForm.nPSWD.Text.Trim();
+            if (newPassword.Length <= 0) return;
             // Like the operator change, this leaves the stored sign-in details as they are.
-            gateway.SmartEngineV4.changePassword("appuser",x);
+            gateway.SmartEngineV4.changePassword("appuser",newPassword);
         }
     }
 }
