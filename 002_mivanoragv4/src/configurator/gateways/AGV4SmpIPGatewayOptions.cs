@@ -56,12 +56,12 @@ namespace mivanor.agv4.configurator.gateways
 		/// Must be called before any handler that uses the gateway. Handlers check for a null
 		/// gateway only in their change events.
 		/// </summary>
-		public void setAccessDevice(MivanorConfiguration cnf, MivanorGateway daligateway, IntermediaAccessLayer chnlNo) 
+		public void setAccessDevice(MivanorConfiguration cnf, MivanorGateway daligateway, IntermediaAccessLayer accessLayer) 
 		{
 			Configs = cnf;
             gateway = daligateway;
 			
-			accLayer = chnlNo;
+			accLayer = accessLayer;
 			
 			updateViews();
 		}
@@ -261,11 +261,11 @@ namespace mivanor.agv4.configurator.gateways
                 textbox12.Text = gateway.Cache.DeviceInformation.DeviceUUID1.ToString("X16") + "." + gateway.Cache.DeviceInformation.DeviceUUID2.ToString("X16");
 				// VersionCode packs four bytes, high byte first. For example, 0x01020304 shows as
 				// "1.2, 3.4".
-				uint vscd = gateway.Cache.DeviceInformation.VersionCode;
+				uint versionCode = gateway.Cache.DeviceInformation.VersionCode;
 				
 		    	textbox13.Text = 
-		    		((vscd >> 24) & 0xff).ToString() + "." + ((vscd >> 16) & 0xff).ToString() + ", " + 
-		    		((vscd >> 8) & 0xff).ToString() + "." + (vscd & 0xff).ToString() + 
+		    		((versionCode >> 24) & 0xff).ToString() + "." + ((versionCode >> 16) & 0xff).ToString() + ", " + 
+		    		((versionCode >> 8) & 0xff).ToString() + "." + (versionCode & 0xff).ToString() + 
 		    		" - " + gateway.Cache.DeviceInformation.VersionDate.ToString();
 
                 // Firmware dated before the recommended version gets a pink background as a visual
@@ -323,8 +323,7 @@ namespace mivanor.agv4.configurator.gateways
                 daQuieMdOn.Checked = gateway.Cache.DeviceInformation.DALIQuiescentModeOn;
                 daModBusTCP.Checked = gateway.Cache.DeviceInformation.ModBusTCP;
 		        // The raw high signal level is scaled by 540. For example, 1080 shows as "2.00".
-		        int vltg = gateway.Cache.DeviceInformation.DALIBusVotlageHigh;
-		    	daliBsVltg.Text = (vltg / 540.0).ToString("0.00");
+		    	daliBsVltg.Text = (gateway.Cache.DeviceInformation.DALIBusVotlageHigh / 540.0).ToString("0.00");
 		    
 
                 // Only the low 48 bits are shown, as six dash-separated hex bytes. For example,
@@ -776,25 +775,25 @@ namespace mivanor.agv4.configurator.gateways
 		/// </summary>
 		void changePassword_Clicked (object sender, EventArgs e) 
 		{
-			EnterNewGatewayPasswordForm enp = new EnterNewGatewayPasswordForm(this.txUsrPass.Text);
-			enp.ShowDialog();
+			EnterNewGatewayPasswordForm passwordForm = new EnterNewGatewayPasswordForm(this.txUsrPass.Text);
+			passwordForm.ShowDialog();
 			
-			string defOpP = enp.nPSWD.Text.Trim();
+			string newPassword = passwordForm.nPSWD.Text.Trim();
 			
-			if (defOpP.Length <= 0)
+			if (newPassword.Length <= 0)
 			{
 				return;
 			}
 			
-			if (!gateway.SmartEngineV4.changePassword(defOpP))
+			if (!gateway.SmartEngineV4.changePassword(newPassword))
 			{
 				return;
 			}
 			
-            this.txUsrPass.Text = defOpP;
-            gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD] = defOpP;
+            this.txUsrPass.Text = newPassword;
+            gateway.Configurations[APIMivanorGateway.CONFIGURATOR_PASSWORD] = newPassword;
             // The link signs in again with the new password, so that a reconnect does not use the old one.
-            gateway.signIn(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME], defOpP);
+            gateway.signIn(gateway.Configurations[APIMivanorGateway.CONFIGURATOR_USERNAME], newPassword);
 		}
 		
 		
@@ -1224,8 +1223,7 @@ namespace mivanor.agv4.configurator.gateways
 			
 			if (daliBsVltg == sender)
 			{
-		        int vltg = gateway.Cache.DeviceInformation.DALIBusVotlageHigh;
-		    	daliBsVltg.Text = (vltg / 540.0).ToString("0.00");
+		    	daliBsVltg.Text = (gateway.Cache.DeviceInformation.DALIBusVotlageHigh / 540.0).ToString("0.00");
 			}
 
             if (gwMacAdr == sender)
@@ -1283,8 +1281,7 @@ namespace mivanor.agv4.configurator.gateways
 
             if (cldIPV4 == sender)
             {
-                string clIPv4 = gateway.Cache.DeviceInformation.AGV4Extend.CloudServerV6IP;
-                cldIPV4.Text = clIPv4;
+                cldIPV4.Text = gateway.Cache.DeviceInformation.AGV4Extend.CloudServerV6IP;
             }
 
             if (cldIPPrt == sender)
@@ -1413,8 +1410,7 @@ namespace mivanor.agv4.configurator.gateways
 
                 if (makeCloud)
                 {
-                    string cloudIPv4 = gateway.Cache.DeviceInformation.AGV4Extend.getCloudServerIPv4();
-                    imp.changeCloudIPandPort(cloudIPv4, (int)gateway.Cache.DeviceInformation.AGV4Extend.CloudServerPort, 
+                    imp.changeCloudIPandPort(gateway.Cache.DeviceInformation.AGV4Extend.getCloudServerIPv4(), (int)gateway.Cache.DeviceInformation.AGV4Extend.CloudServerPort, 
                                              gateway.Cache.DeviceInformation.DeviceUUID1, gateway.Cache.DeviceInformation.DeviceUUID2);
 
                     imp.enterCloudMode();
