@@ -157,12 +157,12 @@ namespace mivanor.agv4.configurator.gateways
             TreeNodeType = tp;
         }
 
-        private DALIGatewayOptionLister(MivanorGateway aggt, Control acc, int tp, Object addr)
+        private DALIGatewayOptionLister(MivanorGateway aggt, Control acc, int tp, Object obj)
         {
             gateway = aggt;
             accessControl = acc;
             TreeNodeType = tp;
-            daliObject = addr;
+            daliObject = obj;
         }
 
 
@@ -393,27 +393,26 @@ namespace mivanor.agv4.configurator.gateways
         /// in order, missing ones are added, and surplus ones are removed from the end. With no
         /// instances, all children are removed.
         /// </summary>
-        public static void updateIntanceNodes(MivanorGateway aggt, Control accControl, TreeNode dlipts, DALI103Inputs indev)
+        public static void updateIntanceNodes(MivanorGateway aggt, Control accControl, TreeNode deviceNode, DALI103Inputs indev)
         {
-            TreeNode iptnd = dlipts;
             for (int i = 0; i < indev.Instances.Count; i++)
             {
                 TreeNode indnd = null;
-                if (i < iptnd.Nodes.Count)
-                    indnd = iptnd.Nodes[i];
-                else indnd = iptnd.Nodes.Add("");
+                if (i < deviceNode.Nodes.Count)
+                    indnd = deviceNode.Nodes[i];
+                else indnd = deviceNode.Nodes.Add("");
 
                 // Instances of type 6 show their measured quantity and short unit, for example "#0
                 // - <quantity> (<unit>) - <name>". Other types show the generic type name.
-                if (indev.Instances[i].Type == 6)
+                if (indev.Instances[i].Type == (ushort)DALI103InputInstance.InstanceType.GeneralSensor)
                     indnd.Text = "#" + i.ToString() + " - " + indev.Instances[i].getGeneralQuantityName() + " (" + indev.Instances[i].getGeneralMeasurementUnitInShort() + ") - " + indev.Instances[i].DisplayName;
                 else indnd.Text = "#" + i.ToString() + " - " + DALITypeTexts.getInstanceTypeDisplayName(indev.Instances[i].Type) + " - " + indev.Instances[i].DisplayName;
 
                 indnd.Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_DALI_INSTANCE_IND, indev.Instances[i]);
             }
 
-            while (iptnd.Nodes.Count > indev.Instances.Count)
-                iptnd.Nodes.RemoveAt(iptnd.Nodes.Count - 1);
+            while (deviceNode.Nodes.Count > indev.Instances.Count)
+                deviceNode.Nodes.RemoveAt(deviceNode.Nodes.Count - 1);
         }
 
 
@@ -450,19 +449,19 @@ namespace mivanor.agv4.configurator.gateways
                 // 3 and 9 go to nodes 0 and 1.
                 if (CommonAttributes.DALI_ListFoundDevices)
                 {
-                    int iptdvi = 0, iptnodi = 0;
+                    int gearSlot = 0, inputSlot = 0;
                     // The unaddressed entry, when shown and replying, takes the first slot.
                     if (CommonAttributes.DALI_ListIncludeUnaddress)
                     {
                         if (!aggt.Channels[chi].Cache.GearUnaddr.Status.NoReply)
                         {
-                            updateGearNodes(aggt, accControl, dlipts, aggt.Channels[chi].Cache.GearUnaddr, iptdvi);
-                            iptdvi++;
+                            updateGearNodes(aggt, accControl, dlipts, aggt.Channels[chi].Cache.GearUnaddr, gearSlot);
+                            gearSlot++;
                         }
                         if (!aggt.Channels[chi].Cache.InputUnaddr.Status.NoReply)
                         {
-                            updateInputNodes(aggt, accControl, dlioPts, aggt.Channels[chi].Cache.InputUnaddr, iptnodi);
-                            iptnodi++;
+                            updateInputNodes(aggt, accControl, dlioPts, aggt.Channels[chi].Cache.InputUnaddr, inputSlot);
+                            inputSlot++;
                         }
                     }
 
@@ -471,13 +470,13 @@ namespace mivanor.agv4.configurator.gateways
                     {
                         if (!aggt.Channels[chi].Cache.Gears[i].Status.NoReply)
                         {
-                            updateGearNodes(aggt, accControl, dlipts, aggt.Channels[chi].Cache.Gears[i], iptdvi);
-                            iptdvi++;
+                            updateGearNodes(aggt, accControl, dlipts, aggt.Channels[chi].Cache.Gears[i], gearSlot);
+                            gearSlot++;
                         }
                         if (!aggt.Channels[chi].Cache.Inputs[i].Status.NoReply)
                         {
-                            updateInputNodes(aggt, accControl, dlioPts, aggt.Channels[chi].Cache.Inputs[i], iptnodi);
-                            iptnodi++;
+                            updateInputNodes(aggt, accControl, dlioPts, aggt.Channels[chi].Cache.Inputs[i], inputSlot);
+                            inputSlot++;
                         }
 
                     }
@@ -485,11 +484,11 @@ namespace mivanor.agv4.configurator.gateways
                     // Removes nodes left over from devices that replied on an earlier refresh but
                     // not now. Removing at the count index keeps taking the first surplus node
                     // until only the filled ones remain.
-                    while (dlipts.Nodes.Count > iptdvi)
-                        dlipts.Nodes.RemoveAt(iptdvi);
+                    while (dlipts.Nodes.Count > gearSlot)
+                        dlipts.Nodes.RemoveAt(gearSlot);
 
-                    while (dlioPts.Nodes.Count > iptnodi)
-                        dlioPts.Nodes.RemoveAt(iptnodi);
+                    while (dlioPts.Nodes.Count > inputSlot)
+                        dlioPts.Nodes.RemoveAt(inputSlot);
                 }
                 else
                 {
@@ -538,33 +537,33 @@ namespace mivanor.agv4.configurator.gateways
         public static string getDALIGatwayOptionText(MivanorGateway aggt)
         {
             string reText = "";
-            string gt = aggt.getGatewayType();
-            string a = DisStr_CtrlUnknown;
+            string gatewayType = aggt.getGatewayType();
+            string kindText = DisStr_CtrlUnknown;
             // The default status comes from the access layer: offline, then connected (online),
             // otherwise inactive.
-            string b = aggt.AccessLayer.isOffline() ? DisStr_CtrlSTTOff : (aggt.AccessLayer.isConnected() ? DisStr_CtrlSTTActive : DisStr_CtrlSTTInactive);
+            string statusText = aggt.AccessLayer.isOffline() ? DisStr_CtrlSTTOff : (aggt.AccessLayer.isConnected() ? DisStr_CtrlSTTActive : DisStr_CtrlSTTInactive);
 
-            if (gt == MivanorGateway.GATEWAY_TYPE_BLE)
+            if (gatewayType == MivanorGateway.GATEWAY_TYPE_BLE)
             {
-                a = DisStr_GWY_BLE;
+                kindText = DisStr_GWY_BLE;
                 // This builds text, but it also starts the daemon notifier for BLE, serial and
                 // simple IP gateways when they are connected and the notifier is not running. Each
                 // caption refresh can therefore start it.
                 if (aggt.isConnected() && !aggt.isDaemonRunning()) aggt.startDaemonNotifier();
             }
-            else if (gt == MivanorGateway.GATEWAY_TYPE_ZENRIVAN)
-                a = DisStr_GWY_IP_MW;
-            else if (gt == MivanorGateway.GATEWAY_TYPE_SERIAL)
+            else if (gatewayType == MivanorGateway.GATEWAY_TYPE_ZENRIVAN)
+                kindText = DisStr_GWY_IP_MW;
+            else if (gatewayType == MivanorGateway.GATEWAY_TYPE_SERIAL)
             {
-                a = DisStr_GWY_SERIAL;
+                kindText = DisStr_GWY_SERIAL;
                 if (aggt.isConnected() && !aggt.isDaemonRunning()) aggt.startDaemonNotifier();
             }
-            else if (gt == MivanorGateway.GATEWAY_TYPE_SIMPLE_IP)
+            else if (gatewayType == MivanorGateway.GATEWAY_TYPE_SIMPLE_IP)
             {
-                a = DisStr_GWY_IP_SIMP;
+                kindText = DisStr_GWY_IP_SIMP;
                 if (aggt.isConnected() && !aggt.isDaemonRunning()) aggt.startDaemonNotifier();
             }
-            else if(gt == MivanorGateway.GATEWAY_TYPE_AGV3)
+            else if(gatewayType == MivanorGateway.GATEWAY_TYPE_AGV3)
             {
                 // For V3 gateways that are not offline, the status comes from the V3 link. A dead
                 // link shows inactive, then NAT, then cloud, then online, checked in that order.
@@ -572,23 +571,23 @@ namespace mivanor.agv4.configurator.gateways
                 if (!aggt.AccessLayer.isOffline())
                     if (aggt.AccessLayer is MivanorV3AccessImp)
                     {
-                        MivanorV3AccessImp va3 = (MivanorV3AccessImp)aggt.AccessLayer;
-                        if (!va3.agv3Imp.isConnectionAlive()) 
-                            b = DisStr_CtrlSTTInactive;
-                        else if (va3.agv3Imp.isNATMode())
-                            b = DisStr_CtrlSTTNAT;
-                        else if (va3.agv3Imp.isCloudMode())
-                            b = DisStr_CtrlSTTCloud;
-                        else b = DisStr_CtrlSTTActive;
+                        MivanorV3AccessImp v3Access = (MivanorV3AccessImp)aggt.AccessLayer;
+                        if (!v3Access.agv3Imp.isConnectionAlive()) 
+                            statusText = DisStr_CtrlSTTInactive;
+                        else if (v3Access.agv3Imp.isNATMode())
+                            statusText = DisStr_CtrlSTTNAT;
+                        else if (v3Access.agv3Imp.isCloudMode())
+                            statusText = DisStr_CtrlSTTCloud;
+                        else statusText = DisStr_CtrlSTTActive;
                     }
-                a = DisStr_GWY_IP_Adv;
+                kindText = DisStr_GWY_IP_Adv;
             }
 
             // Without device information or a device name, only the status and kind are shown.
             if (aggt.Cache.DeviceInformation != null && aggt.Cache.DeviceInformation.DeviceName != null)
-                reText = b + aggt.Cache.DeviceInformation.DeviceName + " - " + a;
+                reText = statusText + aggt.Cache.DeviceInformation.DeviceName + " - " + kindText;
             else
-                reText = b + a;
+                reText = statusText + kindText;
             return reText;
         }
 
@@ -597,13 +596,12 @@ namespace mivanor.agv4.configurator.gateways
         /// Adds a gateway node with all its child pages, then fills in the device lists. The device
         /// refresh depends on the luminaire list being child 0 and the input list being child 1.
         /// </summary>
-        public static void AddDALIGatwayUserOptions(MivanorGateway aggt, TreeNodeCollection tn, Control accControl)
+        public static void AddDALIGatwayUserOptions(MivanorGateway aggt, TreeNodeCollection nodes, Control accControl)
         {
-            TreeNode serialOpt;
-            string stxt = getDALIGatwayOptionText(aggt);
+            TreeNode gatewayNode;
 
-            serialOpt = tn.Add(stxt);
-            serialOpt.Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_GATEWAY);
+            gatewayNode = nodes.Add(getDALIGatwayOptionText(aggt));
+            gatewayNode.Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_GATEWAY);
 
             // A single channel puts its luminaire and input lists directly under the gateway node.
             if (aggt.Channels.Length <= 1)
@@ -612,13 +610,13 @@ namespace mivanor.agv4.configurator.gateways
                 {
                     string cts = DisStr_CtrlLuminaire;
                     if (aggt.Channels.Length > 1) cts = DisStr_CtrlChannel + " " + ((char)((byte)('A' + i))).ToString() + ": " + cts;
-                    serialOpt.Nodes.Add(cts).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_DALI_GEAR_LIST, aggt.Channels[i]);
+                    gatewayNode.Nodes.Add(cts).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_DALI_GEAR_LIST, aggt.Channels[i]);
                 }
                 for (int i = 0; i < aggt.Channels.Length; i++)
                 {
                     string cts = DisStr_CtrlInputs;
                     if (aggt.Channels.Length > 1) cts = DisStr_CtrlChannel + " " + ((char)((byte)('A' + i))).ToString() + ": " + cts;
-                    serialOpt.Nodes.Add(cts).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_DALI_INPUT_LIST, aggt.Channels[i]);
+                    gatewayNode.Nodes.Add(cts).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_DALI_INPUT_LIST, aggt.Channels[i]);
                 }
             }
             else
@@ -626,7 +624,7 @@ namespace mivanor.agv4.configurator.gateways
                 // Several channels get one group node per list kind, with one child per channel
                 // labelled by letter ("Channel A", "Channel B", and so on). The group nodes carry
                 // no channel object.
-                TreeNode tmp = serialOpt.Nodes.Add(DisStr_CtrlLuminaire);
+                TreeNode tmp = gatewayNode.Nodes.Add(DisStr_CtrlLuminaire);
                 tmp.Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_DALI_GEAR_LIST);
                 for (int i = 0; i < aggt.Channels.Length; i++)
                 {
@@ -634,7 +632,7 @@ namespace mivanor.agv4.configurator.gateways
                     tmp.Nodes.Add(cts).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_DALI_GEAR_LIST, aggt.Channels[i]);
                 }
 
-                tmp = serialOpt.Nodes.Add(DisStr_CtrlInputs);
+                tmp = gatewayNode.Nodes.Add(DisStr_CtrlInputs);
                 tmp.Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_DALI_INPUT_LIST);
                 for (int i = 0; i < aggt.Channels.Length; i++)
                 {
@@ -646,20 +644,20 @@ namespace mivanor.agv4.configurator.gateways
 
             // These pages and the ones below are bound to the first channel. This requires
             // Channels to hold at least one entry.
-            serialOpt.Nodes.Add(DisStr_CtrlDALIAddr).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_SUB1_ADDRESS, aggt.Channels[0]);
-            serialOpt.Nodes.Add(DisStr_CtrlUserInput).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_SUB1_QUICK, aggt.Channels[0]);
+            gatewayNode.Nodes.Add(DisStr_CtrlDALIAddr).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_SUB1_ADDRESS, aggt.Channels[0]);
+            gatewayNode.Nodes.Add(DisStr_CtrlUserInput).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_SUB1_QUICK, aggt.Channels[0]);
             // The V4 access layers get the script-based Smart Engine pages and a configuration
             // page. Simple IP uses its own configuration kind, while simple UDP uses the generic
             // one.
             if (aggt.AccessLayer is AGV4SerialAccessImp || aggt.AccessLayer is AGV4BLEAccessImp || aggt.AccessLayer is AGV4SimpleIPAccessImp  || aggt.AccessLayer is AGV4SimpleUDPAccessImp)
             {
-                TreeNode tmp = serialOpt.Nodes.Add(DisStr_CtrlSmartEngine);
+                TreeNode tmp = gatewayNode.Nodes.Add(DisStr_CtrlSmartEngine);
                 tmp.Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE, aggt.Channels[0]);
                 tmp.Nodes.Add(DisStr_CtrlStorage).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_SUB1_STORAGE, aggt.Channels[0]);
                 tmp.Nodes.Add(DisStr_CtrlCustomScript).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_SUB1_ADVANCE, aggt.Channels[0]);
                 tmp.Nodes.Add(DisStr_CtrlActThread).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_SUB1_VIEW, aggt.Channels[0]);
                 tmp.Nodes.Add(DisStr_CtrlManualScript).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_SUB1_TEST, aggt.Channels[0]);
-                TreeNode tctr = serialOpt.Nodes.Add(DisStr_CtrlConfiguration);
+                TreeNode tctr = gatewayNode.Nodes.Add(DisStr_CtrlConfiguration);
                 if (aggt.AccessLayer is AGV4SimpleIPAccessImp)
                     tctr.Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_CONFIGURATION_SIMPIP, aggt.Channels[0]);
                 else
@@ -670,22 +668,22 @@ namespace mivanor.agv4.configurator.gateways
             // configuration kind.
             if (aggt.AccessLayer is MivanorV3AccessImp)
             {
-                TreeNode tmp = serialOpt.Nodes.Add(DisStr_CtrlSmartEngine);
+                TreeNode tmp = gatewayNode.Nodes.Add(DisStr_CtrlSmartEngine);
                 tmp.Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_V3, aggt.Channels[0]);
                 tmp.Nodes.Add(DisStr_CtrlV3SmartMonitor).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_SUB1_V3MONITOR, aggt.Channels[0]);
                 tmp.Nodes.Add(DisStr_CtrlV3SmartScenes).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_SMART_ENGINE_SUB1_V3SMARTSCENE, aggt.Channels[0]);
-                serialOpt.Nodes.Add(DisStr_CtrlConfiguration).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_CONFIGURATIONV3, aggt.Channels[0]);
+                gatewayNode.Nodes.Add(DisStr_CtrlConfiguration).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_CONFIGURATIONV3, aggt.Channels[0]);
             }
 
             if (aggt.AccessLayer is ZenriVanModbusTCPAccessImp)
             {
-                serialOpt.Nodes.Add(DisStr_CtrlConfiguration).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_CONFIGURATIONMWDLC02, aggt.Channels[0]);
+                gatewayNode.Nodes.Add(DisStr_CtrlConfiguration).Tag = new DALIGatewayOptionLister(aggt, accControl, TYPE_CONFIGURATIONMWDLC02, aggt.Channels[0]);
             }
 
             // The tree is expanded before device nodes are added, so the gateway node opens with
             // its list nodes visible.
-            serialOpt.Expand();
-            updateDALIGatwayOptions_AfterDALIChannel(aggt, serialOpt.Nodes, accControl);
+            gatewayNode.Expand();
+            updateDALIGatwayOptions_AfterDALIChannel(aggt, gatewayNode.Nodes, accControl);
         }
     }
 
