@@ -159,9 +159,7 @@ namespace mivanor.agv4.configurator.util
                             continue;
                     }
 
-                    DALI103InputInstance ii = insts[k];
-
-                    string instText = "#" + k + " - [" + ii.DisplayName + "]";
+                    string instText = "#" + k + " - [" + inst.DisplayName + "]";
                     TreeNode instance = null;
                     if (insCounter >= device.Nodes.Count)
                     {
@@ -171,14 +169,14 @@ namespace mivanor.agv4.configurator.util
                     {
                         instance = device.Nodes[insCounter];
                     }
-                    instance.Tag = ii;
+                    instance.Tag = inst;
                     instance.Text = instText;
 
                     if (this.maxInputInstances == -1)
                     {
                         if (this.selectedInsts.Count > 0)
                         {
-                            instance.Checked = (ii == this.selectedInsts[0]);
+                            instance.Checked = (inst == this.selectedInsts[0]);
                         }
                         else
                         {
@@ -189,11 +187,11 @@ namespace mivanor.agv4.configurator.util
                     {
                         // In multi-select mode the initial checks come from the filter's own-use
                         // test. Without a filter nothing starts checked.
-                        instance.Checked = filter != null && filter.isUsedBySelf(ii);
+                        instance.Checked = filter != null && filter.isUsedBySelf(inst);
                     }
-                    if (instance.Checked && !this.selectedInsts.Contains(ii))
+                    if (instance.Checked && !this.selectedInsts.Contains(inst))
                     {
-                        this.selectedInsts.Add(ii);
+                        this.selectedInsts.Add(inst);
                     }
                     insCounter++;
                 }
@@ -219,17 +217,17 @@ namespace mivanor.agv4.configurator.util
                 DALIChannelControl chnl = this.gateway.Channels[i];
                 // Channel letters come from the index: 0 gives A, 1 gives B.
                 string text = this.gateway.Cache.DeviceInformation.DeviceName + " - Channel " + ((char)('A' + i)).ToString();
-                TreeNode chText = null;
+                TreeNode channelNode = null;
                 if (i < this.inpInsts2.Nodes.Count)
                 {
-                    chText = this.inpInsts2.Nodes[i];
-                    chText.Text = text;
+                    channelNode = this.inpInsts2.Nodes[i];
+                    channelNode.Text = text;
                 }
                 else
                 {
-                    chText = this.inpInsts2.Nodes.Add(text);
+                    channelNode = this.inpInsts2.Nodes.Add(text);
                 }
-                this.renewInputDeviceList(chText, chnl);
+                this.renewInputDeviceList(channelNode, chnl);
                 chnlCounter++;
             }
             // Removes designer placeholder nodes and channels that no longer exist.
