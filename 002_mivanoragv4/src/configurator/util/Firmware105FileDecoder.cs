@@ -47,21 +47,21 @@ namespace mivanor.agv4.configurator.util
             bool parseFileObject = false;
             while (true)
             {
-                string cs = reader.ReadLine();
-                if (cs == null)
+                string line = reader.ReadLine();
+                if (line == null)
                     break;
 
                 // Read line here, put it in the correct list of lines
-                if (cs == "--------------------")
+                if (line == "--------------------")
                 {
                     parseFileObject = true;
                     continue;
                 }
                 if (parseFileObject)
-                    blockLines.Add(cs);
+                    blockLines.Add(line);
                 else
-                    descLines.Add(cs);
-                allLines.Add(cs);
+                    descLines.Add(line);
+                allLines.Add(line);
             }
 
             // Build the description string
