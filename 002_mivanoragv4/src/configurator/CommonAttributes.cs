@@ -93,44 +93,44 @@ namespace mivanor.agv4.configurator
             if (MyReg == null)
                 MyReg = myHKey.CreateSubKey(registerykey, true);
 
-            object reto = MyReg.GetValue(CnfMuteAllDeviceRegKey);
+            object value = MyReg.GetValue(CnfMuteAllDeviceRegKey);
             // Only the string "1" counts as set; a missing value or any other value reads as
             // false, and so would a DWORD 1, because a boxed int never equals a string.
-            CommonAttributes.DALI_MuteAllDevices = (reto != null && "1".Equals(reto));
+            CommonAttributes.DALI_MuteAllDevices = (value != null && "1".Equals(value));
 
-            reto = MyReg.GetValue(CnfAutoUploadChangesRegKey);
-            CommonAttributes.DALI_AutoUploadChanges = (reto != null && "1".Equals(reto));
+            value = MyReg.GetValue(CnfAutoUploadChangesRegKey);
+            CommonAttributes.DALI_AutoUploadChanges = (value != null && "1".Equals(value));
 
-            reto = MyReg.GetValue(CnfListFoundDevicesRegKey);
-            CommonAttributes.DALI_ListFoundDevices = (reto != null && "1".Equals(reto));
+            value = MyReg.GetValue(CnfListFoundDevicesRegKey);
+            CommonAttributes.DALI_ListFoundDevices = (value != null && "1".Equals(value));
 
-            reto = MyReg.GetValue(CnfDisplayInMiredsRegKey);
-            CommonAttributes.DALI_DisplayInMireds = (reto != null && "1".Equals(reto));
+            value = MyReg.GetValue(CnfDisplayInMiredsRegKey);
+            CommonAttributes.DALI_DisplayInMireds = (value != null && "1".Equals(value));
 
-            reto = MyReg.GetValue(CnfDisplayInDALIArcRegKey);
+            value = MyReg.GetValue(CnfDisplayInDALIArcRegKey);
             // Unlike the other flags, a missing value here reads as true, so arc-level display
             // stays on until a "0" has been saved.
-            CommonAttributes.DALI_DisplayInArcLevel = (reto == null || "1".Equals(reto));
+            CommonAttributes.DALI_DisplayInArcLevel = (value == null || "1".Equals(value));
 
-            reto = MyReg.GetValue(CnfDisplayXYInRealNumberRegKey);
-            CommonAttributes.DALI_XYDisplayInRealNumber = (reto != null && "1".Equals(reto));
+            value = MyReg.GetValue(CnfDisplayXYInRealNumberRegKey);
+            CommonAttributes.DALI_XYDisplayInRealNumber = (value != null && "1".Equals(value));
 
-            reto = MyReg.GetValue(CnfLoadAll102BanksRegKey);
-            CommonAttributes.DALI_102LoadAllBanks = (reto != null && "1".Equals(reto));
+            value = MyReg.GetValue(CnfLoadAll102BanksRegKey);
+            CommonAttributes.DALI_102LoadAllBanks = (value != null && "1".Equals(value));
 
-            reto = MyReg.GetValue(ZenriVanActivationRegKey);
+            value = MyReg.GetValue(ZenriVanActivationRegKey);
             // A missing value gives an empty string, never null.
-            CommonAttributes.ZenriVanActivationCode = (reto == null) ? "" : reto.ToString();
+            CommonAttributes.ZenriVanActivationCode = (value == null) ? "" : value.ToString();
 
-            reto = MyReg.GetValue(CnfDALIChannelIncludeUnaddress);
+            value = MyReg.GetValue(CnfDALIChannelIncludeUnaddress);
             // A missing value reads as false, even though the field starts as true.
-            CommonAttributes.DALI_ListIncludeUnaddress = (reto != null && "1".Equals(reto));
+            CommonAttributes.DALI_ListIncludeUnaddress = (value != null && "1".Equals(value));
 
-            reto = MyReg.GetValue(CnfSelectedLanguageRegKey);
+            value = MyReg.GetValue(CnfSelectedLanguageRegKey);
             // A missing value keeps the current language. A value that does not parse sets it to
             // 0, because TryParse always assigns its out argument.
-            if (reto != null)
-                int.TryParse(reto.ToString(), out CommonAttributes.SelectedLanguagePack);
+            if (value != null)
+                int.TryParse(value.ToString(), out CommonAttributes.SelectedLanguagePack);
 
             MyReg.Close();
         }
