@@ -254,7 +254,7 @@ namespace mivanor.agv4.configurator.engines {
                 m.MemberGear = g;
                 m.OwnerRegion = selRegion;
                 m.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.uiocDimmer);
-                if (g.hasDeviceType(8)) m.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.uiocColorTemp);
+                if (g.hasDeviceType(DeviceInformation.DEVICE_TYPE_DT8)) m.UIControlOptions.Add(UICnfDeviceAccessParameter.UIControlOption.uiocColorTemp);
                 selRegion.MemberUIs.Add(m);
             }
             else if (e.NewValue != CheckState.Checked && m != null) {
