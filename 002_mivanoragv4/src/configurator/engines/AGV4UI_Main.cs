@@ -730,29 +730,29 @@ namespace mivanor.agv4.configurator.engines {
         /// </summary>
         private void button1_Click(object sender, EventArgs e) {
             if(LastGeneratorV3 != null) {
-                bool isEngExc = false;
+                bool cancel = false;
                 string returnErrorMSG = "";
                 LastGeneratorV3.Codes.Clear();
                 LastGeneratorV3.Codes.Append(xF2_Note.Text);
-                // isEngExc is a local flag that stays false, so this compile and upload cannot be
+                // cancel is a local flag that stays false, so this compile and upload cannot be
                 // cancelled.
-                int ErrorIndex = LastGeneratorV3.step7CompileCodes(true, ref isEngExc);
+                int ErrorIndex = LastGeneratorV3.step7CompileCodes(true, ref cancel);
                 if (ErrorIndex >= 0) {
                     MessageBox.Show("##Error - Error Line: " + (ErrorIndex + 1));
                     return;
                 }
-                LastGeneratorV3.stepSaveCodeToGateway(ref isEngExc, false, ref returnErrorMSG);
+                LastGeneratorV3.stepSaveCodeToGateway(ref cancel, false, ref returnErrorMSG);
             }
             else if (LastGeneratorV4 != null) {
-                bool isEngExc = false;
+                bool cancel = false;
                 LastGeneratorV4.Codes.Clear();
                 LastGeneratorV4.Codes.Append(xF2_Note.Text);
-                int ErrorIndex = LastGeneratorV4.step7CompileCodes(true, ref isEngExc);
+                int ErrorIndex = LastGeneratorV4.step7CompileCodes(true, ref cancel);
                 if (ErrorIndex >= 0) {
                     MessageBox.Show("##Error - Error Line: " + (ErrorIndex + 1));
                     return;
                 }
-                LastGeneratorV4.stepSaveCodeToGateway(ref isEngExc, false);
+                LastGeneratorV4.stepSaveCodeToGateway(ref cancel, false);
             }
         }
 
