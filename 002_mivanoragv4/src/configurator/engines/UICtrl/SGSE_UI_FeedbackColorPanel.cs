@@ -120,8 +120,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             setLabelHighLight(FBACReds, ActColor[0] & 0x03, 0);
             setLabelHighLight(FBACGreens, ActColor[1] & 0x03, 1);
             setLabelHighLight(FBACBlues, ActColor[2] & 0x03, 2);
-            Color col = createColor(ActColor[0], ActColor[1], ActColor[2]);
-            label3.BackColor = col;
+            label3.BackColor = createColor(ActColor[0], ActColor[1], ActColor[2]);
         }
 
         bool stopHandleEvents = false;
@@ -141,21 +140,20 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 
             // Tag holds three digits: the last picks the level (0-3), the middle picks the channel
             // (1 red, 2 green, 3 blue). For example, Tag "123" gives level 3 for green.
-            int valu = parsed % 10;
-            int typ = parsed / 10 % 10;
+            int level = parsed % 10;
+            int channel = parsed / 10 % 10;
             int mixed = parsed / 100;
 
             // The level is masked to two bits, so it always stays within 0-3 and indexes the four
             // labels.
-            if (typ == 1) ActColor[0] = valu & 0x03;
-            if (typ == 2) ActColor[1] = valu & 0x03;
-            if (typ == 3) ActColor[2] = valu & 0x03;
+            if (channel == 1) ActColor[0] = level & 0x03;
+            if (channel == 2) ActColor[1] = level & 0x03;
+            if (channel == 3) ActColor[2] = level & 0x03;
 
             setLabelHighLight(FBACReds, ActColor[0] & 0x03, 0);
             setLabelHighLight(FBACGreens, ActColor[1] & 0x03, 1);
             setLabelHighLight(FBACBlues, ActColor[2] & 0x03, 2);
-            Color col = createColor(ActColor[0], ActColor[1], ActColor[2]);
-            label3.BackColor = col;
+            label3.BackColor = createColor(ActColor[0], ActColor[1], ActColor[2]);
             if (ParameterChanged != null) ParameterChanged(this.getConfigurationString());
         }
 
