@@ -370,7 +370,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 int tmShCk = 400;
                 int tmDoub = 400;
                 int tmLong = 1000;
-                int tmStack = 30000;
+                int tmStuck = 30000;
 
                 if (parts[0].StartsWith("BTN:"))
                 {
@@ -378,13 +378,13 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                     if (parts.Length >= 1) { tmShCk = parseTimeString(parts[0], 1, tmShCk); }
                     if (parts.Length >= 2) { tmDoub = parseTimeString(parts[1], 1, tmDoub); }
                     if (parts.Length >= 3) { tmLong = parseTimeString(parts[2], 1, tmLong); }
-                    if (parts.Length >= 4) { tmStack = parseTimeString(parts[3], 1, tmStack); }
+                    if (parts.Length >= 4) { tmStuck = parseTimeString(parts[3], 1, tmStuck); }
                 }
 
                 this.pbtnShortClick.Text = tmShCk.ToString() + "mS";
                 this.pbtnDoubClick.Text = tmDoub.ToString() + "mS";
                 this.pbtnLongRepeat.Text = tmLong.ToString() + "mS";
-                this.pbtnStuck.Text = (tmStack/1000).ToString() + "S";
+                this.pbtnStuck.Text = (tmStuck/1000).ToString() + "S";
             }finally
             {
                 this.stopHandleEvents = false;
@@ -406,7 +406,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             int tmLong = parseTimeString(this.pbtnLongRepeat.Text, 1);
             // A bare number in the stuck box means seconds. In the other boxes it means
             // milliseconds.
-            int tmStack = parseTimeString(this.pbtnStuck.Text, 1000);
+            int tmStuck = parseTimeString(this.pbtnStuck.Text, 1000);
 
             String[] parts = this.selCtrl.InputTiming.Split(';');
 
@@ -418,18 +418,17 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 if ((tmLong <= 0) && (parts.Length >= 3)) { tmLong = parseTimeString(parts[2],1); }
                 // The stored stuck field carries an "S" suffix, so defunit 1 still yields
                 // milliseconds. For example, "30S" gives 30000.
-                if ((tmStack <= 0) && (parts.Length >= 4)) { tmStack = parseTimeString(parts[3], 1); }
+                if ((tmStuck <= 0) && (parts.Length >= 4)) { tmStuck = parseTimeString(parts[3], 1); }
             }
 
             if (tmShCk <= 0) { tmShCk = 400; }
             if (tmDoub <= 0) { tmDoub = 400; }
             if (tmLong <= 0) { tmLong = 1000; }
-            if (tmStack <= 0) { tmStack = 30000; }
+            if (tmStuck <= 0) { tmStuck = 30000; }
 
             // Only a BTN section is written, so any other ';'-separated sections are replaced. The
             // stuck time is kept in whole seconds, so 1500 ms is stored as "1S".
-            String newPattern = "BTN:"+tmShCk.ToString() + "mS," + tmDoub.ToString() + "mS," + tmLong.ToString() + "mS," + (tmStack/ 1000).ToString() + "S";
-            this.selCtrl.InputTiming = newPattern;
+            this.selCtrl.InputTiming = "BTN:"+tmShCk.ToString() + "mS," + tmDoub.ToString() + "mS," + tmLong.ToString() + "mS," + (tmStuck/ 1000).ToString() + "S";
         }
 
         /// <summary>
@@ -520,26 +519,24 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             // The tag on each colour label holds three digits: hundreds pick the feedback row,
             // tens pick the colour column (1 red, 2 green, 3 blue) and units hold the level 0..3.
             // For example, tag "231" gives row 2 (CCT), column 3 (blue), level 1, and tag "13"
-            // gives row 0 (Off), column 1 (red), level 3. Here ch is the level and lv is the
-            // column.
-            int ch = (clr % 10);
-            int lv = (clr / 10) % 10;
-            int tp = (clr / 100);
+            // gives row 0 (Off), column 1 (red), level 3.
+            int level = (clr % 10);
+            int column = (clr / 10) % 10;
+            int row = (clr / 100);
 
-            if((tp >= 0) && (tp < 3))
+            if((row >= 0) && (row < 3))
             {
-                // The column digit is 1-based, so lv - 1 maps it to 0..2. The mask keeps the
+                // The column digit is 1-based, so column - 1 maps it to 0..2. The mask keeps the
                 // stored level in 0..3.
-                this.FeedbackCLLV[tp, lv - 1] = ch & 3;
-                this.setLabelHighLight(this.FeedbaclCL[tp, 0], this.FeedbackCLLV[tp, 0] & 3 , 0);
-                this.setLabelHighLight(this.FeedbaclCL[tp, 1], this.FeedbackCLLV[tp, 1] & 3, 1);
-                this.setLabelHighLight(this.FeedbaclCL[tp, 2], this.FeedbackCLLV[tp, 2] & 3, 2);
+                this.FeedbackCLLV[row, column - 1] = level & 3;
+                this.setLabelHighLight(this.FeedbaclCL[row, 0], this.FeedbackCLLV[row, 0] & 3 , 0);
+                this.setLabelHighLight(this.FeedbaclCL[row, 1], this.FeedbackCLLV[row, 1] & 3, 1);
+                this.setLabelHighLight(this.FeedbaclCL[row, 2], this.FeedbackCLLV[row, 2] & 3, 2);
                 // Rewrites only this row's entry as "level.r.g.b", the same form as the defaults
-                // in initInputControlObject. Index tp exists because that method guarantees at
+                // in initInputControlObject. Index row exists because that method guarantees at
                 // least three entries.
-                this.selCtrl.Feedbacks[tp] = this.FeedbackLv[tp].SelectedIndex.ToString() + "." + this.FeedbackCLLV[tp,0] + "." + this.FeedbackCLLV[tp, 1] + "." + this.FeedbackCLLV[tp, 2];
-                Color c = this.createColor(this.FeedbackCLLV[tp, 0], this.FeedbackCLLV[tp, 1], this.FeedbackCLLV[tp, 2]);
-                this.ColorLabel[tp].BackColor = c;
+                this.selCtrl.Feedbacks[row] = this.FeedbackLv[row].SelectedIndex.ToString() + "." + this.FeedbackCLLV[row,0] + "." + this.FeedbackCLLV[row, 1] + "." + this.FeedbackCLLV[row, 2];
+                this.ColorLabel[row].BackColor = this.createColor(this.FeedbackCLLV[row, 0], this.FeedbackCLLV[row, 1], this.FeedbackCLLV[row, 2]);
 
             }
         }
@@ -577,12 +574,12 @@ namespace mivanor.agv4.configurator.engines.UICtrl
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
-            InputInstanceSelectorForm selfrom;
-            if (this.selCtrl.InputInstance.Count >= 1) { selfrom = new InputInstanceSelectorForm(this.gateway, this, this.selCtrl.InputInstance[0]); }
-            else {selfrom = new InputInstanceSelectorForm(this.gateway, this, null); }
+            InputInstanceSelectorForm selector;
+            if (this.selCtrl.InputInstance.Count >= 1) { selector = new InputInstanceSelectorForm(this.gateway, this, this.selCtrl.InputInstance[0]); }
+            else {selector = new InputInstanceSelectorForm(this.gateway, this, null); }
 
-            selfrom.ShowDialog();
-            if (selfrom.Cancelled) { return; }
+            selector.ShowDialog();
+            if (selector.Cancelled) { return; }
             
             while(this.selCtrl.InputInstance.Count < 1)
             {
@@ -590,25 +587,25 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             }
 
 
-            if (selfrom.selectedInsts.Count >= 1)
+            if (selector.selectedInsts.Count >= 1)
             {
 
                 // If the chosen instance already sits in slot 1 or 2, that slot gets the old
                 // slot-0 instance. This is a swap, so one instance never holds two roles. Choosing
                 // null just clears slot 0.
-                if (selfrom.selectedInsts[0] != null)
+                if (selector.selectedInsts[0] != null)
                 {
-                    if (this.selCtrl.InputInstance[1] == selfrom.selectedInsts[0])
+                    if (this.selCtrl.InputInstance[1] == selector.selectedInsts[0])
                     {
                         this.selCtrl.InputInstance[1] = this.selCtrl.InputInstance[0];
                     }
-                    if (this.selCtrl.InputInstance[2] == selfrom.selectedInsts[0])
+                    if (this.selCtrl.InputInstance[2] == selector.selectedInsts[0])
                     {
                         this.selCtrl.InputInstance[2] = this.selCtrl.InputInstance[0];
                     }
                 }
 
-                this.selCtrl.InputInstance[0] = selfrom.selectedInsts[0];
+                this.selCtrl.InputInstance[0] = selector.selectedInsts[0];
             }
             renewInputInstanceList();
         }
@@ -625,7 +622,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             int tmShCk = 400;
             int tmDoub = 400;
             int tmLong = 1000;
-            int tmStack = 30000;
+            int tmStuck = 30000;
 
             if (parts[0].StartsWith("BTN:"))
             {
@@ -633,13 +630,13 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 if (parts.Length >= 1) { tmShCk = parseTimeString(parts[0], 1, tmShCk); }
                 if (parts.Length >= 2) { tmDoub = parseTimeString(parts[1], 1, tmDoub); }
                 if (parts.Length >= 3) { tmLong = parseTimeString(parts[2],1, tmLong); }
-                if (parts.Length >= 4) { tmStack = parseTimeString(parts[3], 1, tmStack); }
+                if (parts.Length >= 4) { tmStuck = parseTimeString(parts[3], 1, tmStuck); }
             }
 
             this.pbtnShortClick.Text = tmShCk.ToString() + "mS";
             this.pbtnDoubClick.Text = tmDoub.ToString() + "mS";
             this.pbtnLongRepeat.Text = tmLong.ToString() + "mS";
-            this.pbtnStuck.Text = (tmStack/ 1000).ToString() + "S";
+            this.pbtnStuck.Text = (tmStuck/ 1000).ToString() + "S";
         }
 
         /// <summary>
@@ -719,29 +716,29 @@ namespace mivanor.agv4.configurator.engines.UICtrl
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            InputInstanceSelectorForm selfrom;
-            if (this.selCtrl.InputInstance.Count >= 2) { selfrom = new InputInstanceSelectorForm(this.gateway, this, this.selCtrl.InputInstance[1]); }
-            else { selfrom = new InputInstanceSelectorForm(this.gateway, this, null); }
+            InputInstanceSelectorForm selector;
+            if (this.selCtrl.InputInstance.Count >= 2) { selector = new InputInstanceSelectorForm(this.gateway, this, this.selCtrl.InputInstance[1]); }
+            else { selector = new InputInstanceSelectorForm(this.gateway, this, null); }
 
-            selfrom.ShowDialog();
-            if (selfrom.Cancelled) { return; }
+            selector.ShowDialog();
+            if (selector.Cancelled) { return; }
             while (this.selCtrl.InputInstance.Count < 2){ this.selCtrl.InputInstance.Add(null); }
-            if (selfrom.selectedInsts.Count >= 1)
+            if (selector.selectedInsts.Count >= 1)
             {
 
-                if (selfrom.selectedInsts[0] != null)
+                if (selector.selectedInsts[0] != null)
                 {
-                    if (this.selCtrl.InputInstance[0] == selfrom.selectedInsts[0])
+                    if (this.selCtrl.InputInstance[0] == selector.selectedInsts[0])
                     {
                         this.selCtrl.InputInstance[0] = this.selCtrl.InputInstance[1];
                     }
-                    if (this.selCtrl.InputInstance[2] == selfrom.selectedInsts[0])
+                    if (this.selCtrl.InputInstance[2] == selector.selectedInsts[0])
                     {
                         this.selCtrl.InputInstance[2] = this.selCtrl.InputInstance[1];
                     }
                 }
 
-                this.selCtrl.InputInstance[1] = selfrom.selectedInsts[0];
+                this.selCtrl.InputInstance[1] = selector.selectedInsts[0];
             }
             renewInputInstanceList();
         }
@@ -751,33 +748,33 @@ namespace mivanor.agv4.configurator.engines.UICtrl
         /// </summary>
         private void button3_Click(object sender, EventArgs e)
         {
-            InputInstanceSelectorForm selfrom;
-            if (this.selCtrl.InputInstance.Count >= 3) { selfrom = new InputInstanceSelectorForm(this.gateway, this, this.selCtrl.InputInstance[2]); }
-            else { selfrom = new InputInstanceSelectorForm(this.gateway, this, null); }
+            InputInstanceSelectorForm selector;
+            if (this.selCtrl.InputInstance.Count >= 3) { selector = new InputInstanceSelectorForm(this.gateway, this, this.selCtrl.InputInstance[2]); }
+            else { selector = new InputInstanceSelectorForm(this.gateway, this, null); }
 
-            selfrom.ShowDialog();
-            if (selfrom.Cancelled) { return; }
+            selector.ShowDialog();
+            if (selector.Cancelled) { return; }
 
             if (this.selCtrl.InputInstance.Count < 3)
             {
                 this.selCtrl.InputInstance.Add(null);
             }
 
-            if (selfrom.selectedInsts.Count >= 1)
+            if (selector.selectedInsts.Count >= 1)
             {
-                if (selfrom.selectedInsts[0] != null)
+                if (selector.selectedInsts[0] != null)
                 {
-                    if (this.selCtrl.InputInstance[0] == selfrom.selectedInsts[0])
+                    if (this.selCtrl.InputInstance[0] == selector.selectedInsts[0])
                     {
                         this.selCtrl.InputInstance[0] = this.selCtrl.InputInstance[2];
                     }
-                    if (this.selCtrl.InputInstance[1] == selfrom.selectedInsts[0])
+                    if (this.selCtrl.InputInstance[1] == selector.selectedInsts[0])
                     {
                         this.selCtrl.InputInstance[1] = this.selCtrl.InputInstance[2];
                     }
                 }
 
-                this.selCtrl.InputInstance[2] = selfrom.selectedInsts[0];
+                this.selCtrl.InputInstance[2] = selector.selectedInsts[0];
             }
             renewInputInstanceList();
 
@@ -789,23 +786,23 @@ namespace mivanor.agv4.configurator.engines.UICtrl
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
-            InputInstanceSelectorForm selfrom;
-            if (this.selCtrl.InputInstance.Count >= 1) { selfrom = new InputInstanceSelectorForm(this.gateway, this, this.selCtrl.InputInstance[0]); }
-            else { selfrom = new InputInstanceSelectorForm(this.gateway, this, null); }
+            InputInstanceSelectorForm selector;
+            if (this.selCtrl.InputInstance.Count >= 1) { selector = new InputInstanceSelectorForm(this.gateway, this, this.selCtrl.InputInstance[0]); }
+            else { selector = new InputInstanceSelectorForm(this.gateway, this, null); }
 
-            selfrom.ShowDialog();
-            if (selfrom.Cancelled) { return; }
+            selector.ShowDialog();
+            if (selector.Cancelled) { return; }
 
             if (this.selCtrl.InputInstance.Count < 3)
             {
                 this.selCtrl.InputInstance.Add(null);
             }
 
-            if (selfrom.selectedInsts.Count >= 1)
+            if (selector.selectedInsts.Count >= 1)
             {
                 this.selCtrl.InputInstance[2] = null;
                 this.selCtrl.InputInstance[1] = null;
-                this.selCtrl.InputInstance[0] = selfrom.selectedInsts[0];
+                this.selCtrl.InputInstance[0] = selector.selectedInsts[0];
             }
 
             renewInputInstanceList();
@@ -922,8 +919,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 this.FeedbackCLLV[x, 0] = onR;
                 this.FeedbackCLLV[x, 1] = onG;
                 this.FeedbackCLLV[x, 2] = onB;
-                Color c = this.createColor(this.FeedbackCLLV[x, 0], this.FeedbackCLLV[x, 1], this.FeedbackCLLV[x, 2]);
-                this.ColorLabel[x].BackColor = c;
+                this.ColorLabel[x].BackColor = this.createColor(this.FeedbackCLLV[x, 0], this.FeedbackCLLV[x, 1], this.FeedbackCLLV[x, 2]);
 
             }
 
@@ -977,7 +973,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
         {
             // Instances whose Type is not 1 are always offered. Type 1 depends on the UIConfig
             // check.
-            if (inst.Type != 1) { return true; }
+            if (inst.Type != (ushort)DALI103InputInstance.InstanceType.PushButton) { return true; }
             return this.gateway.UIConfig.isInstanceUsedByOtherInputControl(this.selCtrl, inst);
         }
 
