@@ -158,11 +158,11 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             // Search if the user input control is exist
             if (selCtrl == null)
             {
-                foreach (UICnfRegionUserInputControl rg in region.UserInputControls)
+                foreach (UICnfRegionUserInputControl ctl in region.UserInputControls)
                 {
-                    if (rg.ControlType == UICnfRegionUserInputControl.ControlTypes.ButtonInputInstances)
+                    if (ctl.ControlType == UICnfRegionUserInputControl.ControlTypes.ButtonInputInstances)
                     {
-						selCtrl = rg;
+						selCtrl = ctl;
                         break;
                     }
                 }
@@ -358,8 +358,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 				// Feedbacks[s] works because the state digit matches the list slot: slot 1 holds
 				// the active feedback and slot 0 the inactive one, each as "level.R.G.B".
 				selCtrl.Feedbacks[s] = fbOnLv.SelectedIndex.ToString() + "." + ActColor[0].ToString() + "." + ActColor[1].ToString() + "." + ActColor[2].ToString(); ;
-				Color tClr = createColor(ActColor[0],ActColor[1],ActColor[2]);
-				label3.BackColor = tClr;
+				label3.BackColor = createColor(ActColor[0],ActColor[1],ActColor[2]);
             }
 			
 			if (s == 0)
@@ -375,8 +374,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 this.setLabelHighLight(FBIAGreens, InactColor[1] & 3, 1);
                 this.setLabelHighLight(FBIABlues, InactColor[2] & 3, 2);
 				selCtrl.Feedbacks[s] =  fbInALv.SelectedIndex.ToString() + "." + InactColor[0].ToString() + "." + InactColor[1].ToString() + "." + InactColor[2].ToString(); ;
-				Color tClr = createColor(InactColor[0],InactColor[1],InactColor[2]);
-				label4.BackColor = tClr;
+				label4.BackColor = createColor(InactColor[0],InactColor[1],InactColor[2]);
             }
 		}
 
@@ -384,12 +382,12 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 		{
 			if (stopHandleEvents)
 				return;
-			object nt = e.Node.Tag;
-			if (!(nt is DALI103InputInstance))
+			object tag = e.Node.Tag;
+			if (!(tag is DALI103InputInstance))
                 return;
-			DALI103InputInstance acd = (DALI103InputInstance)nt;
+			DALI103InputInstance inst = (DALI103InputInstance)tag;
 			// The selected node decides which ControlCommand entry caDimLvs shows and edits.
-			this.selectedInst = acd;
+			this.selectedInst = inst;
 			updateInputInstanceCommand();
 		}
 
@@ -397,18 +395,18 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 		{
 			if (stopHandleEvents)
 				return;
-			object nt = e.Node.Tag;
-			if (!(nt is DALI103InputInstance))
+			object tag = e.Node.Tag;
+			if (!(tag is DALI103InputInstance))
 				return;
-			DALI103InputInstance acd = (DALI103InputInstance)nt;
+			DALI103InputInstance inst = (DALI103InputInstance)tag;
 			// Checking a node adds its instance to this control, and unchecking removes it.
 			if (e.Node.Checked)
 			{
-				this.selCtrl.addInputInstance( acd,true);
+				this.selCtrl.addInputInstance( inst,true);
 			}
 			else
 			{
-				this.selCtrl.removeInputInstance( acd,true);
+				this.selCtrl.removeInputInstance( inst,true);
 			}
 		}
 
@@ -452,7 +450,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 			int lp = parseTimeString(pbtnLongRepeat.Text, 1, -1);
 			// Stuck time uses defunit 1000, so a bare number typed here means seconds. The other
 			// three boxes default to milliseconds.
-			int ss30 = parseTimeString(pbtnStuck.Text, 1000, -1);
+			int stuckTime = parseTimeString(pbtnStuck.Text, 1000, -1);
 			string[] ss = selCtrl.InputTiming.Split(new Char[] { ';' });
 			// Only the first ';' section is read. Fields that are empty, unparsable or not
 			// positive fall back first to the stored timing, then to the defaults 400, 400, 1000
@@ -466,8 +464,8 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 					dp = parseTimeString(ss[1], 1, -1);
 				if ((lp <= 0) && (ss.Length >= 3))
 					lp = parseTimeString(ss[2], 1, -1);
-				if ((ss30 <= 0) && (ss.Length >= 4))
-					ss30 = parseTimeString(ss[3], 1, -1);
+				if ((stuckTime <= 0) && (ss.Length >= 4))
+					stuckTime = parseTimeString(ss[3], 1, -1);
 			}
 			if (sp <= 0)
 				sp = 400;
@@ -475,12 +473,12 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 				dp = 400;
 			if (lp <= 0)
 				lp = 1000;
-			if (ss30 <= 0)
-				ss30 = 30000;
+			if (stuckTime <= 0)
+				stuckTime = 30000;
 			// Every edit to any of the four boxes rewrites all four fields, e.g.
 			// "BTN:400mS,400mS,1000mS,30S". Stuck time is stored in whole seconds, so 1500 mS is
 			// written as "1S".
-			selCtrl.InputTiming = "BTN:" + sp.ToString() + "mS," + dp.ToString() + "mS," + lp.ToString() + "mS," + (ss30 / 1000).ToString() + "S";
+			selCtrl.InputTiming = "BTN:" + sp.ToString() + "mS," + dp.ToString() + "mS," + lp.ToString() + "mS," + (stuckTime / 1000).ToString() + "S";
 		}
 
 		private void pbtnShortClick_Leave(object sender, System.EventArgs e)
@@ -556,7 +554,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             int sp = PRS_SHORTCLK;
 			int dp = PRS_DOUBCLK;
 			int lp = PRS_LONGREPEAT;
-			int ss30 = PRS_STUCK_TIME;
+			int stuckTime = PRS_STUCK_TIME;
 			// Each missing or unparsable field keeps its default. A timing string without the
 			// "BTN:" prefix shows all four defaults.
 			if (ss[0].StartsWith("BTN:"))
@@ -569,12 +567,12 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 if (ss.Length >= 3)
                     lp = parseTimeString(ss[2], 1, lp);
                 if (ss.Length >= 4)
-                    ss30 = parseTimeString(ss[3], 1, ss30);
+                    stuckTime = parseTimeString(ss[3], 1, stuckTime);
             }
 			pbtnShortClick.Text = sp.ToString() + "mS";
             pbtnDoubClick.Text = dp.ToString() + "mS";
             pbtnLongRepeat.Text = lp.ToString() + "mS";
-            pbtnStuck.Text = (ss30/1000).ToString() + "S";
+            pbtnStuck.Text = (stuckTime/1000).ToString() + "S";
 
         }
 
@@ -631,7 +629,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 					for (int j = 0; j < insts.Count; j++)
 					{
 						DALI103InputInstance inst = insts[j];
-						if(inst.Type != 1)
+						if(inst.Type != (ushort)DALI103InputInstance.InstanceType.PushButton)
 						    continue;
                         if (gateway.UIConfig.isInstanceUsedByOtherInputControl(this.selCtrl, inst) == true)
                             continue;
@@ -751,7 +749,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 			// level and channels at 0, as do unparsable parts.
 			if (selCtrl.Feedbacks.Count >= 1)
 			{
-				string[] hh = (selCtrl.Feedbacks[0] as string).Split(new char[]{'.'});
+				string[] hh = selCtrl.Feedbacks[0].Split(new char[]{'.'});
 				if (hh.Length >= 4)
 				{
 					int.TryParse(hh[0],out onLv);
@@ -773,7 +771,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 			onBlu = 0;
 			if (selCtrl.Feedbacks.Count >= 2)
 			{
-				string[] hh = (selCtrl.Feedbacks[1] as string).Split(new char[]{'.'});
+				string[] hh = selCtrl.Feedbacks[1].Split(new char[]{'.'});
 				if (hh.Length >= 4)
 				{
 					int.TryParse(hh[0],out onLv);
@@ -789,10 +787,8 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             setLabelHighLight(FBACReds, ActColor[0] & 3, 0) ;
             setLabelHighLight(FBACGreens, ActColor[1] & 3, 1);
             setLabelHighLight(FBACBlues, ActColor[2] & 3, 2);
-            Color tClr = createColor(ActColor[0], ActColor[1], ActColor[2]);
-			label3.BackColor = tClr;
-            tClr = createColor(InactColor[0], InactColor[1], InactColor[2]);
-			label4.BackColor = tClr;
+			label3.BackColor = createColor(ActColor[0], ActColor[1], ActColor[2]);
+			label4.BackColor = createColor(InactColor[0], InactColor[1], InactColor[2]);
             updateButtonOptions();
             this.ResumeLayout();
 		}
@@ -887,7 +883,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 
         public bool isInstanceSupported(DALI103InputInstance inst)
         {
-            if (inst.Type != 1)
+            if (inst.Type != (ushort)DALI103InputInstance.InstanceType.PushButton)
                 return true;
             return gateway.UIConfig.isInstanceUsedByOtherInputControl(this.selCtrl, inst);
         }
