@@ -319,42 +319,42 @@ namespace mivanor.agv4.configurator.engines.UICtrl
         {
             if (stopHandleEvents) return;
 
-            string s1 = "";
-            string s2 = "";
+            string onCommand = "";
+            string offCommand = "";
             // Combo index layout: 0..254 are direct levels sent as "D<n>", and 255..270 are scenes
             // sent as "S0".."S15". Any higher index falls back to "D254" for the on box.
             if (caDimLvsNrOn.SelectedIndex < 255)
             {
-                s1 = "D" + caDimLvsNrOn.SelectedIndex.ToString();
+                onCommand = "D" + caDimLvsNrOn.SelectedIndex.ToString();
             }
             else if (caDimLvsNrOn.SelectedIndex < 271)
             {
-                s1 = "S" + (caDimLvsNrOn.SelectedIndex - 255).ToString();
+                onCommand = "S" + (caDimLvsNrOn.SelectedIndex - 255).ToString();
             }
             else
             {
-                s1 = "D254";
+                onCommand = "D254";
             }
 
             if (caDimLvsNrOff.SelectedIndex < 255)
             {
-                s2 = "D" + caDimLvsNrOff.SelectedIndex.ToString();
+                offCommand = "D" + caDimLvsNrOff.SelectedIndex.ToString();
             }
             else if (caDimLvsNrOff.SelectedIndex < 271)
             {
-                s2 = "S" + (caDimLvsNrOff.SelectedIndex - 255).ToString();
+                offCommand = "S" + (caDimLvsNrOff.SelectedIndex - 255).ToString();
             }
             else
             {
                 // The off box falls back to "D0", mirroring the on box's "D254".
-                s2 = "D0";
+                offCommand = "D0";
             }
 
             // Slot 0 is the Normal Off command and slot 1 the Normal On command. updateDALIText
             // reads them back in that order through action1.
             selCtrl.ControlCommand.Clear();
-            selCtrl.ControlCommand.Add(s2);
-            selCtrl.ControlCommand.Add(s1);
+            selCtrl.ControlCommand.Add(offCommand);
+            selCtrl.ControlCommand.Add(onCommand);
         }
 
         private void fbOnLv_SelectedIndexChanged(object sender, EventArgs e)
@@ -372,23 +372,22 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             String ss = ((Control)sender).Tag.ToString();
             int n = 0;
             if (!int.TryParse(ss, out n)) return;
-            int C = n % 10;
-            int SN = (n / 10) % 10;
-            int inx = (n / 100);
-            if (inx < 0 || inx > 2) return;
+            int level = n % 10;
+            int channel = (n / 10) % 10;
+            int slot = (n / 100);
+            if (slot < 0 || slot > 2) return;
             // The Tag is decoded as n%10 for the level, (n/10)%10 for the colour channel 1..3, and
             // n/100 for the feedback slot, so two-digit tags fall in slot 0. Example: "123" is
             // slot 1 (Normal On), green, level 3. "31" is slot 0 (Normal Off), blue, level 1.
-            FeedbackCLLV[inx, SN - 1] = C & 3;
-            setLabelHighLight(FeedbaclCL[inx, 0], (FeedbackCLLV[inx, 0] & 3), 0);
-            setLabelHighLight(FeedbaclCL[inx, 1], (FeedbackCLLV[inx, 1] & 3), 1);
-            setLabelHighLight(FeedbaclCL[inx, 2], (FeedbackCLLV[inx, 2] & 3), 2);
+            FeedbackCLLV[slot, channel - 1] = level & 3;
+            setLabelHighLight(FeedbaclCL[slot, 0], (FeedbackCLLV[slot, 0] & 3), 0);
+            setLabelHighLight(FeedbaclCL[slot, 1], (FeedbackCLLV[slot, 1] & 3), 1);
+            setLabelHighLight(FeedbaclCL[slot, 2], (FeedbackCLLV[slot, 2] & 3), 2);
             
             // Only this slot's string is rewritten. Feedbacks must already hold three entries,
             // which initInputControlObject provides.
-            selCtrl.Feedbacks[inx] = FeedbackLv[inx].SelectedIndex.ToString() + "." + FeedbackCLLV[inx, 0].ToString() + "." + FeedbackCLLV[inx, 1].ToString() + "." + FeedbackCLLV[inx, 2].ToString();
-            Color cc = createColor(FeedbackCLLV[inx, 0], FeedbackCLLV[inx, 1], FeedbackCLLV[inx, 2]);
-            ColorLabel[inx].BackColor = cc;
+            selCtrl.Feedbacks[slot] = FeedbackLv[slot].SelectedIndex.ToString() + "." + FeedbackCLLV[slot, 0].ToString() + "." + FeedbackCLLV[slot, 1].ToString() + "." + FeedbackCLLV[slot, 2].ToString();
+            ColorLabel[slot].BackColor = createColor(FeedbackCLLV[slot, 0], FeedbackCLLV[slot, 1], FeedbackCLLV[slot, 2]);
         }
 
         private int parseTimeString(string ss,int defunit)
@@ -481,9 +480,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 
             // The result looks like "BTN:400mS,400mS,1000mS,30S". Stuck time is stored in whole
             // seconds, so 1500 ms is written as "1S".
-            String cmd = "BTN:" + ss.ToString() + "mS," + dc.ToString() + "mS," + lp.ToString() + "mS," + (st/1000).ToString()+ "S";
-
-            selCtrl.InputTiming = cmd;
+            selCtrl.InputTiming = "BTN:" + ss.ToString() + "mS," + dc.ToString() + "mS," + lp.ToString() + "mS," + (st/1000).ToString()+ "S";
         }
 
         private void pbtnShortClick_Leave(object sender, EventArgs e)
@@ -744,7 +741,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                     for (int k = 0; k < ili.Count; k++)
                     {
                         DALI103InputInstance iii = ili[k];
-                        if (iii.Type != 1) continue;
+                        if (iii.Type != (ushort)DALI103InputInstance.InstanceType.PushButton) continue;
 
                         if (gateway.UIConfig.isInstanceUsedByOtherInputControl(selCtrl, iii)) continue;
 
@@ -791,9 +788,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 DALI103Inputs dev = iii.OwnerDevice;
 
                 // Channel 0 shows as A, 1 as B, and so on.
-                String ch = ((char)('A' + dev.ChannelID)).ToString();
-
-                string ss = ch + dev.ShortAddress.Address.ToString() + "." + iii.InstanceSequence.ToString() + " - [" + dev.DisplayName + "].[" + iii.DisplayName + "]";
+                string ss = ((char)('A' + dev.ChannelID)).ToString() + dev.ShortAddress.Address.ToString() + "." + iii.InstanceSequence.ToString() + " - [" + dev.DisplayName + "].[" + iii.DisplayName + "]";
                 TreeNode nd = null;
                 if (cc >= inpInsts2.Nodes.Count)
                 {
@@ -920,8 +915,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 fb3 = 0;
                 fb4 = 0;
 
-                String fba = selCtrl.Feedbacks[i];
-                string[] ffs = fba.Split(new char[] { '.' });
+                string[] ffs = selCtrl.Feedbacks[i].Split(new char[] { '.' });
                 // An entry with fewer than four dot-separated fields loads as level 0 with all
                 // colours 0.
                 if (ffs.Length >= 4)
@@ -943,8 +937,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 FeedbackCLLV[i, 1] = fb3;
                 FeedbackCLLV[i, 2] = fb4;
 
-                Color c1 = createColor(FeedbackCLLV[i, 0], FeedbackCLLV[i, 1], FeedbackCLLV[i, 2]);
-                ColorLabel[i].BackColor = c1;
+                ColorLabel[i].BackColor = createColor(FeedbackCLLV[i, 0], FeedbackCLLV[i, 1], FeedbackCLLV[i, 2]);
 
             }
             
@@ -956,8 +949,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
         private void label3_Click(object sender, EventArgs e)
         {
             // Places the picker directly under the Normal On action combo, in panel coordinates.
-            int lf = gbp2_3.Left + caDimLvsNrOn.Left;
-            ignoreColoscenes2.Left = lf;
+            ignoreColoscenes2.Left = gbp2_3.Left + caDimLvsNrOn.Left;
             ignoreColoscenes2.Top = gbp2_3.Top + caDimLvsNrOn.Top + caDimLvsNrOn.Height + caDimLvsNrOn.Margin.Bottom;
             ignoreColoscenes2.Visible = true;
             ignoreColoscenes2.changeWorkingObject(gateway,selCtrl, 2001, true);
@@ -967,8 +959,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
         private void label8_Click(object sender, EventArgs e)
         {
             // Places the picker directly under the Normal Off action combo, in panel coordinates.
-            int lf = gbp2_4.Left + caDimLvsNrOff.Left;
-            ignoreColoscenes2.Left = lf;
+            ignoreColoscenes2.Left = gbp2_4.Left + caDimLvsNrOff.Left;
             ignoreColoscenes2.Top = gbp2_4.Top + caDimLvsNrOff.Top + caDimLvsNrOff.Height + caDimLvsNrOff.Margin.Bottom;
             ignoreColoscenes2.Visible = true;
             ignoreColoscenes2.changeWorkingObject(gateway, selCtrl, 2000, true);
@@ -1011,7 +1002,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
 
         public bool isInstanceSupported(DALI103InputInstance inst)
         {
-            if(inst.Type != 1) return true;
+            if(inst.Type != (ushort)DALI103InputInstance.InstanceType.PushButton) return true;
 
             return gateway.UIConfig.isInstanceUsedByOtherInputControl(selCtrl, inst);
         }
