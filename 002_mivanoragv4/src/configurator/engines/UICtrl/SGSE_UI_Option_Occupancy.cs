@@ -281,8 +281,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 this.workingChannel = 0;
                 return;
             }
-            DALI102Gear dev = this.selCtrl.ControlRegion.MemberUIs[0].MemberGear;
-            this.workingChannel = dev.OwnerChannel.ChannelID;
+            this.workingChannel = this.selCtrl.ControlRegion.MemberUIs[0].MemberGear.OwnerChannel.ChannelID;
         }
 
         private void tbDown_CheckedChanged(object sender, EventArgs e)
@@ -375,8 +374,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             if (stuck1 <= 0) stuck1 = 30000;
             // The stuck time is stored in whole seconds. Integer division truncates, so 30500 ms
             // is written as "30S".
-            string info = "BTN:" + short1.ToString() + "mS," + double1.ToString() + "mS," + repeat1.ToString() + "mS," + (stuck1 / 1000).ToString() + "S";
-            this.selCtrl.InputTiming = info;
+            this.selCtrl.InputTiming = "BTN:" + short1.ToString() + "mS," + double1.ToString() + "mS," + repeat1.ToString() + "mS," + (stuck1 / 1000).ToString() + "S";
         }
 
         /// <summary>
@@ -472,17 +470,17 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             this.filterType = DALI103InputInstance.InstanceType.InputInstance;
             this.filterAct = true;
 
-            InputInstanceSelectorForm ff = new InputInstanceSelectorForm(this.gateway, this);
-            ff.ShowDialog();
-            if (ff.Cancelled) return;
+            InputInstanceSelectorForm selector = new InputInstanceSelectorForm(this.gateway, this);
+            selector.ShowDialog();
+            if (selector.Cancelled) return;
             // Records whether the activate list was empty before this selection. Default feedback
             // colours are applied only on that first selection, so colours the user has already
             // set survive a later reselection.
-            var countB = this.selCtrl.ActivateInstance.Count() == 0;
+            var wasEmpty = this.selCtrl.ActivateInstance.Count() == 0;
             this.selCtrl.ActivateInstance.Clear();
-            this.selCtrl.ActivateInstance.AddRange(ff.selectedInsts);
+            this.selCtrl.ActivateInstance.AddRange(selector.selectedInsts);
 
-            if(countB && this.selCtrl.ActivateInstance.Count > 0)
+            if(wasEmpty && this.selCtrl.ActivateInstance.Count > 0)
             {
                 var ins = this.selCtrl.ActivateInstance[0];
                 // For shared-colour indicators, activated uses level 255 and inactivated uses
@@ -773,37 +771,37 @@ namespace mivanor.agv4.configurator.engines.UICtrl
         /// </summary>
         private void packAdditionalParameters()
         {
-            int val1 = 0;
-            string val2 = "OCC";
+            int longTime = 0;
+            string mode = "OCC";
             // These are SelectedIndex values. With no selection, -1 would be stored.
-            int val3 = this.occMaxLevel.SelectedIndex;
-            int val4 = this.occMinLevel.SelectedIndex;
-            int val5 = this.occOffLevel.SelectedIndex;
-            int val6 = 0;
-            int val7 = 0;
-            int val8 = this.cbFDOnSpeed.SelectedIndex;
-            int val9 = this.pirSens.SelectedIndex;
-            int val10 = this.pirRange.SelectedIndex;
-            string val11 = this.cbIncLight.Checked ? "Y" : "N";
-            if (!int.TryParse(this.tbLongTime.Text, out val1)) return;
-            if (this.occMdOccupancy.Checked) val2 = "OCC";
-            else if (this.occMdVacancy.Checked) val2 = "VAC";
+            int maxLevel = this.occMaxLevel.SelectedIndex;
+            int minLevel = this.occMinLevel.SelectedIndex;
+            int offLevel = this.occOffLevel.SelectedIndex;
+            int targetLux = 0;
+            int stayTime = 0;
+            int fadeSpeedIndex = this.cbFDOnSpeed.SelectedIndex;
+            int pirSensitivityIndex = this.pirSens.SelectedIndex;
+            int pirRangeIndex = this.pirRange.SelectedIndex;
+            string lightAdjust = this.cbIncLight.Checked ? "Y" : "N";
+            if (!int.TryParse(this.tbLongTime.Text, out longTime)) return;
+            if (this.occMdOccupancy.Checked) mode = "OCC";
+            else if (this.occMdVacancy.Checked) mode = "VAC";
             else return;
-            if (!int.TryParse(this.occTargetLux.Text, out val6)) return;
-            if (!int.TryParse(this.occStayTime.Text, out val7)) return;
+            if (!int.TryParse(this.occTargetLux.Text, out targetLux)) return;
+            if (!int.TryParse(this.occStayTime.Text, out stayTime)) return;
 
             this.selCtrl.ControlAdditionParameters.Clear();
-            this.selCtrl.ControlAdditionParameters.Add(val1.ToString());
-            this.selCtrl.ControlAdditionParameters.Add(val2.ToString());
-            this.selCtrl.ControlAdditionParameters.Add(val3.ToString());
-            this.selCtrl.ControlAdditionParameters.Add(val4.ToString());
-            this.selCtrl.ControlAdditionParameters.Add(val5.ToString());
-            this.selCtrl.ControlAdditionParameters.Add(val6.ToString());
-            this.selCtrl.ControlAdditionParameters.Add(val7.ToString());
-            this.selCtrl.ControlAdditionParameters.Add(val8.ToString());
-            this.selCtrl.ControlAdditionParameters.Add(val9.ToString());
-            this.selCtrl.ControlAdditionParameters.Add(val10.ToString());
-            this.selCtrl.ControlAdditionParameters.Add(val11.ToString());
+            this.selCtrl.ControlAdditionParameters.Add(longTime.ToString());
+            this.selCtrl.ControlAdditionParameters.Add(mode.ToString());
+            this.selCtrl.ControlAdditionParameters.Add(maxLevel.ToString());
+            this.selCtrl.ControlAdditionParameters.Add(minLevel.ToString());
+            this.selCtrl.ControlAdditionParameters.Add(offLevel.ToString());
+            this.selCtrl.ControlAdditionParameters.Add(targetLux.ToString());
+            this.selCtrl.ControlAdditionParameters.Add(stayTime.ToString());
+            this.selCtrl.ControlAdditionParameters.Add(fadeSpeedIndex.ToString());
+            this.selCtrl.ControlAdditionParameters.Add(pirSensitivityIndex.ToString());
+            this.selCtrl.ControlAdditionParameters.Add(pirRangeIndex.ToString());
+            this.selCtrl.ControlAdditionParameters.Add(lightAdjust.ToString());
         }
 
         /// <summary>
@@ -815,11 +813,11 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             this.filterType = DALI103InputInstance.InstanceType.InputInstance;
             this.filterAct = false;
 
-            InputInstanceSelectorForm ff = new InputInstanceSelectorForm(this.gateway, this);
-            ff.ShowDialog();
-            if (ff.Cancelled) return;
+            InputInstanceSelectorForm selector = new InputInstanceSelectorForm(this.gateway, this);
+            selector.ShowDialog();
+            if (selector.Cancelled) return;
             this.selCtrl.DeactivateInstance.Clear();
-            this.selCtrl.DeactivateInstance.AddRange(ff.selectedInsts);
+            this.selCtrl.DeactivateInstance.AddRange(selector.selectedInsts);
             this.renewInputInstanceList();
         }
 
@@ -832,11 +830,11 @@ namespace mivanor.agv4.configurator.engines.UICtrl
         {
             this.filterType = DALI103InputInstance.InstanceType.LightSensorInstance;
 
-            InputInstanceSelectorForm ff = new InputInstanceSelectorForm(this.gateway, this);
-            ff.ShowDialog();
-            if (ff.Cancelled) return;
+            InputInstanceSelectorForm selector = new InputInstanceSelectorForm(this.gateway, this);
+            selector.ShowDialog();
+            if (selector.Cancelled) return;
             this.selCtrl.InputInstance.Clear();
-            this.selCtrl.InputInstance.AddRange(ff.selectedInsts);
+            this.selCtrl.InputInstance.AddRange(selector.selectedInsts);
             this.renewInputInstanceList();
         }
 
@@ -845,11 +843,11 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             this.filterType = DALI103InputInstance.InstanceType.LumensSensorIinstance;
 
             // The extra argument 1 is passed only when choosing light sensors.
-            InputInstanceSelectorForm ff = new InputInstanceSelectorForm(this.gateway, this, 1);
-            ff.ShowDialog();
-            if (ff.Cancelled) return;
+            InputInstanceSelectorForm selector = new InputInstanceSelectorForm(this.gateway, this, 1);
+            selector.ShowDialog();
+            if (selector.Cancelled) return;
             this.selCtrl.LightInstance.Clear();
-            this.selCtrl.LightInstance.AddRange(ff.selectedInsts);
+            this.selCtrl.LightInstance.AddRange(selector.selectedInsts);
             this.renewInputInstanceList();
         }
 
