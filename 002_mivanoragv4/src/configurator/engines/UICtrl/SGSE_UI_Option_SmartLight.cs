@@ -256,12 +256,10 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             // Rebuilds the whole timing string in one fixed form, for example
             // "BTN:400mS,400mS,1000mS,30S". The stuck time is stored in whole seconds, so 30500 ms
             // is written as "30S". Any text after the first ';' in the old string is dropped.
-            string btnstr = "BTN:" + st.ToString() + "mS,"
-                          + dt.ToString() + "mS,"
-                          + lt.ToString() + "mS,"
-                          + (lp / 1000).ToString() + "S";
-
-            selCtrl.InputTiming = btnstr;
+            selCtrl.InputTiming = "BTN:" + st.ToString() + "mS,"
+                                + dt.ToString() + "mS,"
+                                + lt.ToString() + "mS,"
+                                + (lp / 1000).ToString() + "S";
         }
         private void pbtnShortClick_Leave(object sender, EventArgs e)
         {
@@ -351,9 +349,9 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             filterType = DALI103InputInstance.InstanceType.PushButton;
             filterAct = true;
 
-            InputInstanceSelectorForm ff = new InputInstanceSelectorForm(gateway, this, 0);
-            ff.ShowDialog();
-            if (ff.Cancelled == false)
+            InputInstanceSelectorForm selector = new InputInstanceSelectorForm(gateway, this, 0);
+            selector.ShowDialog();
+            if (selector.Cancelled == false)
             {
                 // The colour defaults below are applied only when the activate list was empty
                 // before this selection, so a second selection keeps colours the user has already
@@ -361,7 +359,7 @@ namespace mivanor.agv4.configurator.engines.UICtrl
                 bool empty = selCtrl.ActivateInstance.Count() == 0;
 
                 selCtrl.ActivateInstance.Clear();
-                selCtrl.ActivateInstance.AddRange(ff.selectedInsts);
+                selCtrl.ActivateInstance.AddRange(selector.selectedInsts);
 
                 if (empty && selCtrl.ActivateInstance.Count > 0)
                 {
@@ -612,12 +610,12 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             filterType = DALI103InputInstance.InstanceType.PushButton;
             filterAct = false;
 
-            InputInstanceSelectorForm ff = new InputInstanceSelectorForm(gateway, this, 0);
-            ff.ShowDialog();
-            if (ff.Cancelled == false)
+            InputInstanceSelectorForm selector = new InputInstanceSelectorForm(gateway, this, 0);
+            selector.ShowDialog();
+            if (selector.Cancelled == false)
             {
                 selCtrl.DeactivateInstance.Clear();
-                selCtrl.DeactivateInstance.AddRange(ff.selectedInsts);
+                selCtrl.DeactivateInstance.AddRange(selector.selectedInsts);
                 renewInputInstanceList();
             }
         }
@@ -626,12 +624,12 @@ namespace mivanor.agv4.configurator.engines.UICtrl
         {
             filterType = DALI103InputInstance.InstanceType.LightSensor;
 
-            InputInstanceSelectorForm ff = new InputInstanceSelectorForm(gateway, this, 1);
-            ff.ShowDialog();
-            if (ff.Cancelled == false)
+            InputInstanceSelectorForm selector = new InputInstanceSelectorForm(gateway, this, 1);
+            selector.ShowDialog();
+            if (selector.Cancelled == false)
             {
                 selCtrl.InputInstance.Clear();
-                selCtrl.InputInstance.AddRange(ff.selectedInsts);
+                selCtrl.InputInstance.AddRange(selector.selectedInsts);
 
                 renewInputInstanceList();
             }
