@@ -111,12 +111,12 @@ namespace mivanor.agv4.configurator.engines.advfeat {
         /// </summary>
         private void btnSelInps_Click(object sender, EventArgs e) {
             if (selCtrl == null) return;
-            InputInstanceSelectorForm ff = new InputInstanceSelectorForm(gateway, this, 0);
-            ff.ShowDialog();
-            if (ff.Cancelled) return;
-            foreach (DALI103InputInstance inst in ff.selectedInsts) selCtrl.addInputInstance(inst, true);
+            InputInstanceSelectorForm selector = new InputInstanceSelectorForm(gateway, this, 0);
+            selector.ShowDialog();
+            if (selector.Cancelled) return;
+            foreach (DALI103InputInstance inst in selector.selectedInsts) selCtrl.addInputInstance(inst, true);
             for (int i = selCtrl.InputInstance.Count - 1; i >= 0; i--) {
-                if (!ff.selectedInsts.Contains(selCtrl.InputInstance[i])) selCtrl.removeInputInstance(selCtrl.InputInstance[i], true);
+                if (!selector.selectedInsts.Contains(selCtrl.InputInstance[i])) selCtrl.removeInputInstance(selCtrl.InputInstance[i], true);
             }
             updateDALIText();
         }
