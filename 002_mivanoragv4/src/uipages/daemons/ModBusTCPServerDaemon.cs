@@ -259,13 +259,13 @@ namespace mivanor.agv4.uipages.daemons
                         return 65535;
                     }
                 }
-                mivanor.agv4.dali.DALIChannelControl cC = null;
+                mivanor.agv4.dali.DALIChannelControl channel = null;
                 int chIdx = unitID - 0x20;
                 for (int idx = 0; idx < ModBusTCPServerDaemon.cnfFile.Gateways.Count; ++idx)
                 {
                     if (chIdx < ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels.Length)
                     {
-                        cC = ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels[chIdx];
+                        channel = ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels[chIdx];
                         break;
                     }
                     else
@@ -273,98 +273,98 @@ namespace mivanor.agv4.uipages.daemons
                         chIdx -= ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels.Length;
                     }
                 }
-                if (cC == null)
+                if (channel == null)
                 {
                     return 0;
                 }
                 int adr = addre / 0x40;
                 int sRegIdx = addre % 0x40;
-                if (adr < 0 || adr >= System.Linq.Enumerable.Count(cC.Cache.Gears))
+                if (adr < 0 || adr >= System.Linq.Enumerable.Count(channel.Cache.Gears))
                 {
                     return 65535;
                 }
                 if (sRegIdx == 0)
                 {
-                    return cC.Cache.Gears[adr].ArcLevel;
+                    return channel.Cache.Gears[adr].ArcLevel;
                 }
                 else if (sRegIdx == 0x01)
                 {
-                    return cC.Cache.Gears[adr].MaxLevel;
+                    return channel.Cache.Gears[adr].MaxLevel;
                 }
                 else if (sRegIdx == 0x02)
                 {
-                    return cC.Cache.Gears[adr].MinLevel;
+                    return channel.Cache.Gears[adr].MinLevel;
                 }
                 else if (sRegIdx == 0x03)
                 {
-                    return cC.Cache.Gears[adr].PowerOnLevel;
+                    return channel.Cache.Gears[adr].PowerOnLevel;
                 }
                 else if (sRegIdx == 0x04)
                 {
-                    return cC.Cache.Gears[adr].SystemFailureLevel;
+                    return channel.Cache.Gears[adr].SystemFailureLevel;
                 }
                 else if (sRegIdx == 0x05)
                 {
-                    return cC.Cache.Gears[adr].FadeTime;
+                    return channel.Cache.Gears[adr].FadeTime;
                 }
                 else if (sRegIdx == 0x06)
                 {
-                    return cC.Cache.Gears[adr].FadeRate;
+                    return channel.Cache.Gears[adr].FadeRate;
                 }
                 else if (sRegIdx == 0x07)
                 {
-                    return cC.Cache.Gears[adr].convertGroups();
+                    return channel.Cache.Gears[adr].convertGroups();
                 }
                 else if (sRegIdx == 0x08)
                 {
-                    return cC.Cache.Gears[adr].Status.ToAsByte();
+                    return channel.Cache.Gears[adr].Status.ToAsByte();
                 }
                 else if (sRegIdx == 0x09)
                 {
-                    return cC.Cache.Gears[adr].OperationMode;
+                    return channel.Cache.Gears[adr].OperationMode;
                 }
                 else if (sRegIdx == 0x0A)
                 {
-                    if (cC.Cache.Gears[adr].LightSourcces.Length == 1)
-                        return cC.Cache.Gears[adr].LightSourcces[0];
-                    else if (cC.Cache.Gears[adr].LightSourcces.Length == 2)
-                        return (cC.Cache.Gears[adr].LightSourcces[0] & 0xFF) | ((cC.Cache.Gears[adr].LightSourcces[1] & 0xFF) << 8);
+                    if (channel.Cache.Gears[adr].LightSourcces.Length == 1)
+                        return channel.Cache.Gears[adr].LightSourcces[0];
+                    else if (channel.Cache.Gears[adr].LightSourcces.Length == 2)
+                        return (channel.Cache.Gears[adr].LightSourcces[0] & 0xFF) | ((channel.Cache.Gears[adr].LightSourcces[1] & 0xFF) << 8);
                 }
                 else if (sRegIdx == 0x0B)
                 {
-                    if (cC.Cache.Gears[adr].DeviceTypes.Length == 1)
-                        return cC.Cache.Gears[adr].DeviceTypes[0];
-                    else if (cC.Cache.Gears[adr].DeviceTypes.Length == 2)
-                        return (cC.Cache.Gears[adr].DeviceTypes[0] & 0xFF) | ((cC.Cache.Gears[adr].DeviceTypes[1] & 0xFF) << 8);
+                    if (channel.Cache.Gears[adr].DeviceTypes.Length == 1)
+                        return channel.Cache.Gears[adr].DeviceTypes[0];
+                    else if (channel.Cache.Gears[adr].DeviceTypes.Length == 2)
+                        return (channel.Cache.Gears[adr].DeviceTypes[0] & 0xFF) | ((channel.Cache.Gears[adr].DeviceTypes[1] & 0xFF) << 8);
                 }
                 else if (sRegIdx == 0x0C)
                 {
-                    if (cC.Cache.Gears[adr].DeviceTypes.Length == 3)
-                        return cC.Cache.Gears[adr].DeviceTypes[2];
-                    else if (cC.Cache.Gears[adr].DeviceTypes.Length == 4)
-                        return (cC.Cache.Gears[adr].DeviceTypes[2] & 0xFF) | ((cC.Cache.Gears[adr].DeviceTypes[3] & 0xFF) << 8);
+                    if (channel.Cache.Gears[adr].DeviceTypes.Length == 3)
+                        return channel.Cache.Gears[adr].DeviceTypes[2];
+                    else if (channel.Cache.Gears[adr].DeviceTypes.Length == 4)
+                        return (channel.Cache.Gears[adr].DeviceTypes[2] & 0xFF) | ((channel.Cache.Gears[adr].DeviceTypes[3] & 0xFF) << 8);
                 }
                 else if (sRegIdx == 0x0D)
                 {
-                    if (cC.Cache.Gears[adr].DeviceTypes.Length == 5)
-                        return cC.Cache.Gears[adr].DeviceTypes[4];
-                    else if (cC.Cache.Gears[adr].DeviceTypes.Length == 6)
-                        return (cC.Cache.Gears[adr].DeviceTypes[4] & 0xFF) | ((cC.Cache.Gears[adr].DeviceTypes[5] & 0xFF) << 8);
+                    if (channel.Cache.Gears[adr].DeviceTypes.Length == 5)
+                        return channel.Cache.Gears[adr].DeviceTypes[4];
+                    else if (channel.Cache.Gears[adr].DeviceTypes.Length == 6)
+                        return (channel.Cache.Gears[adr].DeviceTypes[4] & 0xFF) | ((channel.Cache.Gears[adr].DeviceTypes[5] & 0xFF) << 8);
                 }
                 else if (sRegIdx == 0x0E)
                 {
-                    if (cC.Cache.Gears[adr].DeviceTypes.Length == 7)
-                        return cC.Cache.Gears[adr].DeviceTypes[6];
-                    else if (cC.Cache.Gears[adr].DeviceTypes.Length == 8)
-                        return (cC.Cache.Gears[adr].DeviceTypes[6] & 0xFF) | ((cC.Cache.Gears[adr].DeviceTypes[7] & 0xFF) << 8);
+                    if (channel.Cache.Gears[adr].DeviceTypes.Length == 7)
+                        return channel.Cache.Gears[adr].DeviceTypes[6];
+                    else if (channel.Cache.Gears[adr].DeviceTypes.Length == 8)
+                        return (channel.Cache.Gears[adr].DeviceTypes[6] & 0xFF) | ((channel.Cache.Gears[adr].DeviceTypes[7] & 0xFF) << 8);
                 }
                 else if (sRegIdx >= 0x10 && sRegIdx < 0x20)
                 {
-                    return cC.Cache.Gears[adr].Scenes[sRegIdx - 0x10];
+                    return channel.Cache.Gears[adr].Scenes[sRegIdx - 0x10];
                 }
                 else if (sRegIdx >= 0x20 && sRegIdx < 0x30)
                 {
-                    return cC.Cache.Gears[adr].DT8Color.Scenes[sRegIdx - 0x20].OutputColorType;
+                    return channel.Cache.Gears[adr].DT8Color.Scenes[sRegIdx - 0x20].OutputColorType;
                 }
             }
 
@@ -386,18 +386,17 @@ namespace mivanor.agv4.uipages.daemons
                 if (addre < ModBusTCPServerDaemon.uiFile.Regions.Count)
                 {
                     //scene no
-                    mivanor.agv4.dali.config.UICnfRegion rfg = ModBusTCPServerDaemon.uiFile.Regions[addre];
-                    return rfg.ReservedLastUsedScene;
+                    return ModBusTCPServerDaemon.uiFile.Regions[addre].ReservedLastUsedScene;
                 }
                 else if (addre >= 128 && addre - 128 < ModBusTCPServerDaemon.uiFile.Regions.Count)
                 {
                     //arc level
-                    mivanor.agv4.dali.config.UICnfRegion rfg = ModBusTCPServerDaemon.uiFile.Regions[addre - 128];
+                    mivanor.agv4.dali.config.UICnfRegion region = ModBusTCPServerDaemon.uiFile.Regions[addre - 128];
                     bool poweredOn = false;
                     bool noReply = false;
                     bool lampFailure = false;
                     bool gearFailure = false;
-                    foreach (mivanor.agv4.dali.config.UICnfDeviceAccessParameter fDev in rfg.MemberUIs)
+                    foreach (mivanor.agv4.dali.config.UICnfDeviceAccessParameter fDev in region.MemberUIs)
                     {
                         poweredOn |= fDev.MemberGear.Status.ArcPowerOn;
                         noReply |= fDev.MemberGear.Status.MissingShortAddr | fDev.MemberGear.Status.NoReply;
@@ -409,12 +408,12 @@ namespace mivanor.agv4.uipages.daemons
                 else if (addre >= 256 && addre - 256 < ModBusTCPServerDaemon.uiFile.Regions.Count)
                 {
                     //status
-                    mivanor.agv4.dali.config.UICnfRegion rfg = ModBusTCPServerDaemon.uiFile.Regions[addre - 256];
+                    mivanor.agv4.dali.config.UICnfRegion region = ModBusTCPServerDaemon.uiFile.Regions[addre - 256];
                     bool poweredOn = false;
                     bool noReply = false;
                     bool lampFailure = false;
                     bool gearFailure = false;
-                    foreach (mivanor.agv4.dali.config.UICnfDeviceAccessParameter fDev in rfg.MemberUIs)
+                    foreach (mivanor.agv4.dali.config.UICnfDeviceAccessParameter fDev in region.MemberUIs)
                     {
                         poweredOn |= fDev.MemberGear.Status.ArcPowerOn;
                         noReply |= fDev.MemberGear.Status.MissingShortAddr | fDev.MemberGear.Status.NoReply;
@@ -660,13 +659,13 @@ namespace mivanor.agv4.uipages.daemons
                         return;
                     }
                 }
-                mivanor.agv4.dali.DALIChannelControl cC = null;
+                mivanor.agv4.dali.DALIChannelControl channel = null;
                 int chIdx = unitID - 0x20;
                 for (int idx = 0; idx < ModBusTCPServerDaemon.cnfFile.Gateways.Count; ++idx)
                 {
                     if (chIdx < ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels.Length)
                     {
-                        cC = ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels[chIdx];
+                        channel = ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels[chIdx];
                         break;
                     }
                     else
@@ -674,75 +673,75 @@ namespace mivanor.agv4.uipages.daemons
                         chIdx -= ModBusTCPServerDaemon.cnfFile.Gateways[idx].Channels.Length;
                     }
                 }
-                if (cC == null)
+                if (channel == null)
                 {
                     return ;
                 }
                 int adr = addre / 0x40;
                 int sRegIdx = addre % 0x40;
-                if (adr < 0 || adr >= System.Linq.Enumerable.Count(cC.Cache.Gears))
+                if (adr < 0 || adr >= System.Linq.Enumerable.Count(channel.Cache.Gears))
                 {
                     return;
                 }
                 if (sRegIdx == 0)
                 {
-                    cC.Cache.Gears[adr].ArcLevel = (short)(data % 0x100);
-                    cC.CtrlGear.dimDirectly(cC.Cache.Gears[adr].ShortAddress, cC.Cache.Gears[adr].ArcLevel);
+                    channel.Cache.Gears[adr].ArcLevel = (short)(data % 0x100);
+                    channel.CtrlGear.dimDirectly(channel.Cache.Gears[adr].ShortAddress, channel.Cache.Gears[adr].ArcLevel);
                 }
                 else if (sRegIdx == 0x01)
                 {
-                    cC.Cache.Gears[adr].MaxLevel = (short)(data % 0x100);
-                    cC.CtrlGear.setMaxLevel(cC.Cache.Gears[adr].ShortAddress, cC.Cache.Gears[adr].MaxLevel);
+                    channel.Cache.Gears[adr].MaxLevel = (short)(data % 0x100);
+                    channel.CtrlGear.setMaxLevel(channel.Cache.Gears[adr].ShortAddress, channel.Cache.Gears[adr].MaxLevel);
                 }
                 else if (sRegIdx == 0x02)
                 {
-                    cC.Cache.Gears[adr].MinLevel = (short)(data % 0x100);
-                    cC.CtrlGear.setMinLevel(cC.Cache.Gears[adr].ShortAddress, cC.Cache.Gears[adr].MinLevel);
+                    channel.Cache.Gears[adr].MinLevel = (short)(data % 0x100);
+                    channel.CtrlGear.setMinLevel(channel.Cache.Gears[adr].ShortAddress, channel.Cache.Gears[adr].MinLevel);
                 }
                 else if (sRegIdx == 0x03)
                 {
-                    cC.Cache.Gears[adr].PowerOnLevel = (short)(data % 0x100);
-                    cC.CtrlGear.setPowerOnLevel(cC.Cache.Gears[adr].ShortAddress, cC.Cache.Gears[adr].PowerOnLevel);
+                    channel.Cache.Gears[adr].PowerOnLevel = (short)(data % 0x100);
+                    channel.CtrlGear.setPowerOnLevel(channel.Cache.Gears[adr].ShortAddress, channel.Cache.Gears[adr].PowerOnLevel);
                 }
                 else if (sRegIdx == 0x04)
                 {
-                    cC.Cache.Gears[adr].SystemFailureLevel = (short)(data % 0x100);
-                    cC.CtrlGear.setSystemFailureLevel(cC.Cache.Gears[adr].ShortAddress, cC.Cache.Gears[adr].SystemFailureLevel);
+                    channel.Cache.Gears[adr].SystemFailureLevel = (short)(data % 0x100);
+                    channel.CtrlGear.setSystemFailureLevel(channel.Cache.Gears[adr].ShortAddress, channel.Cache.Gears[adr].SystemFailureLevel);
                 }
                 else if (sRegIdx == 0x05)
                 {
-                    cC.Cache.Gears[adr].FadeTime = (short)(data % 0x10);
-                    cC.CtrlGear.setFadeTime(cC.Cache.Gears[adr].ShortAddress, cC.Cache.Gears[adr].FadeTime);
+                    channel.Cache.Gears[adr].FadeTime = (short)(data % 0x10);
+                    channel.CtrlGear.setFadeTime(channel.Cache.Gears[adr].ShortAddress, channel.Cache.Gears[adr].FadeTime);
                 }
                 else if (sRegIdx == 0x06)
                 {
-                    cC.Cache.Gears[adr].FadeRate = (short)(data % 0x10);
-                    cC.CtrlGear.setFadeRate(cC.Cache.Gears[adr].ShortAddress, cC.Cache.Gears[adr].FadeRate);
+                    channel.Cache.Gears[adr].FadeRate = (short)(data % 0x10);
+                    channel.CtrlGear.setFadeRate(channel.Cache.Gears[adr].ShortAddress, channel.Cache.Gears[adr].FadeRate);
                 }
                 else if (sRegIdx == 0x07)
                 {
-                    cC.Cache.Gears[adr].copyGroups(data);
+                    channel.Cache.Gears[adr].copyGroups(data);
                     for (int gIdx = 0; gIdx < 16; ++gIdx)
                     {
-                        if (cC.Cache.Gears[adr].Groups[gIdx])
+                        if (channel.Cache.Gears[adr].Groups[gIdx])
                         {
-                            cC.CtrlGear.joinDeviceGroup(cC.Cache.Gears[adr].ShortAddress, gIdx);
+                            channel.CtrlGear.joinDeviceGroup(channel.Cache.Gears[adr].ShortAddress, gIdx);
                         }
                         else
                         {
-                            cC.CtrlGear.leaveDeviceGroup(cC.Cache.Gears[adr].ShortAddress, gIdx);
+                            channel.CtrlGear.leaveDeviceGroup(channel.Cache.Gears[adr].ShortAddress, gIdx);
                         }
                     }
                 }
                 else if (sRegIdx == 0x09)
                 {
-                    cC.Cache.Gears[adr].OperationMode = (short) (data % 0x100);
-                    cC.CtrlGear.setOperationMode(cC.Cache.Gears[adr].ShortAddress, cC.Cache.Gears[adr].OperationMode);
+                    channel.Cache.Gears[adr].OperationMode = (short) (data % 0x100);
+                    channel.CtrlGear.setOperationMode(channel.Cache.Gears[adr].ShortAddress, channel.Cache.Gears[adr].OperationMode);
                 }
                 else if (sRegIdx >= 0x10 && sRegIdx < 0x20)
                 {
-                    cC.Cache.Gears[adr].Scenes[sRegIdx - 0x10] = (short)(data & 0xFF);
-                    cC.CtrlGear.setDeviceSceneLevel(cC.Cache.Gears[adr].ShortAddress, sRegIdx-0x10, cC.Cache.Gears[adr].Scenes[sRegIdx - 0x10]);
+                    channel.Cache.Gears[adr].Scenes[sRegIdx - 0x10] = (short)(data & 0xFF);
+                    channel.CtrlGear.setDeviceSceneLevel(channel.Cache.Gears[adr].ShortAddress, sRegIdx-0x10, channel.Cache.Gears[adr].Scenes[sRegIdx - 0x10]);
                 }
             }
 
@@ -765,16 +764,16 @@ namespace mivanor.agv4.uipages.daemons
                 {
                     //scene no
                     #region RecallScene
-                    mivanor.agv4.dali.config.UICnfRegion rfg = ModBusTCPServerDaemon.uiFile.Regions[addre];
-                    if (data >= 0 && data < rfg.ScenesID.Count)
+                    mivanor.agv4.dali.config.UICnfRegion region = ModBusTCPServerDaemon.uiFile.Regions[addre];
+                    if (data >= 0 && data < region.ScenesID.Count)
                     {
-                        int scnID = rfg.ScenesID[data];
-                        rfg.ReservedLastUsedScene = data;
+                        int scnID = region.ScenesID[data];
+                        region.ReservedLastUsedScene = data;
                         List<mivanor.agv4.dali.DALIChannelControl> chs = new List<mivanor.agv4.dali.DALIChannelControl>();
-                        if (rfg.UseDALIGroup && rfg.DALIGroupNo >= 0 && rfg.DALIGroupNo < 16)
+                        if (region.UseDALIGroup && region.DALIGroupNo >= 0 && region.DALIGroupNo < 16)
                         {
-                            dali.objs.DALIAddress gpAddr = dali.objs.DALIAddress.fromGroupShortAddress(rfg.DALIGroupNo);
-                            foreach (var fDev in rfg.MemberUIs)
+                            dali.objs.DALIAddress gpAddr = dali.objs.DALIAddress.fromGroupShortAddress(region.DALIGroupNo);
+                            foreach (var fDev in region.MemberUIs)
                             {
                                 if (chs.Contains(fDev.MemberGear.OwnerChannel))
                                 {
@@ -786,7 +785,7 @@ namespace mivanor.agv4.uipages.daemons
                         }
                         else
                         {
-                            foreach (var fDev in rfg.MemberUIs)
+                            foreach (var fDev in region.MemberUIs)
                             {
                                 fDev.MemberGear.OwnerChannel.CtrlGear.recallScene(fDev.MemberGear.ShortAddress, scnID);
                             }
@@ -799,13 +798,13 @@ namespace mivanor.agv4.uipages.daemons
                 if (addre >= 128 && addre - 128 < ModBusTCPServerDaemon.uiFile.Regions.Count)
                 {
                     //arc level
-                    mivanor.agv4.dali.config.UICnfRegion rfg = ModBusTCPServerDaemon.uiFile.Regions[addre - 128];
-                    rfg.ReservedLastUsedScene = -1;
+                    mivanor.agv4.dali.config.UICnfRegion region = ModBusTCPServerDaemon.uiFile.Regions[addre - 128];
+                    region.ReservedLastUsedScene = -1;
                     List<mivanor.agv4.dali.DALIChannelControl> chs = new List<mivanor.agv4.dali.DALIChannelControl>();
-                    if (rfg.UseDALIGroup && rfg.DALIGroupNo >= 0 && rfg.DALIGroupNo < 16)
+                    if (region.UseDALIGroup && region.DALIGroupNo >= 0 && region.DALIGroupNo < 16)
                     {
-                        dali.objs.DALIAddress gpAddr = dali.objs.DALIAddress.fromGroupShortAddress(rfg.DALIGroupNo);
-                        foreach (var fDev in rfg.MemberUIs)
+                        dali.objs.DALIAddress gpAddr = dali.objs.DALIAddress.fromGroupShortAddress(region.DALIGroupNo);
+                        foreach (var fDev in region.MemberUIs)
                         {
                             if (chs.Contains(fDev.MemberGear.OwnerChannel))
                             {
@@ -817,7 +816,7 @@ namespace mivanor.agv4.uipages.daemons
                     }
                     else
                     {
-                        foreach (var fDev in rfg.MemberUIs)
+                        foreach (var fDev in region.MemberUIs)
                         {
                             fDev.MemberGear.OwnerChannel.CtrlGear.dimDirectly(fDev.MemberGear.ShortAddress, data);
                         }
@@ -826,13 +825,13 @@ namespace mivanor.agv4.uipages.daemons
                 if (addre >= 256 && addre - 256 < ModBusTCPServerDaemon.uiFile.Regions.Count)
                 {
                     //colour temperature
-                    mivanor.agv4.dali.config.UICnfRegion rfg = ModBusTCPServerDaemon.uiFile.Regions[addre - 256];
-                    rfg.ReservedLastUsedScene = -1;
+                    mivanor.agv4.dali.config.UICnfRegion region = ModBusTCPServerDaemon.uiFile.Regions[addre - 256];
+                    region.ReservedLastUsedScene = -1;
                     List<mivanor.agv4.dali.DALIChannelControl> chs = new List<mivanor.agv4.dali.DALIChannelControl>();
-                    if (rfg.UseDALIGroup && rfg.DALIGroupNo >= 0 && rfg.DALIGroupNo < 16)
+                    if (region.UseDALIGroup && region.DALIGroupNo >= 0 && region.DALIGroupNo < 16)
                     {
-                        dali.objs.DALIAddress gpAddr = dali.objs.DALIAddress.fromGroupShortAddress(rfg.DALIGroupNo);
-                        foreach (var fDev in rfg.MemberUIs)
+                        dali.objs.DALIAddress gpAddr = dali.objs.DALIAddress.fromGroupShortAddress(region.DALIGroupNo);
+                        foreach (var fDev in region.MemberUIs)
                         {
                             fDev.MemberGear.DT8Color.CurrentColorTemperature = data;
                             if (chs.Contains(fDev.MemberGear.OwnerChannel))
@@ -846,7 +845,7 @@ namespace mivanor.agv4.uipages.daemons
                     }
                     else
                     {
-                        foreach (var fDev in rfg.MemberUIs)
+                        foreach (var fDev in region.MemberUIs)
                         {
                             fDev.MemberGear.OwnerChannel.CtrlColor.setColorTemperature(fDev.MemberGear.ShortAddress, data, true);
                             fDev.MemberGear.OwnerChannel.CtrlColor.activateChange(fDev.MemberGear.ShortAddress);
@@ -860,14 +859,14 @@ namespace mivanor.agv4.uipages.daemons
                     //colour temperature
                     if (data <= 0)
                         return;
-                    mivanor.agv4.dali.config.UICnfRegion rfg = ModBusTCPServerDaemon.uiFile.Regions[addre - 384];
-                    rfg.ReservedLastUsedScene = -1;
+                    mivanor.agv4.dali.config.UICnfRegion region = ModBusTCPServerDaemon.uiFile.Regions[addre - 384];
+                    region.ReservedLastUsedScene = -1;
                     int cct = 1000000 / data;
                     List<mivanor.agv4.dali.DALIChannelControl> chs = new List<mivanor.agv4.dali.DALIChannelControl>();
-                    if (rfg.UseDALIGroup && rfg.DALIGroupNo >= 0 && rfg.DALIGroupNo < 16)
+                    if (region.UseDALIGroup && region.DALIGroupNo >= 0 && region.DALIGroupNo < 16)
                     {
-                        dali.objs.DALIAddress gpAddr = dali.objs.DALIAddress.fromGroupShortAddress(rfg.DALIGroupNo);
-                        foreach (var fDev in rfg.MemberUIs)
+                        dali.objs.DALIAddress gpAddr = dali.objs.DALIAddress.fromGroupShortAddress(region.DALIGroupNo);
+                        foreach (var fDev in region.MemberUIs)
                         {
                             fDev.MemberGear.DT8Color.CurrentColorTemperature = cct;
                             if (chs.Contains(fDev.MemberGear.OwnerChannel))
@@ -881,7 +880,7 @@ namespace mivanor.agv4.uipages.daemons
                     }
                     else
                     {
-                        foreach (var fDev in rfg.MemberUIs)
+                        foreach (var fDev in region.MemberUIs)
                         {
                             fDev.MemberGear.OwnerChannel.CtrlColor.setColorTemperature(fDev.MemberGear.ShortAddress, cct, true);
                             fDev.MemberGear.OwnerChannel.CtrlColor.activateChange(fDev.MemberGear.ShortAddress);
