@@ -331,25 +331,25 @@ namespace mivanor.agv4.uipages.simpleui
 			{
 				return;
 			}
-			int num = 4;
-			int num2 = Width - pnlAllFloors.Margin.Bottom * 2;
+			int columns = 4;
+			int usableWidth = Width - pnlAllFloors.Margin.Bottom * 2;
 			// Fill replaces the designer's Bottom docking, so the open panel covers the floor
 			// view.
 			pnlAllFloors.Dock = DockStyle.Fill;
 			pnlAllFloors.Controls.Clear();
-			int num3 = num2 / num;
-			int num4 = num2 * 9 / 10 / num;
-			int num5 = num4 + button5.Height + pnlAllFloors.Margin.Bottom;
-			int num6 = num2 / 10 / num;
+			int columnPitch = usableWidth / columns;
+			int thumbSize = usableWidth * 9 / 10 / columns;
+			int rowPitch = thumbSize + button5.Height + pnlAllFloors.Margin.Bottom;
+			int leftInset = usableWidth / 10 / columns;
 			for (int i = 0; i < uiFile.Floors.Count; i++)
 			{
-				int num7 = i % num;
-				int num8 = i / num;
+				int column = i % columns;
+				int row = i / columns;
 				System.Windows.Forms.PictureBox pictureBox = new System.Windows.Forms.PictureBox();
-				pictureBox.Left = num6 + num7 * num3;
-				pictureBox.Width = num4;
-				pictureBox.Height = num4;
-				pictureBox.Top = pnlAllFloors.Margin.Bottom + num8 * num5;
+				pictureBox.Left = leftInset + column * columnPitch;
+				pictureBox.Width = thumbSize;
+				pictureBox.Height = thumbSize;
+				pictureBox.Top = pnlAllFloors.Margin.Bottom + row * rowPitch;
 				pictureBox.BorderStyle = BorderStyle.FixedSingle;
 				pictureBox.Tag = i;
 				// Thumbnails and captions are disabled. Selection is resolved in
@@ -358,10 +358,10 @@ namespace mivanor.agv4.uipages.simpleui
 				pictureBox.Enabled = false;
 				getFloorImage(uiFile.Floors[i], pictureBox);
 				mivanor.agv4.configurator.util.AGLabel aGLabel = new mivanor.agv4.configurator.util.AGLabel();
-				aGLabel.Left = num6 + num7 * num3;
-				aGLabel.Width = num4;
+				aGLabel.Left = leftInset + column * columnPitch;
+				aGLabel.Width = thumbSize;
 				aGLabel.Height = button5.Height;
-				aGLabel.Top = pnlAllFloors.Margin.Bottom + num4 + 1 + num8 * num5;
+				aGLabel.Top = pnlAllFloors.Margin.Bottom + thumbSize + 1 + row * rowPitch;
 				aGLabel.TextAlign = ContentAlignment.TopCenter;
 				aGLabel.Text = uiFile.Floors[i].DisplayName;
 				aGLabel.ForeColor = label12.ForeColor;
@@ -406,53 +406,53 @@ namespace mivanor.agv4.uipages.simpleui
 				if (list.Count >= 4)
 				{
 					// Minimum seeds; outline coordinates are expected to stay below 600000.
-					int num = 600000;
-					int num2 = 600000;
-					int num3 = 0;
-					int num4 = 0;
+					int minX = 600000;
+					int minY = 600000;
+					int maxX = 0;
+					int maxY = 0;
 					foreach (System.Drawing.Point item in list)
 					{
-						if (item.X < num)
+						if (item.X < minX)
 						{
-							num = item.X;
+							minX = item.X;
 						}
-						if (item.Y < num2)
+						if (item.Y < minY)
 						{
-							num2 = item.Y;
+							minY = item.Y;
 						}
-						if (item.X > num3)
+						if (item.X > maxX)
 						{
-							num3 = item.X;
+							maxX = item.X;
 						}
-						if (item.Y > num4)
+						if (item.Y > maxY)
 						{
-							num4 = item.Y;
+							maxY = item.Y;
 						}
 					}
-					int num5 = num3 - num;
-					int num6 = num4 - num2;
-					AreaXOff = num;
-					AreaYOff = num2;
-					AreaWidth = num5;
-					AreaHeight = num6;
+					int outlineWidth = maxX - minX;
+					int outlineHeight = maxY - minY;
+					AreaXOff = minX;
+					AreaYOff = minY;
+					AreaWidth = outlineWidth;
+					AreaHeight = outlineHeight;
 					// The axis with the larger ratio fills the box and the other is centred.
 					// Example: an 800x400 area in a 200x200 box gives ratios 4 and 2, so X fills,
 					// the scaled height is 100, and PictureYOff = (200 - 100) / 2 = 50.
-					float num7 = (float)num5 / (float)pbox.Width;
-					float num8 = (float)num6 / (float)pbox.Height;
-					if (num7 > num8)
+					float scaleX = (float)outlineWidth / (float)pbox.Width;
+					float scaleY = (float)outlineHeight / (float)pbox.Height;
+					if (scaleX > scaleY)
 					{
 						PictureXOff = 0;
-						PictureYOff = (pbox.Height - (int)((float)num6 / num7)) / 2;
+						PictureYOff = (pbox.Height - (int)((float)outlineHeight / scaleX)) / 2;
 					}
 					else
 					{
-						PictureXOff = (pbox.Width - (int)((float)num5 / num8)) / 2;
+						PictureXOff = (pbox.Width - (int)((float)outlineWidth / scaleY)) / 2;
 						PictureYOff = 0;
 					}
 					// Crops only when the outline's bounding box differs from the full image,
 					// shifting the outline points to the crop origin.
-					if (num5 != bitmap.Width || num6 != bitmap.Height || AreaXOff != 0 || AreaYOff != 0)
+					if (outlineWidth != bitmap.Width || outlineHeight != bitmap.Height || AreaXOff != 0 || AreaYOff != 0)
 					{
 						for (int j = 0; j < list.Count; j++)
 						{
@@ -465,12 +465,12 @@ namespace mivanor.agv4.uipages.simpleui
 								list2[k] = new System.Drawing.Point(list2[k].X - AreaXOff, list2[k].Y - AreaYOff);
 							}
 						}
-						System.Drawing.Bitmap bitmap2 = new System.Drawing.Bitmap(num5, num6, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+						System.Drawing.Bitmap bitmap2 = new System.Drawing.Bitmap(outlineWidth, outlineHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 						// With matching resolution, DrawImageUnscaled copies pixel for pixel, and
 						// the negative offset cuts out the bounding box.
 						bitmap2.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
 						System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap2);
-						graphics.DrawImageUnscaled(bitmap, 0 - num, 0 - num2);
+						graphics.DrawImageUnscaled(bitmap, 0 - minX, 0 - minY);
 						graphics.Dispose();
 						bitmap = bitmap2;
 					}
@@ -527,53 +527,53 @@ namespace mivanor.agv4.uipages.simpleui
 		/// </summary>
 		private string getLumiDetailText(mivanor.agv4.dali.config.UICnfRegion ownerRegion, mivanor.agv4.dali.config.UICnfDeviceAccessParameter dev)
 		{
-			string text = tmpST5;
-			string text2 = tmpST6;
+			string statusText = tmpST5;
+			string outputText = tmpST6;
 			if (dev.MemberGear.Status.GearFailure | dev.MemberGear.Status.LampFailure)
 			{
-				text = tmpST7;
+				statusText = tmpST7;
 			}
 			else if (dev.MemberGear.Status.NoReply)
 			{
-				text = tmpST8;
+				statusText = tmpST8;
 			}
 			else if (dev.MemberGear.Status.ReplyCorrupted)
 			{
-				text = tmpST6;
+				statusText = tmpST6;
 			}
 			// ArcLevel 0 reads as off and 255 or more as unknown. Anything between is shown as a
 			// dimming level.
 			if (dev.MemberGear.ArcLevel == 0)
 			{
-				text2 = tmpST9;
+				outputText = tmpST9;
 			}
 			else if (dev.MemberGear.ArcLevel >= 255)
 			{
-				text2 = tmpST6;
+				outputText = tmpST6;
 			}
 			else
 			{
 				// The dimming level scaled by UIOutputLumenAtMax. When that truncates to 0, for
 				// example with no lumen rating configured, only the level text is shown.
-				int num = (int)(mivanor.agv4.dali.objs.DALI102Gear.getDimmingPercentage(dev.MemberGear.ArcLevel) / 100.0 * (float)dev.UIOutputLumenAtMax);
-				if (num > 0)
+				int lumen = (int)(mivanor.agv4.dali.objs.DALI102Gear.getDimmingPercentage(dev.MemberGear.ArcLevel) / 100.0 * (float)dev.UIOutputLumenAtMax);
+				if (lumen > 0)
 				{
-					text2 = num + "lm " + mivanor.agv4.dali.objs.DALI102Gear.getDimmingPercentageInText(dev.MemberGear.ArcLevel);
+					outputText = lumen + "lm " + mivanor.agv4.dali.objs.DALI102Gear.getDimmingPercentageInText(dev.MemberGear.ArcLevel);
 				}
 				else
 				{
-					text2 = mivanor.agv4.dali.objs.DALI102Gear.getDimmingPercentageInText(dev.MemberGear.ArcLevel);
+					outputText = mivanor.agv4.dali.objs.DALI102Gear.getDimmingPercentageInText(dev.MemberGear.ArcLevel);
 				}
 			}
 			// Colour temperature is appended only when the output is known and the device has the
 			// Color option.
-			if (text2 != tmpST6 && dev.UIControlOptions.Contains(mivanor.agv4.dali.config.UICnfDeviceAccessParameter.UIControlOption.Color))
+			if (outputText != tmpST6 && dev.UIControlOptions.Contains(mivanor.agv4.dali.config.UICnfDeviceAccessParameter.UIControlOption.Color))
 			{
-				int num2 = dev.MemberGear.DT8Color.currentCTinKelvin();
-				num2 = num2 - num2 % 100 + ((num2 % 100 > 50) ? 100 : 0);
-				text2 = text2 + " " + num2 + "k";
+				int kelvin = dev.MemberGear.DT8Color.currentCTinKelvin();
+				kelvin = kelvin - kelvin % 100 + ((kelvin % 100 > 50) ? 100 : 0);
+				outputText = outputText + " " + kelvin + "k";
 			}
-			string text3 = "";
+			string recordText = "";
 			// EMS lines appear only with the EMS option, EMS data present, and the gear on the EMS
 			// read list.
 			if (dev.UIControlOptions.Contains(mivanor.agv4.dali.config.UICnfDeviceAccessParameter.UIControlOption.EMS))
@@ -581,22 +581,22 @@ namespace mivanor.agv4.uipages.simpleui
 				mivanor.agv4.dali.objs.DALIData emsData = dev.MemberGear.EMSData;
 				if (emsData != null && mivanor.agv4.uipages.daemons.EMSDaemon.isGearOnEMSReadList(dev))
 				{
-					text3 = ((dev.ReservedLastEMSChangeTime != System.DateTime.MinValue) ? (tmpST16 + dev.ReservedLastEMSChangeTime.ToString("yyyy-MM-dd HH:mm:ss ")) : (tmpST16 + "-------- ------"));
-					string text4 = text3;
-					text3 = text4 + "\r\n" + tmpST10 + emsData.getDriverRunningTimeInString();
-					text4 = text3;
-					text3 = text4 + "\r\n" + tmpST11 + emsData.getDriverInputVoltage().ToString("0.00") + "V " + emsData.getDriverInputFrequency().ToString("0.0") + "Hz " + emsData.getInputActivePower().ToString("0.0") + "W";
-					text4 = text3;
-					text3 = text4 + "\r\n" + tmpST12 + emsData.getLuminaireVoltage().ToString("0.0") + "V " + emsData.getLuminaireCurrent().ToString("0.0") + "mA " + emsData.getOutputPower().ToString("0.00") + "W";
+					recordText = ((dev.ReservedLastEMSChangeTime != System.DateTime.MinValue) ? (tmpST16 + dev.ReservedLastEMSChangeTime.ToString("yyyy-MM-dd HH:mm:ss ")) : (tmpST16 + "-------- ------"));
+					string text4 = recordText;
+					recordText = text4 + "\r\n" + tmpST10 + emsData.getDriverRunningTimeInString();
+					text4 = recordText;
+					recordText = text4 + "\r\n" + tmpST11 + emsData.getDriverInputVoltage().ToString("0.00") + "V " + emsData.getDriverInputFrequency().ToString("0.0") + "Hz " + emsData.getInputActivePower().ToString("0.0") + "W";
+					text4 = recordText;
+					recordText = text4 + "\r\n" + tmpST12 + emsData.getLuminaireVoltage().ToString("0.0") + "V " + emsData.getLuminaireCurrent().ToString("0.0") + "mA " + emsData.getOutputPower().ToString("0.00") + "W";
 				}
 			}
 			// Without EMS lines the box still ends with a record-time line, or dashes when no time
 			// is known.
-			if (text3 == "")
+			if (recordText == "")
 			{
-				text3 = ((dev.ReservedLastEMSChangeTime != System.DateTime.MinValue) ? (tmpST16 + dev.MemberGear.ReservedLastUpdateTime.ToString("yyyy-MM-dd HH:mm:ss ")) : (tmpST16 + "-------- ------"));
+				recordText = ((dev.ReservedLastEMSChangeTime != System.DateTime.MinValue) ? (tmpST16 + dev.MemberGear.ReservedLastUpdateTime.ToString("yyyy-MM-dd HH:mm:ss ")) : (tmpST16 + "-------- ------"));
 			}
-			return dev.MemberGear.DisplayName + "\r\n" + tmpST13 + ownerRegion.Name + "\r\n" + tmpST14 + text2 + "\r\n" + tmpST15 + text + "\r\n" + text3;
+			return dev.MemberGear.DisplayName + "\r\n" + tmpST13 + ownerRegion.Name + "\r\n" + tmpST14 + outputText + "\r\n" + tmpST15 + statusText + "\r\n" + recordText;
 		}
 
 		void mivanor.agv4.uipages.simpleui.util.PageOptionInterface.doOnFocus()
@@ -696,14 +696,14 @@ namespace mivanor.agv4.uipages.simpleui
 			}
 			// Iterates backwards because removal shifts indices. Only buttons are removed, so the
 			// label15 header stays.
-			for (int num = panel6.Controls.Count - 1; num >= 0; num--)
+			for (int i = panel6.Controls.Count - 1; i >= 0; i--)
 			{
-				if (panel6.Controls[num] is System.Windows.Forms.Button)
+				if (panel6.Controls[i] is System.Windows.Forms.Button)
 				{
-					panel6.Controls.Remove(panel6.Controls[num]);
+					panel6.Controls.Remove(panel6.Controls[i]);
 				}
 			}
-			int num2 = 0;
+			int panelHeight = 0;
 			mivanor.agv4.dali.config.UICnfRegion uICnfRegion = null;
 			if (SelectedArea is mivanor.agv4.dali.config.UICnfRegion)
 			{
@@ -714,7 +714,7 @@ namespace mivanor.agv4.uipages.simpleui
 			{
 				SceneButtons = new System.Windows.Forms.Button[selFloor.ReservedSceneNames.Count];
 			}
-			num2 = 0;
+			panelHeight = 0;
 			System.Windows.Forms.Button button;
 			if (uICnfRegion != null)
 			{
@@ -726,7 +726,7 @@ namespace mivanor.agv4.uipages.simpleui
 					button.Tag = i;
 					SceneButtons[i] = button;
 					panel6.Controls.Add(button);
-					num2 = button.Top + button.Height + button.Margin.Bottom;
+					panelHeight = button.Top + button.Height + button.Margin.Bottom;
 				}
 			}
 			else
@@ -739,12 +739,12 @@ namespace mivanor.agv4.uipages.simpleui
 					button.Tag = selFloor.ReservedSceneNames[j];
 					SceneButtons[j] = button;
 					panel6.Controls.Add(button);
-					num2 = button.Top + button.Height + button.Margin.Bottom;
+					panelHeight = button.Top + button.Height + button.Margin.Bottom;
 				}
 			}
 			// The panel is sized to show every scene button, the expanded state that label15_Click
 			// toggles.
-			panel6.Height = num2;
+			panel6.Height = panelHeight;
 		}
 
 		private void onSceneClick(object sender, System.EventArgs e)
@@ -755,48 +755,48 @@ namespace mivanor.agv4.uipages.simpleui
 			}
 			if (((System.Windows.Forms.Button)sender).Tag is int)
 			{
-				int num = (int)((System.Windows.Forms.Button)sender).Tag;
-				mivanor.agv4.dali.config.UICnfRegion uICnfRegion = null;
+				int scene = (int)((System.Windows.Forms.Button)sender).Tag;
+				mivanor.agv4.dali.config.UICnfRegion selectedRegion = null;
 				if (SelectedArea is mivanor.agv4.dali.config.UICnfRegion)
 				{
-					uICnfRegion = (mivanor.agv4.dali.config.UICnfRegion)SelectedArea;
+					selectedRegion = (mivanor.agv4.dali.config.UICnfRegion)SelectedArea;
 				}
-				if (uICnfRegion == null)
+				if (selectedRegion == null)
 				{
 					return;
 				}
 				// The index must fit ScenesID, which can differ in length from SceneName.
-				if (num < 0 || num >= uICnfRegion.ScenesID.Count)
+				if (scene < 0 || scene >= selectedRegion.ScenesID.Count)
 				{
 					return;
 				}
-				mivanor.agv4.dali.objs.DALI102Gear dALI102Gear = null;
+				mivanor.agv4.dali.objs.DALI102Gear target = null;
 				// The region is addressed through its DALI group when DALIGroupNo is 0 to 15.
 				// Otherwise it falls back to the first member's own address, and with no members
 				// nothing is sent.
-				if (uICnfRegion.MemberUIs.Count > 0)
+				if (selectedRegion.MemberUIs.Count > 0)
 				{
-					dALI102Gear = uICnfRegion.MemberUIs[0].MemberGear;
-					if (uICnfRegion.DALIGroupNo >= 0 && uICnfRegion.DALIGroupNo < 16)
+					target = selectedRegion.MemberUIs[0].MemberGear;
+					if (selectedRegion.DALIGroupNo >= 0 && selectedRegion.DALIGroupNo < 16)
 					{
-						dALI102Gear = ((mivanor.agv4.dali.api.APIDALIChannelControl)dALI102Gear.OwnerChannel).Cache.GearGroups[uICnfRegion.DALIGroupNo];
+						target = ((mivanor.agv4.dali.api.APIDALIChannelControl)target.OwnerChannel).Cache.GearGroups[selectedRegion.DALIGroupNo];
 					}
 				}
 				// The stored value is the button index, but the bus is sent the scene ID it maps
 				// to.
-				uICnfRegion.ReservedLastUsedScene = num;
-				num = uICnfRegion.ScenesID[num];
+				selectedRegion.ReservedLastUsedScene = scene;
+				scene = selectedRegion.ScenesID[scene];
 				mivanor.agv4.uipages.simpleui.util.ColorUtil.lastUpdatedTime = System.DateTime.Now;
 				lastUpdatedTime = mivanor.agv4.uipages.simpleui.util.ColorUtil.lastUpdatedTime;
-				if (dALI102Gear != null)
+				if (target != null)
 				{
-					recallScene(uICnfRegion, dALI102Gear, num, callDALI: true);
+					recallScene(selectedRegion, target, scene, callDALI: true);
 					// Redraws only when a region (ReservedLastUsedFloor 1 or more) is selected.
-					int num2 = selFloor.ReservedLastUsedFloor - 1;
-					if (num2 >= 0 && num2 < selFloor.Regions.Count)
+					int regionIndex = selFloor.ReservedLastUsedFloor - 1;
+					if (regionIndex >= 0 && regionIndex < selFloor.Regions.Count)
 					{
-						selectAreaImage(selFloor.Regions[num2].FloorAreaDimensions, null, selFloor.Regions[num2].MemberUIs);
-						SelectedArea = selFloor.Regions[num2];
+						selectAreaImage(selFloor.Regions[regionIndex].FloorAreaDimensions, null, selFloor.Regions[regionIndex].MemberUIs);
+						SelectedArea = selFloor.Regions[regionIndex];
 					}
 				}
 				updateSceneButtonSelection();
@@ -809,28 +809,28 @@ namespace mivanor.agv4.uipages.simpleui
 			// Floor-wide recall by scene name. Each region looks up its own index, so one name can
 			// map to different scene IDs per region, and regions without that name are skipped.
 			string sceneText = (string)((System.Windows.Forms.Button)sender).Tag;
-			bool flag = true;
+			bool sendToBus = true;
 			foreach (mivanor.agv4.dali.config.UICnfRegion region in selFloor.Regions)
 			{
-				mivanor.agv4.dali.objs.DALI102Gear dALI102Gear2 = null;
+				mivanor.agv4.dali.objs.DALI102Gear target = null;
 				if (region.MemberUIs.Count > 0)
 				{
-					dALI102Gear2 = region.MemberUIs[0].MemberGear;
+					target = region.MemberUIs[0].MemberGear;
 					if (region.DALIGroupNo >= 0 && region.DALIGroupNo < 16)
 					{
-						dALI102Gear2 = ((mivanor.agv4.dali.api.APIDALIChannelControl)dALI102Gear2.OwnerChannel).Cache.GearGroups[region.DALIGroupNo];
+						target = ((mivanor.agv4.dali.api.APIDALIChannelControl)target.OwnerChannel).Cache.GearGroups[region.DALIGroupNo];
 					}
 				}
-				int num3 = region.SceneName.IndexOf(sceneText);
-				if (num3 >= 0)
+				int scene = region.SceneName.IndexOf(sceneText);
+				if (scene >= 0)
 				{
-					region.ReservedLastUsedScene = num3;
-					num3 = region.ScenesID[num3];
-					if (dALI102Gear2 != null)
+					region.ReservedLastUsedScene = scene;
+					scene = region.ScenesID[scene];
+					if (target != null)
 					{
 						// Once a bus recall returns false, later regions are only updated in the
 						// cache and not sent again.
-						flag = recallScene(region, dALI102Gear2, num3, flag);
+						sendToBus = recallScene(region, target, scene, sendToBus);
 					}
 				}
 			}
@@ -891,11 +891,11 @@ namespace mivanor.agv4.uipages.simpleui
 		/// </summary>
 		private void updateDisplay()
 		{
-			for (int num = panel5.Controls.Count - 1; num >= 0; num--)
+			for (int i = panel5.Controls.Count - 1; i >= 0; i--)
 			{
-				if (panel5.Controls[num] is System.Windows.Forms.Button)
+				if (panel5.Controls[i] is System.Windows.Forms.Button)
 				{
-					panel5.Controls.Remove(panel5.Controls[num]);
+					panel5.Controls.Remove(panel5.Controls[i]);
 				}
 			}
 			if (!uiFile.Floors.Contains(selFloor))
@@ -927,27 +927,27 @@ namespace mivanor.agv4.uipages.simpleui
 				label12.Text = tmpST2;
 				text = tmpST2;
 			}
-			int num2 = 0;
+			int panelHeight = 0;
 			System.Windows.Forms.Button button = generateButtonObject(text, 0);
 			button.Click += onSelectRegion;
 			RegionButtons[0] = button;
 			panel5.Controls.Add(button);
-			num2 = button.Top + button.Height + button.Margin.Bottom;
+			panelHeight = button.Top + button.Height + button.Margin.Bottom;
 			for (int j = 1; j < RegionButtons.Length; j++)
 			{
-				string text2 = selFloor.Regions[j - 1].Name;
+				string regionName = selFloor.Regions[j - 1].Name;
 				// A blank region name is shown as "Region n", with n counted from 1.
-				if (text2 == null || text2 == "")
+				if (regionName == null || regionName == "")
 				{
-					text2 = tmpST3.Replace("#0#", j.ToString());
+					regionName = tmpST3.Replace("#0#", j.ToString());
 				}
-				button = generateButtonObject(text2, j);
+				button = generateButtonObject(regionName, j);
 				button.Click += onSelectRegion;
 				RegionButtons[j] = button;
 				panel5.Controls.Add(button);
-				num2 = button.Top + button.Height + button.Margin.Bottom;
+				panelHeight = button.Top + button.Height + button.Margin.Bottom;
 			}
-			panel5.Height = num2;
+			panel5.Height = panelHeight;
 			mivanor.agv4.dali.config.UICnfRegion uICnfRegion = null;
 			if (SelectedArea is mivanor.agv4.dali.config.UICnfRegion)
 			{
@@ -1061,23 +1061,23 @@ namespace mivanor.agv4.uipages.simpleui
 		/// </summary>
 		private System.Drawing.Rectangle ZoomDrawImage(System.Drawing.Graphics g, System.Drawing.Image img, System.Drawing.Rectangle bounds)
 		{
-			decimal num = (decimal)img.Width / (decimal)img.Height;
-			decimal num2 = (decimal)bounds.Width / (decimal)bounds.Height;
-			int num3 = bounds.Width;
-			int num4 = bounds.Height;
-			if (num > num2)
+			decimal imageAspect = (decimal)img.Width / (decimal)img.Height;
+			decimal boundsAspect = (decimal)bounds.Width / (decimal)bounds.Height;
+			int drawWidth = bounds.Width;
+			int drawHeight = bounds.Height;
+			if (imageAspect > boundsAspect)
 			{
-				num3 = bounds.Width;
-				num4 = (int)((decimal)num3 / num);
+				drawWidth = bounds.Width;
+				drawHeight = (int)((decimal)drawWidth / imageAspect);
 			}
-			else if (num < num2)
+			else if (imageAspect < boundsAspect)
 			{
-				num4 = bounds.Height;
-				num3 = (int)(num * num4);
+				drawHeight = bounds.Height;
+				drawWidth = (int)(imageAspect * drawHeight);
 			}
-			int num5 = (bounds.Width - num3) / 2;
-			int num6 = (bounds.Height - num4) / 2;
-			System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(num5, num6, num3, num4);
+			int left = (bounds.Width - drawWidth) / 2;
+			int top = (bounds.Height - drawHeight) / 2;
+			System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(left, top, drawWidth, drawHeight);
 			g.DrawImage(img, rectangle);
 			return rectangle;
 		}
@@ -1120,48 +1120,48 @@ namespace mivanor.agv4.uipages.simpleui
 				}
 				if (list.Count >= 4)
 				{
-					int num = 600000;
-					int num2 = 600000;
-					int num3 = 0;
-					int num4 = 0;
+					int minX = 600000;
+					int minY = 600000;
+					int maxX = 0;
+					int maxY = 0;
 					foreach (System.Drawing.Point item in list)
 					{
-						if (item.X < num)
+						if (item.X < minX)
 						{
-							num = item.X;
+							minX = item.X;
 						}
-						if (item.Y < num2)
+						if (item.Y < minY)
 						{
-							num2 = item.Y;
+							minY = item.Y;
 						}
-						if (item.X > num3)
+						if (item.X > maxX)
 						{
-							num3 = item.X;
+							maxX = item.X;
 						}
-						if (item.Y > num4)
+						if (item.Y > maxY)
 						{
-							num4 = item.Y;
+							maxY = item.Y;
 						}
 					}
-					int num5 = num3 - num;
-					int num6 = num4 - num2;
-					AreaXOff = num;
-					AreaYOff = num2;
-					AreaWidth = num5;
-					AreaHeight = num6;
-					float num7 = (float)num5 / (float)pictureBox1.Width;
-					float num8 = (float)num6 / (float)pictureBox1.Height;
-					if (num7 > num8)
+					int outlineWidth = maxX - minX;
+					int outlineHeight = maxY - minY;
+					AreaXOff = minX;
+					AreaYOff = minY;
+					AreaWidth = outlineWidth;
+					AreaHeight = outlineHeight;
+					float scaleX = (float)outlineWidth / (float)pictureBox1.Width;
+					float scaleY = (float)outlineHeight / (float)pictureBox1.Height;
+					if (scaleX > scaleY)
 					{
 						PictureXOff = 0;
-						PictureYOff = (pictureBox1.Height - (int)((float)num6 / num7)) / 2;
+						PictureYOff = (pictureBox1.Height - (int)((float)outlineHeight / scaleX)) / 2;
 					}
 					else
 					{
-						PictureXOff = (pictureBox1.Width - (int)((float)num5 / num8)) / 2;
+						PictureXOff = (pictureBox1.Width - (int)((float)outlineWidth / scaleY)) / 2;
 						PictureYOff = 0;
 					}
-					if (num5 != bitmap.Width || num6 != bitmap.Height || AreaXOff != 0 || AreaYOff != 0)
+					if (outlineWidth != bitmap.Width || outlineHeight != bitmap.Height || AreaXOff != 0 || AreaYOff != 0)
 					{
 						for (int k = 0; k < list.Count; k++)
 						{
@@ -1174,10 +1174,10 @@ namespace mivanor.agv4.uipages.simpleui
 								list2[l] = new System.Drawing.Point(list2[l].X - AreaXOff, list2[l].Y - AreaYOff);
 							}
 						}
-						System.Drawing.Bitmap bitmap2 = new System.Drawing.Bitmap(num5, num6, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+						System.Drawing.Bitmap bitmap2 = new System.Drawing.Bitmap(outlineWidth, outlineHeight, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 						bitmap2.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
 						System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap2);
-						graphics.DrawImageUnscaled(bitmap, 0 - num, 0 - num2);
+						graphics.DrawImageUnscaled(bitmap, 0 - minX, 0 - minY);
 						graphics.Dispose();
 						bitmap = bitmap2;
 					}
@@ -1208,7 +1208,7 @@ namespace mivanor.agv4.uipages.simpleui
 					graphics3 = System.Drawing.Graphics.FromImage(bitmap3);
 					graphics3.Clear(BackColor);
 					System.Drawing.Rectangle rectangle = ZoomDrawImage(graphics3, bitmap, new System.Drawing.Rectangle(0, 0, bitmap3.Width, bitmap3.Height));
-					int num9 = DisplySize;
+					int iconHalfSize = DisplySize;
 					if (Lamps == null)
 					{
 						Lamps = new System.Collections.Generic.List<mivanor.agv4.dali.config.UICnfDeviceAccessParameter>();
@@ -1217,8 +1217,8 @@ namespace mivanor.agv4.uipages.simpleui
 							Lamps.AddRange(region.MemberUIs);
 						}
 					}
-					System.Drawing.Bitmap bitmap4 = LuminaireIconsOff[0];
-					int num10 = 0;
+					System.Drawing.Bitmap icon = LuminaireIconsOff[0];
+					int iconType = 0;
 					int num11 = -1;
 					System.Drawing.SolidBrush solidBrush = new System.Drawing.SolidBrush(mivanor.agv4.uipages.simpleui.util.ColorUtil.TextColor);
 					System.Drawing.SolidBrush brush3 = new System.Drawing.SolidBrush(mivanor.agv4.uipages.simpleui.util.ColorUtil.BackColor);
@@ -1227,42 +1227,42 @@ namespace mivanor.agv4.uipages.simpleui
 					{
 						if (m != num11)
 						{
-							mivanor.agv4.dali.config.UICnfDeviceAccessParameter uICnfDeviceAccessParameter = Lamps[m];
-							if (uICnfDeviceAccessParameter.LuminaireIconType >= 0 && uICnfDeviceAccessParameter.LuminaireIconType < LuminaireIconsOff.Length)
+							mivanor.agv4.dali.config.UICnfDeviceAccessParameter lamp = Lamps[m];
+							if (lamp.LuminaireIconType >= 0 && lamp.LuminaireIconType < LuminaireIconsOff.Length)
 							{
-								num10 = uICnfDeviceAccessParameter.LuminaireIconType;
+								iconType = lamp.LuminaireIconType;
 							}
 							else
 							{
-								num10 = 0;
+								iconType = 0;
 							}
 							// Floor position to screen. Example: X 500, AreaXOff 100, rect width
 							// 700, AreaWidth 800, rect.X 0 gives 400 * 700 / 800 = 350.
-							int num12 = (uICnfDeviceAccessParameter.FloorLocationX - AreaXOff) * rectangle.Width / num5 + rectangle.X;
-							int num13 = (uICnfDeviceAccessParameter.FloorLocationY - AreaYOff) * rectangle.Height / num6 + rectangle.Y;
+							int lampX = (lamp.FloorLocationX - AreaXOff) * rectangle.Width / outlineWidth + rectangle.X;
+							int lampY = (lamp.FloorLocationY - AreaYOff) * rectangle.Height / outlineHeight + rectangle.Y;
 							// ArcLevel 255 or any fault flag shows the alert icon, 1 to 254 shows
 							// on, and the rest shows off.
-							if (uICnfDeviceAccessParameter.MemberGear.ArcLevel == 255 || uICnfDeviceAccessParameter.MemberGear.Status.HasError || uICnfDeviceAccessParameter.MemberGear.Status.LampFailure || uICnfDeviceAccessParameter.MemberGear.Status.GearFailure || uICnfDeviceAccessParameter.MemberGear.Status.NoReply)
+							if (lamp.MemberGear.ArcLevel == 255 || lamp.MemberGear.Status.HasError || lamp.MemberGear.Status.LampFailure || lamp.MemberGear.Status.GearFailure || lamp.MemberGear.Status.NoReply)
 							{
-								bitmap4 = LuminaireIconsAlert[num10];
+								icon = LuminaireIconsAlert[iconType];
 							}
-							else if (uICnfDeviceAccessParameter.MemberGear.ArcLevel >= 1 && uICnfDeviceAccessParameter.MemberGear.ArcLevel < 255)
+							else if (lamp.MemberGear.ArcLevel >= 1 && lamp.MemberGear.ArcLevel < 255)
 							{
-								bitmap4 = LuminaireIconsOn[num10];
+								icon = LuminaireIconsOn[iconType];
 							}
 							else
 							{
-								bitmap4 = LuminaireIconsOff[num10];
+								icon = LuminaireIconsOff[iconType];
 							}
-							graphics3.DrawImage(bitmap4, num12 - num9, num13 - num9, num9 * 2, num9 * 2);
+							graphics3.DrawImage(icon, lampX - iconHalfSize, lampY - iconHalfSize, iconHalfSize * 2, iconHalfSize * 2);
 							float emSize = LampText.Font.Size;
 							System.Drawing.Font font = new System.Drawing.Font(LampText.Font.FontFamily, emSize);
-							System.Drawing.SizeF sizeF = graphics3.MeasureString(uICnfDeviceAccessParameter.MemberGear.DisplayName, font);
+							System.Drawing.SizeF sizeF = graphics3.MeasureString(lamp.MemberGear.DisplayName, font);
 							// The name is drawn centred under the icon on a background box with a
 							// highlight border.
-							graphics3.FillRectangle(brush3, (float)num12 - sizeF.Width / 2f - 1f, num13 + num9 - 1, sizeF.Width + 2f, sizeF.Height + 2f);
-							graphics3.DrawRectangle(pen2, (float)num12 - sizeF.Width / 2f - 1f, num13 + num9 - 1, sizeF.Width + 2f, sizeF.Height + 2f);
-							graphics3.DrawString(uICnfDeviceAccessParameter.MemberGear.DisplayName, font, solidBrush, new System.Drawing.PointF((float)num12 - sizeF.Width / 2f, num13 + num9));
+							graphics3.FillRectangle(brush3, (float)lampX - sizeF.Width / 2f - 1f, lampY + iconHalfSize - 1, sizeF.Width + 2f, sizeF.Height + 2f);
+							graphics3.DrawRectangle(pen2, (float)lampX - sizeF.Width / 2f - 1f, lampY + iconHalfSize - 1, sizeF.Width + 2f, sizeF.Height + 2f);
+							graphics3.DrawString(lamp.MemberGear.DisplayName, font, solidBrush, new System.Drawing.PointF((float)lampX - sizeF.Width / 2f, lampY + iconHalfSize));
 						}
 					}
 					graphics3.Dispose();
@@ -1419,64 +1419,64 @@ namespace mivanor.agv4.uipages.simpleui
 		/// </summary>
 		private void pictureBox1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			int num = e.X - PictureXOff;
-			int num2 = e.Y - PictureYOff;
-			int num3 = -1;
-			float num4 = (float)num / (float)(pictureBox1.Width - PictureXOff * 2) * (float)AreaWidth + (float)AreaXOff;
-			float num5 = (float)num2 / (float)(pictureBox1.Height - PictureYOff * 2) * (float)AreaHeight + (float)AreaYOff;
+			int pictureX = e.X - PictureXOff;
+			int pictureY = e.Y - PictureYOff;
+			int hitRegionIndex = -1;
+			float floorX = (float)pictureX / (float)(pictureBox1.Width - PictureXOff * 2) * (float)AreaWidth + (float)AreaXOff;
+			float floorY = (float)pictureY / (float)(pictureBox1.Height - PictureYOff * 2) * (float)AreaHeight + (float)AreaYOff;
 			if (SelectedArea is mivanor.agv4.dali.config.UICnfFloorPlan)
 			{
 				for (int i = 0; i < selFloor.Regions.Count; i++)
 				{
-					if (selFloor.Regions[i].isInsideArea((int)num4, (int)num5))
+					if (selFloor.Regions[i].isInsideArea((int)floorX, (int)floorY))
 					{
-						num3 = i;
+						hitRegionIndex = i;
 						break;
 					}
 				}
 				// The image is redrawn only when the hovered region changes, not on every move.
-				if (lastFnd != num3)
+				if (lastFnd != hitRegionIndex)
 				{
-					if (num3 >= 0)
+					if (hitRegionIndex >= 0)
 					{
-						selectAreaImage(selFloor.FloorAreaDimension, selFloor.Regions[num3].FloorAreaDimensions, selFloor.Regions[num3].MemberUIs);
+						selectAreaImage(selFloor.FloorAreaDimension, selFloor.Regions[hitRegionIndex].FloorAreaDimensions, selFloor.Regions[hitRegionIndex].MemberUIs);
 					}
 					else
 					{
 						selectAreaImage(selFloor.FloorAreaDimension, null, null);
 					}
-					lastFnd = num3;
+					lastFnd = hitRegionIndex;
 				}
 			}
-			mivanor.agv4.dali.config.UICnfDeviceAccessParameter uICnfDeviceAccessParameter = isNearLamp((int)num4, (int)num5, out var regn);
-			if (uICnfDeviceAccessParameter == null)
+			mivanor.agv4.dali.config.UICnfDeviceAccessParameter lamp = isNearLamp((int)floorX, (int)floorY, out var regn);
+			if (lamp == null)
 			{
 				lumiDetails.Visible = false;
 				return;
 			}
 			// long keeps the multiplication from overflowing int before the division.
-			long num6 = ((long)uICnfDeviceAccessParameter.FloorLocationX - AreaXOff) * (pictureBox1.Width - PictureXOff * 2) / AreaWidth + PictureXOff;
-			long num7 = ((long)uICnfDeviceAccessParameter.FloorLocationY - AreaYOff) * (pictureBox1.Height - PictureYOff * 2) / AreaHeight + PictureYOff;
+			long lampX = ((long)lamp.FloorLocationX - AreaXOff) * (pictureBox1.Width - PictureXOff * 2) / AreaWidth + PictureXOff;
+			long lampY = ((long)lamp.FloorLocationY - AreaYOff) * (pictureBox1.Height - PictureYOff * 2) / AreaHeight + PictureYOff;
 			// The detail box sits right of the lamp, or flips to the left when it would overrun
 			// panel1.
-			if (lumiDetails.Width + num6 + DisplySize * 2 > panel1.Width)
+			if (lumiDetails.Width + lampX + DisplySize * 2 > panel1.Width)
 			{
-				lumiDetails.Left = (int)(num6 - DisplySize * 2 - lumiDetails.Width);
+				lumiDetails.Left = (int)(lampX - DisplySize * 2 - lumiDetails.Width);
 			}
 			else
 			{
-				lumiDetails.Left = (int)(num6 + DisplySize * 2);
+				lumiDetails.Left = (int)(lampX + DisplySize * 2);
 			}
-			if (lumiDetails.Height + num7 + DisplySize * 2 > panel1.Height)
+			if (lumiDetails.Height + lampY + DisplySize * 2 > panel1.Height)
 			{
-				lumiDetails.Top = (int)(num7 - lumiDetails.Height);
+				lumiDetails.Top = (int)(lampY - lumiDetails.Height);
 			}
 			else
 			{
-				lumiDetails.Top = (int)(num7 - DisplySize);
+				lumiDetails.Top = (int)(lampY - DisplySize);
 			}
-			lumiDetails.Text = getLumiDetailText(regn, uICnfDeviceAccessParameter);
-			lumiDetails.Tag = uICnfDeviceAccessParameter;
+			lumiDetails.Text = getLumiDetailText(regn, lamp);
+			lumiDetails.Tag = lamp;
 			lumiDetails.Visible = true;
 		}
 
@@ -1486,10 +1486,10 @@ namespace mivanor.agv4.uipages.simpleui
 		/// </summary>
 		public mivanor.agv4.dali.config.UICnfDeviceAccessParameter isNearLamp(int x, int y, out mivanor.agv4.dali.config.UICnfRegion regn)
 		{
-			int num = x - DisplySize;
-			int num2 = x + DisplySize;
-			int num3 = y - DisplySize;
-			int num4 = y + DisplySize;
+			int minX = x - DisplySize;
+			int maxX = x + DisplySize;
+			int minY = y - DisplySize;
+			int maxY = y + DisplySize;
 			if (SelectedArea is mivanor.agv4.dali.config.UICnfFloorPlan)
 			{
 				mivanor.agv4.dali.config.UICnfFloorPlan uICnfFloorPlan = (mivanor.agv4.dali.config.UICnfFloorPlan)SelectedArea;
@@ -1497,7 +1497,7 @@ namespace mivanor.agv4.uipages.simpleui
 				{
 					foreach (mivanor.agv4.dali.config.UICnfDeviceAccessParameter memberUI in region.MemberUIs)
 					{
-						if (memberUI.FloorLocationX >= num && memberUI.FloorLocationX <= num2 && memberUI.FloorLocationY >= num3 && memberUI.FloorLocationY <= num4)
+						if (memberUI.FloorLocationX >= minX && memberUI.FloorLocationX <= maxX && memberUI.FloorLocationY >= minY && memberUI.FloorLocationY <= maxY)
 						{
 							regn = region;
 							return memberUI;
@@ -1510,7 +1510,7 @@ namespace mivanor.agv4.uipages.simpleui
 				mivanor.agv4.dali.config.UICnfRegion uICnfRegion = (mivanor.agv4.dali.config.UICnfRegion)SelectedArea;
 				foreach (mivanor.agv4.dali.config.UICnfDeviceAccessParameter memberUI2 in uICnfRegion.MemberUIs)
 				{
-					if (memberUI2.FloorLocationX >= num && memberUI2.FloorLocationX <= num2 && memberUI2.FloorLocationY >= num3 && memberUI2.FloorLocationY <= num4)
+					if (memberUI2.FloorLocationX >= minX && memberUI2.FloorLocationX <= maxX && memberUI2.FloorLocationY >= minY && memberUI2.FloorLocationY <= maxY)
 					{
 						regn = uICnfRegion;
 						return memberUI2;
@@ -1523,13 +1523,13 @@ namespace mivanor.agv4.uipages.simpleui
 
 		private void pictureBox1_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			int num = e.X - PictureXOff;
-			int num2 = e.Y - PictureYOff;
-			int num3 = -1;
-			float num4 = (float)num / (float)(pictureBox1.Width - PictureXOff * 2) * (float)AreaWidth + (float)AreaXOff;
-			float num5 = (float)num2 / (float)(pictureBox1.Height - PictureYOff * 2) * (float)AreaHeight + (float)AreaYOff;
+			int pictureX = e.X - PictureXOff;
+			int pictureY = e.Y - PictureYOff;
+			int hitRegionIndex = -1;
+			float floorX = (float)pictureX / (float)(pictureBox1.Width - PictureXOff * 2) * (float)AreaWidth + (float)AreaXOff;
+			float floorY = (float)pictureY / (float)(pictureBox1.Height - PictureYOff * 2) * (float)AreaHeight + (float)AreaYOff;
 			// A click on a lamp does not change the selection.
-			if (isNearLamp((int)num4, (int)num5, out var _) != null)
+			if (isNearLamp((int)floorX, (int)floorY, out var _) != null)
 			{
 				return;
 			}
@@ -1537,17 +1537,17 @@ namespace mivanor.agv4.uipages.simpleui
 			{
 				for (int i = 0; i < selFloor.Regions.Count; i++)
 				{
-					if (selFloor.Regions[i].isInsideArea((int)num4, (int)num5))
+					if (selFloor.Regions[i].isInsideArea((int)floorX, (int)floorY))
 					{
-						num3 = i;
+						hitRegionIndex = i;
 						break;
 					}
 				}
-				if (num3 >= 0)
+				if (hitRegionIndex >= 0)
 				{
 					// Selects the clicked region through its button, which sits at region index +
 					// 1.
-					onSelectRegion(RegionButtons[num3 + 1], null);
+					onSelectRegion(RegionButtons[hitRegionIndex + 1], null);
 				}
 			}
 		}
@@ -1561,27 +1561,27 @@ namespace mivanor.agv4.uipages.simpleui
 			// The timer is stopped while the redraw runs and restarted at the end. The early
 			// null-floor return above leaves it running.
 			timer1.Enabled = false;
-			int[] array = new int[SelDevices.Count];
-			bool flag = true;
-			if (SelStatus == null || SelStatus.Length != array.Length)
+			int[] status = new int[SelDevices.Count];
+			bool unchanged = true;
+			if (SelStatus == null || SelStatus.Length != status.Length)
 			{
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < status.Length; i++)
 				{
-					array[i] = SelDevices[i].MemberGear.Status.ToAsByte();
+					status[i] = SelDevices[i].MemberGear.Status.ToAsByte();
 				}
-				flag = false;
+				unchanged = false;
 			}
 			else
 			{
-				for (int j = 0; j < array.Length; j++)
+				for (int j = 0; j < status.Length; j++)
 				{
-					array[j] = SelDevices[j].MemberGear.Status.ToAsByte();
-					flag &= (array[j] == SelStatus[j]);
+					status[j] = SelDevices[j].MemberGear.Status.ToAsByte();
+					unchanged &= (status[j] == SelStatus[j]);
 				}
 			}
 			// A status change redraws at once; otherwise a redraw is forced every 61 quiet ticks
 			// so arc levels and EMS text still refresh.
-			if (!flag)
+			if (!unchanged)
 			{
 				if (SelectedArea is mivanor.agv4.dali.config.UICnfFloorPlan)
 				{
@@ -1600,14 +1600,14 @@ namespace mivanor.agv4.uipages.simpleui
 				}
 				if (lumiDetails.Visible && lumiDetails.Tag is mivanor.agv4.dali.config.UICnfDeviceAccessParameter)
 				{
-					mivanor.agv4.dali.config.UICnfDeviceAccessParameter uICnfDeviceAccessParameter = (mivanor.agv4.dali.config.UICnfDeviceAccessParameter)lumiDetails.Tag;
-					if (uICnfDeviceAccessParameter.MemberGear.ReservedLastUpdateTime > lastDetailShownTime)
+					mivanor.agv4.dali.config.UICnfDeviceAccessParameter shownLamp = (mivanor.agv4.dali.config.UICnfDeviceAccessParameter)lumiDetails.Tag;
+					if (shownLamp.MemberGear.ReservedLastUpdateTime > lastDetailShownTime)
 					{
-						lumiDetails.Text = getLumiDetailText(uICnfDeviceAccessParameter.OwnerRegion, uICnfDeviceAccessParameter);
-						lastDetailShownTime = uICnfDeviceAccessParameter.MemberGear.ReservedLastUpdateTime;
+						lumiDetails.Text = getLumiDetailText(shownLamp.OwnerRegion, shownLamp);
+						lastDetailShownTime = shownLamp.MemberGear.ReservedLastUpdateTime;
 					}
 				}
-				SelStatus = array;
+				SelStatus = status;
 			}
 			else
 			{
@@ -1632,11 +1632,11 @@ namespace mivanor.agv4.uipages.simpleui
 					}
 					if (lumiDetails.Visible && lumiDetails.Tag is mivanor.agv4.dali.config.UICnfDeviceAccessParameter)
 					{
-						mivanor.agv4.dali.config.UICnfDeviceAccessParameter uICnfDeviceAccessParameter2 = (mivanor.agv4.dali.config.UICnfDeviceAccessParameter)lumiDetails.Tag;
-						if (uICnfDeviceAccessParameter2.MemberGear.ReservedLastUpdateTime > lastDetailShownTime)
+						mivanor.agv4.dali.config.UICnfDeviceAccessParameter shownLamp = (mivanor.agv4.dali.config.UICnfDeviceAccessParameter)lumiDetails.Tag;
+						if (shownLamp.MemberGear.ReservedLastUpdateTime > lastDetailShownTime)
 						{
-							lumiDetails.Text = getLumiDetailText(uICnfDeviceAccessParameter2.OwnerRegion, uICnfDeviceAccessParameter2);
-							lastDetailShownTime = uICnfDeviceAccessParameter2.MemberGear.ReservedLastUpdateTime;
+							lumiDetails.Text = getLumiDetailText(shownLamp.OwnerRegion, shownLamp);
+							lastDetailShownTime = shownLamp.MemberGear.ReservedLastUpdateTime;
 						}
 					}
 				}
