@@ -582,12 +582,9 @@ namespace mivanor.agv4.uipages.simpleui
 				if (emsData != null && mivanor.agv4.uipages.daemons.EMSDaemon.isGearOnEMSReadList(dev))
 				{
 					recordText = ((dev.ReservedLastEMSChangeTime != System.DateTime.MinValue) ? (tmpST16 + dev.ReservedLastEMSChangeTime.ToString("yyyy-MM-dd HH:mm:ss ")) : (tmpST16 + "-------- ------"));
-					string text4 = recordText;
-					recordText = text4 + "\r\n" + tmpST10 + emsData.getDriverRunningTimeInString();
-					text4 = recordText;
-					recordText = text4 + "\r\n" + tmpST11 + emsData.getDriverInputVoltage().ToString("0.00") + "V " + emsData.getDriverInputFrequency().ToString("0.0") + "Hz " + emsData.getInputActivePower().ToString("0.0") + "W";
-					text4 = recordText;
-					recordText = text4 + "\r\n" + tmpST12 + emsData.getLuminaireVoltage().ToString("0.0") + "V " + emsData.getLuminaireCurrent().ToString("0.0") + "mA " + emsData.getOutputPower().ToString("0.00") + "W";
+					recordText = recordText + "\r\n" + tmpST10 + emsData.getDriverRunningTimeInString();
+					recordText = recordText + "\r\n" + tmpST11 + emsData.getDriverInputVoltage().ToString("0.00") + "V " + emsData.getDriverInputFrequency().ToString("0.0") + "Hz " + emsData.getInputActivePower().ToString("0.0") + "W";
+					recordText = recordText + "\r\n" + tmpST12 + emsData.getLuminaireVoltage().ToString("0.0") + "V " + emsData.getLuminaireCurrent().ToString("0.0") + "mA " + emsData.getOutputPower().ToString("0.00") + "W";
 				}
 			}
 			// Without EMS lines the box still ends with a record-time line, or dashes when no time
@@ -720,8 +717,7 @@ namespace mivanor.agv4.uipages.simpleui
 			{
 				for (int i = 0; i < SceneButtons.Length; i++)
 				{
-					string text = uICnfRegion.SceneName[i];
-					button = generateButtonObject(text, i);
+					button = generateButtonObject(uICnfRegion.SceneName[i], i);
 					button.Click += onSceneClick;
 					button.Tag = i;
 					SceneButtons[i] = button;
@@ -733,8 +729,7 @@ namespace mivanor.agv4.uipages.simpleui
 			{
 				for (int j = 0; j < selFloor.ReservedSceneNames.Count; j++)
 				{
-					string text2 = selFloor.ReservedSceneNames[j];
-					button = generateButtonObject(text2, j);
+					button = generateButtonObject(selFloor.ReservedSceneNames[j], j);
 					button.Click += onSceneClick;
 					button.Tag = selFloor.ReservedSceneNames[j];
 					SceneButtons[j] = button;
@@ -1255,8 +1250,7 @@ namespace mivanor.agv4.uipages.simpleui
 								icon = LuminaireIconsOff[iconType];
 							}
 							graphics3.DrawImage(icon, lampX - iconHalfSize, lampY - iconHalfSize, iconHalfSize * 2, iconHalfSize * 2);
-							float emSize = LampText.Font.Size;
-							System.Drawing.Font font = new System.Drawing.Font(LampText.Font.FontFamily, emSize);
+							System.Drawing.Font font = new System.Drawing.Font(LampText.Font.FontFamily, LampText.Font.Size);
 							System.Drawing.SizeF sizeF = graphics3.MeasureString(lamp.MemberGear.DisplayName, font);
 							// The name is drawn centred under the icon on a background box with a
 							// highlight border.
@@ -1345,14 +1339,13 @@ namespace mivanor.agv4.uipages.simpleui
 			{
 				pnlAllFloors.Visible = false;
 				renewUpDownOptions();
-				int index = selectedIndex;
 				// Reselecting the current floor only closes the thumbnail panel. ResumeLayout in
 				// finally still runs on that return.
-				if (selFloor == uiFile.Floors[index])
+				if (selFloor == uiFile.Floors[selectedIndex])
 				{
 					return;
 				}
-				selFloor = uiFile.Floors[index];
+				selFloor = uiFile.Floors[selectedIndex];
 				label12.Text = selFloor.DisplayName;
 				mivanor.agv4.uipages.daemons.EMSDaemon.ActiveEMSRegion = selFloor;
 				updateDisplay();
@@ -1373,9 +1366,7 @@ namespace mivanor.agv4.uipages.simpleui
 			{
 				list.Add(cnfFile.Gateways[0].UIConfig.Floors[i].DisplayName);
 			}
-			System.Windows.Forms.Control sender2 = (System.Windows.Forms.Control)sender;
-			object[] items = list.ToArray();
-			mivanor.agv4.uipages.simpleui.msgbox.MenuStripPopupForm.showDiaglogMessage(sender2, items, FloorSelected, label12.Width / 2);
+			mivanor.agv4.uipages.simpleui.msgbox.MenuStripPopupForm.showDiaglogMessage((System.Windows.Forms.Control)sender, list.ToArray(), FloorSelected, label12.Width / 2);
 		}
 
 		private void label14_Click(object sender, System.EventArgs e)
@@ -1670,8 +1661,7 @@ namespace mivanor.agv4.uipages.simpleui
 			System.Windows.Forms.Control childAtPoint = pnlAllFloors.GetChildAtPoint(new System.Drawing.Point(e.X, e.Y));
 			if (childAtPoint != null && childAtPoint.Tag is int)
 			{
-				int selectedIndex = (int)childAtPoint.Tag;
-				FloorSelected(this, null, selectedIndex);
+				FloorSelected(this, null, (int)childAtPoint.Tag);
 			}
 		}
 
