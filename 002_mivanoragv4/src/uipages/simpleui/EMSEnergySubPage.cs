@@ -81,8 +81,8 @@ namespace mivanor.agv4.uipages.simpleui
 
         private int allChartWidth = 0;
         private int allChartHeight = 0;
-        private int charWidth = 0;
-        private int charHeight = 0;
+        private int chartWidth = 0;
+        private int chartHeight = 0;
 
         private Label[] TopLeftLabel;
         private Label[] TopLeftText;
@@ -168,8 +168,8 @@ namespace mivanor.agv4.uipages.simpleui
             // the bitmaps are always drawn at the designer size of the boxes.
             allChartWidth = allPowerChart.Width;
             allChartHeight = allPowerChart.Height;
-            charWidth = tdjpPowerUsage.Width;
-            charHeight = tdjpPowerUsage.Height;
+            chartWidth = tdjpPowerUsage.Width;
+            chartHeight = tdjpPowerUsage.Height;
 
             // Label arrays in display order; index n of a Label array pairs with index n of the
             // matching Text array.
@@ -444,19 +444,19 @@ namespace mivanor.agv4.uipages.simpleui
             }
             regOptions.Clear();
 
-            Button rdbt = generateButtonObject(tmpStr, 0);
-            regOptions.Add(rdbt);
-            panel2.Controls.Add(rdbt);
-            rdbt.Click += onRegionSelected;
+            Button regionButton = generateButtonObject(tmpStr, 0);
+            regOptions.Add(regionButton);
+            panel2.Controls.Add(regionButton);
+            regionButton.Click += onRegionSelected;
 
             if (uiFile != null && uiFile.Regions != null)
             {
                 for (i = 0; i < uiFile.Regions.Count; i++)
                 {
-                    rdbt = generateButtonObject(uiFile.Regions[i].Name, i + 1);
-                    regOptions.Add(rdbt);
-                    panel2.Controls.Add(rdbt);
-                    rdbt.Click += onRegionSelected;
+                    regionButton = generateButtonObject(uiFile.Regions[i].Name, i + 1);
+                    regOptions.Add(regionButton);
+                    panel2.Controls.Add(regionButton);
+                    regionButton.Click += onRegionSelected;
                     panel2.Controls.Add(regOptions[i + 1]);
                 }
             }
@@ -470,8 +470,8 @@ namespace mivanor.agv4.uipages.simpleui
         {
             if (sender == null || !(sender is Button)) return;
 
-            Button sceneButton = (Button)sender;
-            int btnOrderIndex = (int)sceneButton.Tag;
+            Button regionButton = (Button)sender;
+            int btnOrderIndex = (int)regionButton.Tag;
 
             selectedRegion = null;
 
@@ -480,14 +480,14 @@ namespace mivanor.agv4.uipages.simpleui
                 selectedRegion = uiFile.Regions[btnOrderIndex - 1];
             }
             setSelectedRegion(selectedRegion);
-            updateSceneButtonSelection(sceneButton);
+            updateRegionButtonSelection(regionButton);
         }
 
-        private void updateSceneButtonSelection(Button vl)
+        private void updateRegionButtonSelection(Button selectedButton)
         {
             for (int i = 0; i < regOptions.Count; i++)
             {
-                if (regOptions[i] == vl)
+                if (regOptions[i] == selectedButton)
                 {
                     regOptions[i].BackColor = ColorUtil.ButtonFlatOnDown;
                 }
@@ -523,9 +523,9 @@ namespace mivanor.agv4.uipages.simpleui
         /// energyMeter option are taken. In "All" mode a gear listed in several regions is added
         /// once per region.
         /// </summary>
-        private void setSelectedRegion(UICnfRegion regs)
+        private void setSelectedRegion(UICnfRegion region)
         {
-            if (regs == null)
+            if (region == null)
             {
                 if (uiFile != null && uiFile.Regions != null)
                 {
@@ -554,7 +554,7 @@ namespace mivanor.agv4.uipages.simpleui
                 lock (this)
                 {
                     this.gears.Clear();
-                    foreach (UICnfDeviceAccessParameter para in regs.MemberUIs)
+                    foreach (UICnfDeviceAccessParameter para in region.MemberUIs)
                     {
                         if (para.UIControlOptions.Contains(UICnfDeviceAccessParameter.UIControlOption.energyMeter))
                         {
@@ -683,14 +683,14 @@ namespace mivanor.agv4.uipages.simpleui
             double inputFrequency = 0;
 
             double totalTemperature = 0;
-            double totalTemperature3 = 0;
+            double totalLuminaireTemperature = 0;
             // -100 is a floor, so the first real reading always replaces it. With no gears it
             // stays -100 and is shown as "-100.0C".
             double latestTemperature = -100;
-            double totalDriverTemperature = -100;
+            double highestTemperature = -100;
 
             int totalRecordCount = 0;
-            double cCarbonToday = 0;
+            double todayInputEnergy = 0;
             DateTime day = DateTime.Now;
 
             double totalArcLevelPer = 0;
@@ -759,7 +759,7 @@ namespace mivanor.agv4.uipages.simpleui
                     lumenTemp = gear.EMSData.getLuminaireTemperature();
 
                     totalTemperature += (double)driverTemp;
-                    totalTemperature3 += (double)lumenTemp;
+                    totalLuminaireTemperature += (double)lumenTemp;
 
                     // This keeps the highest driver temperature among the gears, not an average.
                     if (latestTemperature < driverTemp)
@@ -791,7 +791,7 @@ namespace mivanor.agv4.uipages.simpleui
                 inputVoltage = inputVoltage / gears.Count;
                 inputFrequency = inputFrequency / gears.Count;
                 totalTemperature = totalTemperature / gears.Count;
-                totalTemperature3 = totalTemperature3 / gears.Count;
+                totalLuminaireTemperature = totalLuminaireTemperature / gears.Count;
                 totalArcLevelPer = totalArcLevelPer / gears.Count;
 
                 if (totalColorTempCounter > 0)
@@ -829,7 +829,7 @@ namespace mivanor.agv4.uipages.simpleui
                 // window.
                 if(data.isOnTheSameDate(day))
                 {
-                    cCarbonToday += data.InputEnergy;
+                    todayInputEnergy += data.InputEnergy;
                 }
 
                 totalDriverTime += data.DriverUsedTime;
@@ -839,14 +839,14 @@ namespace mivanor.agv4.uipages.simpleui
                 totalHourOutputLumen += data.OutputLumenHour;
 
                 // "Top" is the highest driver or luminaire temperature in the window.
-                if (totalDriverTemperature < data.HighestDriverTemperature)
+                if (highestTemperature < data.HighestDriverTemperature)
                 {
-                    totalDriverTemperature = data.HighestDriverTemperature;
+                    highestTemperature = data.HighestDriverTemperature;
                 }
 
-                if (totalDriverTemperature < data.HighestLumenTemperature)
+                if (highestTemperature < data.HighestLumenTemperature)
                 {
-                    totalDriverTemperature = data.HighestLumenTemperature;
+                    highestTemperature = data.HighestLumenTemperature;
                 }
 
                 totalRecordCount += data.RecordCount;
@@ -894,17 +894,17 @@ namespace mivanor.agv4.uipages.simpleui
             Bitmap allibmp = new Bitmap(allChartWidth, allChartHeight);
             ChartDrawer.drawMainInputChart(allibmp, allChartWidth, allChartHeight, summaryData);
 
-            Bitmap timbmp = new Bitmap(charWidth, charHeight);
-            ChartDrawer.drawTimmingUsage(timbmp, charWidth, charHeight, summaryData, gears.Count);
+            Bitmap timbmp = new Bitmap(chartWidth, chartHeight);
+            ChartDrawer.drawTimmingUsage(timbmp, chartWidth, chartHeight, summaryData, gears.Count);
 
-            Bitmap powbmp = new Bitmap(charWidth, charHeight);
-            ChartDrawer.drawPowerUsage(powbmp, charWidth, charHeight, summaryData);
+            Bitmap powbmp = new Bitmap(chartWidth, chartHeight);
+            ChartDrawer.drawPowerUsage(powbmp, chartWidth, chartHeight, summaryData);
 
-            Bitmap dimbmp = new Bitmap(charWidth, charHeight);
-            ChartDrawer.drawDimmingLvUsage(dimbmp, charWidth, charHeight, summaryData);
+            Bitmap dimbmp = new Bitmap(chartWidth, chartHeight);
+            ChartDrawer.drawDimmingLvUsage(dimbmp, chartWidth, chartHeight, summaryData);
 
-            Bitmap tmpbmp = new Bitmap(charWidth, charHeight);
-            ChartDrawer.drawTemperatureUsage(tmpbmp, charWidth, charHeight, summaryData);
+            Bitmap tmpbmp = new Bitmap(chartWidth, chartHeight);
+            ChartDrawer.drawTemperatureUsage(tmpbmp, chartWidth, chartHeight, summaryData);
 
             GC.Collect();
 
@@ -923,12 +923,12 @@ namespace mivanor.agv4.uipages.simpleui
 
                 curLatestTemperatue = latestTemperature;
                 curTemperatueAvg = totalTemperature;
-                curHighestTemperatureAvg = totalDriverTemperature;
+                curHighestTemperatureAvg = highestTemperature;
 
                 curArcLevelPer = totalArcLevelPer;
                 curCCTLv = totalColorTempLevel;
                 // Today's input energy times the factor; for example, 2000 * 0.5 = 1000.
-                curCo2Today = cCarbonToday * co2kWh;
+                curCo2Today = todayInputEnergy * co2kWh;
 
                 curMainPowerPie = mainbmp;
                 curMainInputPie = inpmainbmp;
@@ -1141,8 +1141,7 @@ namespace mivanor.agv4.uipages.simpleui
                 }
                 lbSubD2.Text = curTotalLumenTimeRate.ToString("0.0") + "%";
 
-                double energyWH = curDriverEnergySum;
-                olEnergy.Text = DisplayTextFormat.convertEnergy(energyWH);
+                olEnergy.Text = DisplayTextFormat.convertEnergy(curDriverEnergySum);
 
                 // Divides by the records per hour, for example by 4 when EMSSavePeriod is 15.
                 double lumenValue = curOutputLumenSum / (60/EMSDaemon.ems.EMSSavePeriod);
