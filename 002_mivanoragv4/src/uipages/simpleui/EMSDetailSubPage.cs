@@ -383,19 +383,19 @@ namespace mivanor.agv4.uipages.simpleui
             regOptions.Clear();
             int orderIdx = 0;
             // 모든 그룹을 가리키는 버토을 먼저 만든다
-            Button gr = generateButtonObject(tmpStr11, orderIdx);
-            regOptions.Add(gr);
-            panel2.Controls.Add(gr);
-            gr.Click += onRegionSelected;
+            Button regionButton = generateButtonObject(tmpStr11, orderIdx);
+            regOptions.Add(regionButton);
+            panel2.Controls.Add(regionButton);
+            regionButton.Click += onRegionSelected;
 
             if (uiFile != null && uiFile.Regions != null)
             {
                 for (int i = 0; i < uiFile.Regions.Count; i++)
                 {
-                    gr = generateButtonObject(uiFile.Regions[i].Name, i + 1);
-                    regOptions.Add(gr);
-                    panel2.Controls.Add(gr);
-                    gr.Click += onRegionSelected;
+                    regionButton = generateButtonObject(uiFile.Regions[i].Name, i + 1);
+                    regOptions.Add(regionButton);
+                    panel2.Controls.Add(regionButton);
+                    regionButton.Click += onRegionSelected;
                     panel2.Controls.Add(regOptions[i + 1]);
                 }
             }
@@ -419,14 +419,14 @@ namespace mivanor.agv4.uipages.simpleui
 
             setSelectedRegion(selectedRegion);
 
-            updateSceneButtonSelection(gbtn);
+            updateRegionButtonSelection(gbtn);
         }
 
-        private void updateSceneButtonSelection(Button vl)
+        private void updateRegionButtonSelection(Button selectedButton)
         {
             for (int i = 0; i < regOptions.Count; i++)
             {
-                if (regOptions[i] == vl)
+                if (regOptions[i] == selectedButton)
                 {
                     regOptions[i].BackColor = ColorUtil.ButtonFlatOnDown;
                 }
@@ -452,7 +452,7 @@ namespace mivanor.agv4.uipages.simpleui
             return btn;
         }
 
-        private void setSelectedRegion(UICnfRegion regs)
+        private void setSelectedRegion(UICnfRegion region)
         {
             selRegions.Clear();
 
@@ -460,8 +460,8 @@ namespace mivanor.agv4.uipages.simpleui
             if ( uiFile == null || uiFile.Regions == null) return;
 
             // r이 null이면 모든 리젼을 그룹핑한다..
-            if (regs == null) selRegions.AddRange(uiFile.Regions);
-            else selRegions.Add(regs);
+            if (region == null) selRegions.AddRange(uiFile.Regions);
+            else selRegions.Add(region);
 
             updateViewList();
         }
@@ -744,8 +744,7 @@ namespace mivanor.agv4.uipages.simpleui
                                     { 
                                         // The strings are built on the worker thread. Only the
                                         // control assignments go through Invoke to the UI thread.
-                                        string str = luminaireDisplayString(gso.Gear);
-                                        string addTxt0 = AppendSpace + str;
+                                        string addTxt0 = AppendSpace + luminaireDisplayString(gso.Gear);
                                         string addTxt1 = mainInputString(dival.MemberGear.EMSData);
                                         string addTxt2 = luminaireOutputString(dival.MemberGear.EMSData);
                                         string addTxt3 = driverUsageString(dival.MemberGear.EMSData);
