@@ -210,7 +210,7 @@ namespace mivanor.agv4.uipages.simpleui
                 else
                 {
                     MivanorGateway gateway = cnfFile.Gateways[0];
-                    String vnx = "";
+                    String statusText = "";
 
                     label3.Text = gateway.Cache.DeviceInformation.DeviceName;
                     if (gateway.Cache.DeviceInformation.DeviceUUID1 == 0 && gateway.Cache.DeviceInformation.DeviceUUID2 == 0)
@@ -244,47 +244,46 @@ namespace mivanor.agv4.uipages.simpleui
                             label8.Text = ((gateway.Cache.DeviceInformation.VersionCode >> 24) & 0xFF) + "." + ((gateway.Cache.DeviceInformation.VersionCode >> 16) & 0xFF) + ", " + ((gateway.Cache.DeviceInformation.VersionCode >> 8) & 0xFF) + "." + ((gateway.Cache.DeviceInformation.VersionCode >> 0) & 0xFF) + " - " + gateway.Cache.DeviceInformation.VersionDate;
                         }
                     }
-                    vnx = getConnectionDisplayName(gateway.getGatewayType());
+                    statusText = getConnectionDisplayName(gateway.getGatewayType());
 
                     // Offline is tested before connected, so a gateway set offline never shows as
                     // disconnected. Cloud mode applies only to connected Simple IP and V3 layers.
                     // timer2_Tick repeats this chain, so keep both in step.
                     if (gateway.isOffline())
                     {
-                        vnx += tmpWarm3;
+                        statusText += tmpWarm3;
                     }
                     else if (!gateway.isConnected())
                     {
-                        vnx += tmpWarm4;
+                        statusText += tmpWarm4;
                     }
                     else if (gateway.AccessLayer is AGV4SimpleIPAccessImp)
                     {
 
                         if (((AGV4SimpleIPAccessImp)gateway.AccessLayer).isCloudMode())
-                            vnx += tmpWarm7;
+                            statusText += tmpWarm7;
                         else
-                            vnx += tmpWarm5;
+                            statusText += tmpWarm5;
                     }
                     else if (gateway.AccessLayer is MivanorV3AccessImp)
                     {
 
                         if (((MivanorV3AccessImp)gateway.AccessLayer).agv3Imp.isCloudMode())
-                            vnx += tmpWarm7;
+                            statusText += tmpWarm7;
                         else
-                            vnx += tmpWarm5;
+                            statusText += tmpWarm5;
                     }
                     else
                     {
-                        vnx += tmpWarm5;
+                        statusText += tmpWarm5;
                     }
 
-                    label10.Text = vnx;
+                    label10.Text = statusText;
                 }
 
 
                 // Any face value other than FaceColorOptions[0] is shown as index 1.
-                int rwe = ConfigurationFile.FaceColorOptions[0] == ConfigurationFile.getDisplayFace() ? 0 : 1;
-                label15.Text = ColorOpsSave[rwe];
+                label15.Text = ColorOpsSave[ConfigurationFile.FaceColorOptions[0] == ConfigurationFile.getDisplayFace() ? 0 : 1];
 
 
 
@@ -293,15 +292,15 @@ namespace mivanor.agv4.uipages.simpleui
                 actSynTime.Text = ConfigurationFile.getActiveSyncTimeSpeed() + "";
                 ckRunOnStart.Checked = isAutoRun();
 
-                string cls = ConfigurationFile.getDisplayLanguage();
+                string languageCode = ConfigurationFile.getDisplayLanguage();
 
                 // Saved language codes match the text before the dot. For example, with code "0",
                 // "0.English" shows "English". If nothing matches, label7 keeps its previous text.
-                for (int ww = 0; ww < LanguageOps.Length; ww++)
+                for (int i = 0; i < LanguageOps.Length; i++)
                 {
-                    if (LanguageOps[ww].StartsWith(cls))
+                    if (LanguageOps[i].StartsWith(languageCode))
                     {
-                        label7.Text = LanguageOps[ww].Substring(cls.Length + 1);
+                        label7.Text = LanguageOps[i].Substring(languageCode.Length + 1);
                         break;
                     }
                 }
@@ -386,30 +385,30 @@ namespace mivanor.agv4.uipages.simpleui
                 {
 
                     MivanorGateway gateway = cnfFile.Gateways[0];
-                    String vnx = getConnectionDisplayName(gateway.getGatewayType());
-                    if (gateway.isOffline()) vnx += tmpWarm3;
-                    else if (!gateway.isConnected()) vnx += tmpWarm4;
+                    String statusText = getConnectionDisplayName(gateway.getGatewayType());
+                    if (gateway.isOffline()) statusText += tmpWarm3;
+                    else if (!gateway.isConnected()) statusText += tmpWarm4;
                     else if (gateway.AccessLayer is AGV4SimpleIPAccessImp)
                     {
                         if (((AGV4SimpleIPAccessImp)gateway.AccessLayer).isCloudMode())
-                            vnx += tmpWarm7;
+                            statusText += tmpWarm7;
                         else
-                            vnx += tmpWarm5;
+                            statusText += tmpWarm5;
                     }
                     else if (gateway.AccessLayer is MivanorV3AccessImp)
                     {
 
                         if (((MivanorV3AccessImp)gateway.AccessLayer).agv3Imp.isCloudMode())
-                            vnx += tmpWarm7;
+                            statusText += tmpWarm7;
                         else
-                            vnx += tmpWarm5;
+                            statusText += tmpWarm5;
                     }
                     else
                     {
-                        vnx += tmpWarm5;
+                        statusText += tmpWarm5;
                     }
 
-                    label10.Text = vnx;
+                    label10.Text = statusText;
                 }
             }
             catch (Exception) { }
@@ -425,8 +424,7 @@ namespace mivanor.agv4.uipages.simpleui
 
         private void label15_Click(object sender, EventArgs e)
         {
-            object[] acstack = ColorOps;
-            MenuStripPopupForm.showDiaglogMessage((Control)sender, acstack, new MenuStripPopupForm.ProcessHandler(onFaceColorChange), label15.Width, -1);
+            MenuStripPopupForm.showDiaglogMessage((Control)sender, ColorOps, new MenuStripPopupForm.ProcessHandler(onFaceColorChange), label15.Width, -1);
         }
 
         /// <summary>
@@ -435,29 +433,28 @@ namespace mivanor.agv4.uipages.simpleui
         /// </summary>
         private void onFaceColorChange(Control sender, object selectedObject, int selectedIndex)
         {
-            int itex = selectedIndex;
             String text = ColorOpsSave[selectedIndex];
-            ConfigurationFile.saveDisplayFace(ConfigurationFile.FaceColorOptions[itex]);
-            if (itex == 0) ColorUtil.changeToDarkFace();
+            ConfigurationFile.saveDisplayFace(ConfigurationFile.FaceColorOptions[selectedIndex]);
+            if (selectedIndex == 0) ColorUtil.changeToDarkFace();
             else ColorUtil.changeToLightFace();
             label15.Text = text;
 
 
             // The nearest MainAccessPage ancestor is recolored so the whole window picks up the
             // new face. Without one, only this page is recolored.
-            MainAccessPage maspg = null;
-            Control cntx = this.Parent;
+            MainAccessPage mainPage = null;
+            Control ancestor = this.Parent;
 
-            while (cntx != null)
+            while (ancestor != null)
             {
-                if (cntx is MainAccessPage)
+                if (ancestor is MainAccessPage)
                 {
-                    maspg = (MainAccessPage)cntx;
+                    mainPage = (MainAccessPage)ancestor;
                     break;
                 }
-                cntx = cntx.Parent;
+                ancestor = ancestor.Parent;
             }
-            if (maspg != null) maspg.changeAppearance();
+            if (mainPage != null) mainPage.changeAppearance();
             else changeAppearance();
 
 
@@ -475,8 +472,7 @@ namespace mivanor.agv4.uipages.simpleui
 
         private void label10_Click(object sender, EventArgs e)
         {
-            object[] acstack = ConnecOps;
-            MenuStripPopupForm.showDiaglogMessage((Control)sender, acstack, new MenuStripPopupForm.ProcessHandler(onConnectionChange), label10.Width, -1);
+            MenuStripPopupForm.showDiaglogMessage((Control)sender, ConnecOps, new MenuStripPopupForm.ProcessHandler(onConnectionChange), label10.Width, -1);
 
         }
 
@@ -513,8 +509,7 @@ namespace mivanor.agv4.uipages.simpleui
         private void onTimeSyncSelected(Control sender, Object selectedObject, int selectedIndex)
         {
 
-            ProcessForm psfr = new ProcessForm(new ProcessForm.ProcessHandler(syncDeviceClock));
-            psfr.ShowDialog();
+            new ProcessForm(new ProcessForm.ProcessHandler(syncDeviceClock)).ShowDialog();
         }
 
         /// <summary>
@@ -557,8 +552,7 @@ namespace mivanor.agv4.uipages.simpleui
 
         private void label14_Click(object sender, EventArgs e)
         {
-            CancellableProcessForm psfr = new CancellableProcessForm(new CancellableProcessForm.ProcessHandler(readAllStates));
-            psfr.ShowDialog();
+            new CancellableProcessForm(new CancellableProcessForm.ProcessHandler(readAllStates)).ShowDialog();
         }
 
         /// <summary>
@@ -572,8 +566,7 @@ namespace mivanor.agv4.uipages.simpleui
             {
                 for (int j = 0; j < this.uiFile.Regions[i].MemberUIs.Count; j++)
                 {
-                    DALI102Gear gear = this.uiFile.Regions[i].MemberUIs[j].MemberGear;
-                    gears.Add(gear);
+                    gears.Add(this.uiFile.Regions[i].MemberUIs[j].MemberGear);
                 }
             }
 
@@ -600,17 +593,16 @@ namespace mivanor.agv4.uipages.simpleui
                 if (uiFile.Regions[i].MemberUIs.Count>0 &&
                     uiFile.Regions[i].DALIGroupNo>=0 && uiFile.Regions[i].DALIGroupNo<16)
                 {
-                    DALI102Gear ginfo = ((APIDALIChannelControl)uiFile.Regions[i].MemberUIs[0].MemberGear.OwnerChannel).Cache.GearGroups[uiFile.Regions[i].DALIGroupNo];
+                    DALI102Gear groupGear = ((APIDALIChannelControl)uiFile.Regions[i].MemberUIs[0].MemberGear.OwnerChannel).Cache.GearGroups[uiFile.Regions[i].DALIGroupNo];
                     for(int j = 0; j <16; j++)
                     {
-                        int ssum =0;
+                        int sceneSum =0;
                         for(int k=0;k<uiFile.Regions[i].MemberUIs.Count; k++)
                         {
-                            DALI102Gear g2 = uiFile.Regions[i].MemberUIs[k].MemberGear;
-                            ssum += g2.Scenes[j];
+                            sceneSum += uiFile.Regions[i].MemberUIs[k].MemberGear.Scenes[j];
                         }
-                        ssum = ssum / uiFile.Regions[i].MemberUIs.Count;
-                        ginfo.Scenes[j] = (short)ssum;
+                        sceneSum = sceneSum / uiFile.Regions[i].MemberUIs.Count;
+                        groupGear.Scenes[j] = (short)sceneSum;
                     }
                 }
             }
@@ -647,8 +639,7 @@ namespace mivanor.agv4.uipages.simpleui
                 }
             }
 
-            object[] acstack = options;
-            MenuStripPopupForm.showDiaglogMessage((Control)sender, acstack, new MenuStripPopupForm.ProcessHandler(onLanguageChange), label7.Width, -1);
+            MenuStripPopupForm.showDiaglogMessage((Control)sender, options, new MenuStripPopupForm.ProcessHandler(onLanguageChange), label7.Width, -1);
         }
 
         /// <summary>
