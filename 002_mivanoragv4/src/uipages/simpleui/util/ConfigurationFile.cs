@@ -157,12 +157,12 @@ namespace mivanor.agv4.uipages.simpleui.util {
 			return o.ToString();
 		}
 
-		public static void saveDisplayLanguage(String face) {
+		public static void saveDisplayLanguage(String language) {
 			RegistryKey root = Registry.CurrentUser;
 			RegistryKey key = root.OpenSubKey(LastConnectionRegKey, true);
 			if (key == null) key = root.CreateSubKey(LastConnectionRegKey, true);
 			if (key != null) {
-				key.SetValue("DisplayLanguage", face);
+				key.SetValue("DisplayLanguage", language);
 			}
 			root.Close();
 		}
@@ -300,9 +300,9 @@ namespace mivanor.agv4.uipages.simpleui.util {
 			RegistryKey key = root.OpenSubKey(LastConnectionRegKey, true);
 			if (key == null)
 				key = root.CreateSubKey(LastConnectionRegKey, true);
-			Object o = (Boolean)true;
+			Object o = true;
 			if (key != null) {
-				o = key.GetValue("ScreenAlwaysOn", (Boolean)true );
+				o = key.GetValue("ScreenAlwaysOn", true );
 			}
 			root.Close();
 			if (o is Boolean) {
@@ -336,9 +336,9 @@ namespace mivanor.agv4.uipages.simpleui.util {
 			RegistryKey key = root.OpenSubKey(LastConnectionRegKey, true);
 			if (key == null)
 				key = root.CreateSubKey(LastConnectionRegKey, true);
-			Object o = (Boolean)true;
+			Object o = true;
 			if (key != null) {
-				o = key.GetValue("ActiveSyncOn", (Boolean)true);
+				o = key.GetValue("ActiveSyncOn", true);
 			}
 			root.Close();
 			if (o is Boolean) {
@@ -372,9 +372,9 @@ namespace mivanor.agv4.uipages.simpleui.util {
 				key = root.CreateSubKey(LastConnectionRegKey, true);
 			// The default is a Boolean, so a missing value ends in the final else branch and gives
 			// 100.
-			Object o = (Boolean)true;
+			Object o = true;
 			if (key != null) {
-				o = key.GetValue("ActiveSyncTimeSpeed", (Boolean)true);
+				o = key.GetValue("ActiveSyncTimeSpeed", true);
 			}
 			root.Close();
 			if (o is int) {
