@@ -10,10 +10,9 @@ namespace mivanor.agv4.uipages
     {
         public static void logError(Exception ex)
         {
-            Type traceLog = typeof(UtilClass);
             // Locks on the type object so concurrent callers append whole entries without
             // interleaving lines.
-            lock (traceLog)
+            lock (typeof(UtilClass))
             {
                 // Opens in append mode, so earlier entries are kept.
                 using (StreamWriter sw = new StreamWriter(ConfigurationFile.getWorkingFolder()?.ToString() + "\\ErrorLog_LastBeta.txt", true))
