@@ -79,7 +79,7 @@ namespace standin
             int t = key[k0] & 3;
             uint n = 0;
             if (t == 1 || t == 3) for (int i = 0; i < 8; i++) n += key[k0 + i];
-            uint ot = Sum(f);
+            uint plainSum = Sum(f);
             uint chain = (uint)(len + 3);
             for (int i = start; i < f.Length; i++)
             {
@@ -88,7 +88,7 @@ namespace standin
                 f[i] = (byte)((p + chain) ^ k);
                 chain = p;
             }
-            Rekey(k0, t, ot);
+            Rekey(k0, t, plainSum);
         }
 
         private byte KeyByte(int k0, int t, int i, uint n)
@@ -102,12 +102,12 @@ namespace standin
             }
         }
 
-        private void Rekey(int k0, int t, uint ot)
+        private void Rekey(int k0, int t, uint plainSum)
         {
             for (int i = 0; i < 8; i++)
             {
-                if (t == 0 || t == 2) key[k0 + i] ^= (byte)ot;
-                else key[k0 + i] += (byte)ot;
+                if (t == 0 || t == 2) key[k0 + i] ^= (byte)plainSum;
+                else key[k0 + i] += (byte)plainSum;
             }
         }
 
