@@ -611,10 +611,9 @@ namespace mivanor.agv4.implement.ble
                             MivanorGateway agw = MivanorGatewayManager.createGatewayConnectionByBLE(b, "admin", "PASS");
                             if (agw == null)
                             {
-                                // A null connection ends the method immediately. foundGateways
-                                // keeps its previous contents and ReadingTimePercentage stays
-                                // where it was.
-                                return;
+                                // A device whose connection can't be built is skipped; the
+                                // other gateways are still checked.
+                                continue;
                             }
 
                             agw.AccessLayer.setOnline();
