@@ -228,6 +228,11 @@ namespace mivanor.jalrevo.implement.proxy
 
         private void serialPortCMDRoutineLongCMD()
         {
+            if (UARTCMD_LCMD_LEN == 0)
+            {
+                this.CommandSize = 0;
+                return;
+            }
             clearcommand(UARTCMD_LCMD_LEN);
         }
 
