@@ -150,6 +150,7 @@ namespace Tests
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(ConfigurationFile.LastConnectionRegKey);
                 Assert.Equal("admin", key.GetValue("ConnUser"));
                 Assert.Equal(stand.UUID1 + "." + stand.UUID2, key.GetValue("ConnUUID"));
+                Assert.IsType<byte[]>(key.GetValue("ConnPass"));
             });
             UiDriver.Run(d =>
             {

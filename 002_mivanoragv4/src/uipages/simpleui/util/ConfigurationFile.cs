@@ -3,6 +3,7 @@ using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security.Cryptography;
 
 namespace mivanor.agv4.uipages.simpleui.util {
 	public class ConfigurationFile {
@@ -114,8 +115,8 @@ namespace mivanor.agv4.uipages.simpleui.util {
 		}
 
 		/// <summary>
-		/// The connection user and password are stored as plain registry string values, together
-		/// with the device UUID as "UUID1.UUID2".
+		/// The connection user is stored as a plain registry string value and the password encrypted
+		/// for the current Windows user, together with the device UUID as "UUID1.UUID2".
 		/// </summary>
 		public static void saveFileTypes(String cnType, String cnName, String usr, String pas, mivanor.agv4.dali.MivanorGateway gw) {
 			RegistryKey root = Registry.CurrentUser;
@@ -125,7 +126,7 @@ namespace mivanor.agv4.uipages.simpleui.util {
 				key.SetValue("ConnType", cnType);
 				key.SetValue("ConnName", cnName);
 				key.SetValue("ConnUser", usr);
-				key.SetValue("ConnPass", pas);
+				key.SetValue("ConnPass", ProtectedData.Protect(System.Text.Encoding.UTF8.GetBytes(pas), null, DataProtectionScope.CurrentUser));
 				key.SetValue("ConnUUID", gw.Cache.DeviceInformation.DeviceUUID1.ToString () + "." + gw.Cache.DeviceInformation.DeviceUUID2.ToString());
 			}
 			root.Close();
