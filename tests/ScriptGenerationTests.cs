@@ -167,6 +167,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ThreeButtonDimmerWithOneStepCompiles()
+        {
+            UICnfRegionUserInputControl occupancy;
+            configuration(out occupancy);
+            UICnfRegionUserInputControl dimmer = gw.UIConfig.Regions[0].UserInputControls[1];
+            dimmer.ControlAdditionParameters[0] = "THREE";
+            dimmer.ControlAdditionParameters[8] = "1";
+            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
+            bool cancel = false;
+            Assert.True(v4.step3GenerateRegionAndInputVariables());
+            Assert.True(v4.step4ClearnupInputInstances(ref cancel));
+            Assert.True(v4.step6GenerateCodes(ref cancel));
+
+            Assert.Equal(3, dimmer.ControlCommandStateNumber.Count);
+            SerialSmartEngineCompiler c = new SerialSmartEngineCompiler();
+            c.compileCodes(v4.Codes.ToString());
+            Assert.Empty(c.CompileErrorLines);
+        }
+
+        [Fact]
         public void V3PhoneUIKeepsOnlyTheNamesAskedFor()
         {
             UICnfRegionUserInputControl occupancy;

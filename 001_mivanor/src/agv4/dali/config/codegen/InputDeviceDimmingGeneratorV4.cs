@@ -774,7 +774,7 @@ namespace mivanor.agv4.dali.config.codegen
                     sbder.AppendLine("} ");
                 }
 
-                if (usrCtrl.ControlCommandStateNumber.Count > 2)
+                if (usrCtrl.ControlCommandStateNumber.Count > 3)
                 {
                     sbder.AppendLine("ELSE {");
                     sbder.AppendLine("#RGVAR_" + usrCtrl.ControlRegion.ReservedRegionStateVar.ToString()
