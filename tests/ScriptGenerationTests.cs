@@ -187,6 +187,23 @@ namespace Tests
         }
 
         [Fact]
+        public void OccupancyLightCheckLeavesLightsThatAreOffOff()
+        {
+            UICnfRegionUserInputControl occupancy;
+            configuration(out occupancy);
+            occupancy.ControlAdditionParameters[10] = "Y";
+            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
+            bool cancel = false;
+            Assert.True(v4.step3GenerateRegionAndInputVariables());
+            Assert.True(v4.step4ClearnupInputInstances(ref cancel));
+            Assert.True(v4.step6GenerateCodes(ref cancel));
+
+            string nl = Environment.NewLine;
+            Assert.Contains("_OCC_LIGHT:" + nl + "IF (" + occupancy.getSmartOccupancyLastLevelRegVar() + " == " + occupancy.getSmartOccupancyOffLevelRegVar() + ") {" + nl
+                + "SYS.SECONDTICK(LV#0)" + nl + "#RGVAR32_" + occupancy.ReservedAdditionUInt32[1] + " = LV#0 + 600" + nl + "GOTO @TraceEndlessCheck" + nl + "}", v4.Codes.ToString());
+        }
+
+        [Fact]
         public void V3PhoneUIKeepsOnlyTheNamesAskedFor()
         {
             UICnfRegionUserInputControl occupancy;

@@ -328,12 +328,12 @@ namespace mivanor.agv4.dali.config.codegen
             if (StayOnTime > 0 && inpt.ControlAdditionParameters[10] == "Y" && inpt.LightInstance.Count > 0)
             {
                 Codes.AppendLine("@FUN_TRACE_" + labelPreFix + "_OCC_LIGHT:");
-                // While the lights are off, the next check is parked 600 seconds ahead. It is then
-                // immediately overwritten with now + 5, so after this block the next check is
-                // always 5 seconds away.
+                // While the lights are off, the next check is parked 600 seconds ahead and the
+                // lights are left off. Otherwise the next check is 5 seconds away.
                 Codes.AppendLine("IF (" + inpt.getSmartOccupancyLastLevelRegVar() + " == " + inpt.getSmartOccupancyOffLevelRegVar() + ") {");
                 Codes.AppendLine("SYS.SECONDTICK(LV#0)");
                 Codes.AppendLine("#RGVAR32_" + inpt.ReservedAdditionUInt32[1].ToString() + " = LV#0 + 600");
+                Codes.AppendLine("GOTO @TraceEndlessCheck");
                 Codes.AppendLine("}");
 
                 Codes.AppendLine("SYS.SECONDTICK(LV#0)");
