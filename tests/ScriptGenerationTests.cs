@@ -10,6 +10,7 @@ using mivanor.agv4.dali.config.codegen;
 using mivanor.agv4.dali.extFlash;
 using mivanor.agv4.dali.objs;
 using mivanor.agv4.smartengine;
+using mivanor.agv4.util;
 using standin;
 using Xunit;
 
@@ -201,6 +202,22 @@ namespace Tests
             string nl = Environment.NewLine;
             Assert.Contains("_OCC_LIGHT:" + nl + "IF (" + occupancy.getSmartOccupancyLastLevelRegVar() + " == " + occupancy.getSmartOccupancyOffLevelRegVar() + ") {" + nl
                 + "SYS.SECONDTICK(LV#0)" + nl + "#RGVAR32_" + occupancy.ReservedAdditionUInt32[1] + " = LV#0 + 600" + nl + "GOTO @TraceEndlessCheck" + nl + "}", v4.Codes.ToString());
+        }
+
+        [Fact]
+        public void RegionDescriptorKeepsQuotesAndBackslashesOfNames()
+        {
+            UICnfRegionUserInputControl occupancy;
+            configuration(out occupancy);
+            gw.UIConfig.Regions[0].Name = "Hall \"A\" \\ 2";
+            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
+            bool cancel = false;
+            Assert.True(v4.step8GenerateSimpleUIDescriptor(ref cancel));
+
+            int length = stand.Flash[1] << 16 | stand.Flash[2] << 8 | stand.Flash[3];
+            SerialTokens tks = SerializeDecoder.parseStreamFile(new StreamReader(new MemoryStream(stand.Flash, 4, length)));
+            Assert.Equal("Hall \"A\" \\ 2", tks.findSubTokenByName("R0").getSubTokenStringByName("N"));
+            Assert.Equal("Office", tks.findSubTokenByName("R1").getSubTokenStringByName("N"));
         }
 
         [Fact]

@@ -1869,27 +1869,24 @@ namespace mivanor.agv4.dali.config.codegen
                 char[] chv = value.ToCharArray();
                 for (int i = 0; i < chv.Length; i++)
                 {
-                    if (chv[i] == '\\' && i + 1 < chv.Length)
+                    if (chv[i] == '\\' || chv[i] == '\"' || chv[i] == '\t')
                     {
-                        if (chv[i + 1] == '\\')
+                        if (chv[i] == '\\')
                         {
                             otBufValue.Append('\\');
                             otBufValue.Append('\\');
-                            i++;
                             continue;
                         }
-                        else if (chv[i + 1] == '\"')
+                        else if (chv[i] == '\"')
                         {
                             otBufValue.Append('\\');
                             otBufValue.Append('\"');
-                            i++;
                             continue;
                         }
-                        else if (chv[i + 1] == '\t')
+                        else if (chv[i] == '\t')
                         {
                             otBufValue.Append('\\');
                             otBufValue.Append('\t');
-                            i++;
                             continue;
                         }
                     }
