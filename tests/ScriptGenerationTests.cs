@@ -221,6 +221,25 @@ namespace Tests
         }
 
         [Fact]
+        public void CrossChannelColourVariablesFollowTheUsedRAMWords()
+        {
+            UICnfRegionUserInputControl occupancy;
+            configuration(out occupancy);
+            gw.UIConfig.AdvCrossChnl.Enabled = true;
+            gw.UIConfig.AdvCrossChnl.EnableColorCommand = true;
+            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
+            bool cancel = false;
+            Assert.True(v4.step3GenerateRegionAndInputVariables());
+            Assert.True(v4.step4ClearnupInputInstances(ref cancel));
+            Assert.True(v4.step6GenerateCodes(ref cancel));
+
+            string[] lines = v4.Codes.ToString().Split('\n');
+            int words = lines.Count(l => l.StartsWith("INT #RGVAR"));
+            Assert.Equal("SHORT #xChl2D0_0 @RAM[" + words + ",0]", lines.First(l => l.StartsWith("SHORT #xChl2D0_0")).Trim());
+            Assert.Equal("SHORT #xChl2EnD_0 @RAM[" + (words + 1) + ",1]", lines.First(l => l.StartsWith("SHORT #xChl2EnD_0")).Trim());
+        }
+
+        [Fact]
         public void V3PhoneUIKeepsOnlyTheNamesAskedFor()
         {
             UICnfRegionUserInputControl occupancy;

@@ -1049,10 +1049,11 @@ namespace mivanor.agv4.dali.config.codegen
 
             if ( gateway.UIConfig.AdvCrossChnl.Enabled )
             {
-                // Cross-channel variables start at the current counter, four short slots per
-                // channel when colour commands are on. Here the counter is halved and split as in
-                // short mode, whatever useINTForVars is.
+                // Cross-channel variables start at the current word, four short slots per
+                // channel when colour commands are on. Here the word counter is turned into short
+                // slots and split as in short mode, whatever useINTForVars is.
                 gateway.UIConfig.AdvCrossChnl.DALIDTRStartIndex = resvUsage;
+                resvUsage *= 2;
                 for (int i = 0; i < gateway.Channels.Length; i ++ )
                 {
                     if (gateway.UIConfig.AdvCrossChnl.EnableColorCommand)
