@@ -150,6 +150,21 @@ namespace Tests
         }
 
         [Fact]
+        public void RegionsGivenTheSameGroupGetDifferentGroups()
+        {
+            UICnfRegionUserInputControl occupancy;
+            configuration(out occupancy);
+            gw.UIConfig.Regions[0].DALIGroupNo = 3;
+            gw.UIConfig.Regions[1].DALIGroupNo = 3;
+            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
+            Assert.True(v4.step3GenerateRegionAndInputVariables());
+
+            Assert.Equal(3, gw.UIConfig.Regions[0].DALIGroupNo);
+            Assert.NotEqual(3, gw.UIConfig.Regions[1].DALIGroupNo);
+            Assert.Equal(new[] { gw.UIConfig.Regions[1] }, v4.ReGrouped);
+        }
+
+        [Fact]
         public void OneInstancePaddleSendsItsOffAndOnCommands()
         {
             UICnfRegionUserInputControl occupancy;
