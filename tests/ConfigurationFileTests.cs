@@ -111,6 +111,17 @@ namespace Tests
         }
 
         [Fact]
+        public void GatewayEntriesThatMakeNoGatewayAreSkipped()
+        {
+            string saved = text(twoGateways()).Replace("\"Gateway_1\" : {", "\"Gateway_2\" : {")
+                .Replace("\"Gateway_0\" : {", "\"Gateway_0\" : { },\n\"Gateway_1\" : {");
+            MivanorConfiguration back = load(saved);
+            Assert.Equal(2, back.Gateways.Count);
+            Assert.Equal("Hall \"East\"", back.Gateways[0].Cache.DeviceInformation.DeviceName);
+            Assert.Equal("Corridor", back.Gateways[1].Channels[0].Cache.Gears[0].DisplayName);
+        }
+
+        [Fact]
         public void IndexedListsStopAtTheFirstGap()
         {
             var tks = mivanor.agv4.util.SerializeDecoder.parseStreamFile(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(

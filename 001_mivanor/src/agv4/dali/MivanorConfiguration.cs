@@ -152,6 +152,7 @@ namespace mivanor.agv4.dali
         {
             List<MivanorGateway> newList
                 = new List<MivanorGateway>();
+            List<SerialTokens> madeTks = new List<SerialTokens>();
 
             SerialTokens tks = SerializeDecoder.parseStreamFile(inRd);
 
@@ -251,6 +252,10 @@ namespace mivanor.agv4.dali
                         }
                     }
                 }
+
+                // Remembers the entries that made a gateway, so each gateway loads its own entry.
+                if (newList.Count > madeTks.Count)
+                    madeTks.Add(tk);
             }
 
             // With exactly one gateway before and one in the file, the existing gateway object is
@@ -263,13 +268,10 @@ namespace mivanor.agv4.dali
                 this.Gateways.AddRange(newList);
             }
 
-            // Gateways[i] assumes every Gateway_i in the file produced a gateway. A skipped or
-            // unknown type shifts the indexes or overruns the list.
-            for (int i = 0; i < 100; i++)
+            // Gateways[i] loads the i-th entry that made a gateway; skipped entries load nothing.
+            for (int i = 0; i < madeTks.Count; i++)
             {
-                var tk = tks.findSubTokenByName("Gateway_" + i.ToString());
-                if (tk != null)
-                    this.Gateways[i].loadFromTokenStream(this, tk);
+                this.Gateways[i].loadFromTokenStream(this, madeTks[i]);
             }
             // Pages bound to the configuration bind again to what was loaded.
             renewAllUI();
