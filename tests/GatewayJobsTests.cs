@@ -205,6 +205,11 @@ namespace Tests
             stand.Channels[0].PressButton(0, 1, 1);
             Assert.True(got.WaitOne(5000));
             Assert.Equal(0xC0, frame[3]);
+            got.Reset();
+            gw.stopDaemonNotifier();
+            gw.startDaemonNotifier();
+            stand.Channels[0].PressButton(0, 1, 1);
+            Assert.True(got.WaitOne(5000));
             gw.stopDaemonNotifier();
         }
 

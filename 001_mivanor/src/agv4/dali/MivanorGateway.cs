@@ -226,15 +226,15 @@ namespace mivanor.agv4.dali
 
         public void startDaemonNotifier()
         {
+            // The flag is cleared first, so threads still in their loops after a stop keep running
+            // and new threads do not see the old stop value and end at once.
+            this.stopThread = false;
             // Returns only when both threads exist. If just one has ended, both are created again,
             // and the one still running gets a second copy.
             if (this.runThread != null && this.runThread2 != null)
                 return;
 
             this.runThread = new Thread(new ThreadStart(this.thread_NotifyListeners));
-            // The flag is cleared before the first thread starts, or that thread would see the old
-            // stop value and end at once.
-            this.stopThread = false;
             this.runThread.Start();
 
             this.runThread2 = new Thread(new ThreadStart(this.thread_CheckDALILogs));
