@@ -55,6 +55,12 @@ namespace Tests
             Assert.Equal(TestConnectionResult.LOGIN_REQUIRED, other.testConnection(3000));
             Assert.False(other.signIn("admin", "wrong"));
             Assert.Null(other.SmartEngineV4.getStoragetInformation());
+            var otherAccess = (mivanor.agv4.implement.smpip.AGV4SimpleIPAccessImp)other.AccessLayer;
+            for (int i = 0; i < 3; i++)
+                Assert.True(otherAccess.isSignInRequired());
+            stand.SignInRequired = false;
+            Assert.False(otherAccess.isSignInRequired());
+            stand.SignInRequired = true;
             other.closeConnection();
             Assert.Equal(TestConnectionResult.LOGIN_PASSED, gw.testConnection(3000));
         }

@@ -1591,7 +1591,7 @@ namespace mivanor.agv4.implement.smpip
                 return false;
             if (replydata == null || replydata.Length < 6)
                 return false;
-            return ((replydata[4] & 0x02) != 0);
+            return ((replydata[6] & 0x02) != 0);
         }
         bool resignIn()
         {
