@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using mivanor.agv4.dali;
 using mivanor.agv4.dali.adv;
 using mivanor.agv4.dali.api;
@@ -236,6 +239,34 @@ namespace Tests
             Assert.Equal(FirmwareUpdateStates.Completed, stand.FirmwareUpdateState);
             Assert.True(se.reboot(key));
             Assert.Equal(1, stand.RebootCount);
+        }
+
+        [Fact]
+        public void AReplyWithABadTrailerIsDropped()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            MivanorGateway raw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, "admin", "PASS", 2);
+            raw.AccessLayer.setOnline();
+            Task.Run(() =>
+            {
+                using (TcpClient c = listener.AcceptTcpClient())
+                {
+                    NetworkStream st = c.GetStream();
+                    foreach (byte trailer in new byte[] { 0xD5, 0x00 })
+                    {
+                        byte[] req = new byte[13];
+                        for (int n = 0; n < req.Length; ) n += st.Read(req, n, req.Length - n);
+                        byte[] reply = { 0xD5, 0xD5, 0x06, 0xFF, req[4], req[5], 0x03, 0x00, trailer };
+                        st.Write(reply, 0, reply.Length);
+                    }
+                    Thread.Sleep(2000);
+                }
+            });
+            Assert.Equal(TestConnectionResult.LOGIN_PASSED, raw.testConnection(1000));
+            Assert.Equal(TestConnectionResult.FAILED, raw.testConnection(1000));
+            raw.closeConnection();
+            listener.Stop();
         }
 
         [Fact]

@@ -697,6 +697,8 @@ namespace mivanor.agv4.implement.smpip
                 return TestConnectionResult.PASSED;
             }
         }
+        // A frame whose trailer is wrong after decoding is dropped (null); event frames fill their
+        // last byte with event data and have no trailer.
         private byte[] readDataFromPort(int timeout = 100)
         {
             if (this.stream == null) return null;
@@ -763,7 +765,7 @@ namespace mivanor.agv4.implement.smpip
                             Array.Copy(receiveBuffers, 0, data, 0, len);
                             Array.Copy(receiveBuffers, len, receiveBuffers, 0, receivedCount - len);
                             receivedCount -= len;
-                            agv4CRCCDecode(data, true);
+                            if (!agv4CRCCDecode(data, true) && !isResponse_Event(data)) return null;
                             return data;
                         }
                     }
@@ -785,7 +787,7 @@ namespace mivanor.agv4.implement.smpip
                             Array.Copy(receiveBuffers, 0, data, 0, len);
                             Array.Copy(receiveBuffers, len, receiveBuffers, 0, receivedCount - len);
                             receivedCount -= len;
-                            agv4CRCCDecode(data, true);
+                            if (!agv4CRCCDecode(data, true) && !isResponse_Event(data)) return null;
                             return data;
                         }
                     }
@@ -884,7 +886,7 @@ namespace mivanor.agv4.implement.smpip
                             Array.Copy(receiveBuffers, 0, data, 0, len);
                             Array.Copy(receiveBuffers, len, receiveBuffers, 0, receivedCount - len);
                             receivedCount -= len;
-                            agv4CRCCDecode(data, true);
+                            if (!agv4CRCCDecode(data, true) && !isResponse_Event(data)) return null;
                             return data;
                         }
                     }
@@ -906,7 +908,7 @@ namespace mivanor.agv4.implement.smpip
                             Array.Copy(receiveBuffers, 0, data, 0, len);
                             Array.Copy(receiveBuffers, len, receiveBuffers, 0, receivedCount - len);
                             receivedCount -= len;
-                            agv4CRCCDecode(data, true);
+                            if (!agv4CRCCDecode(data, true) && !isResponse_Event(data)) return null;
                             return data;
                         }
                     }
