@@ -353,6 +353,8 @@ namespace Tests
                 mem[31] = 0x05;
                 click(p.Frequency, "lbUPLD");
                 Assert.Equal(new byte[] { 3, 0x05 }, new[] { b3.Data[24], b3.Data[31] });
+                ctl<TextBox>(p.Frequency, "dmFGTxt").Text = "20000000";
+                Assert.Equal(new byte[] { 1, 0, 0 }, new[] { mem[22], mem[23], mem[24] });
             });
         }
 

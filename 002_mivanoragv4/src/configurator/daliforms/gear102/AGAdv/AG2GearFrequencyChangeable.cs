@@ -306,8 +306,12 @@ namespace mivanor.agv4.configurator.daliforms.gear102.AGAdv
 				// Picks the smallest clock divider that keeps the period count at or below 65534,
 				// since the count is stored in two bytes. With a 16 MHz base and 100 Hz typed:
 				// 160000 counts is too many, divider 2 gives 80000, divider 3 gives 53333, so
-				// 53333 counts and divider 3 are kept.
+				// 53333 counts and divider 3 are kept. A frequency above the base gives 1 count.
 				int periodCounts = BaseFrequency / result;
+				if (periodCounts <= 0)
+				{
+					periodCounts = 1;
+				}
 				int divider = 1;
 				while (periodCounts > 65534)
 				{
