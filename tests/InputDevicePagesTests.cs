@@ -6,8 +6,10 @@ using mivanor.agv4.configurator.daliforms.control103;
 using mivanor.agv4.configurator.daliforms.control103.optForm;
 using mivanor.agv4.configurator.daliforms.control103.subform;
 using mivanor.agv4.configurator.daliforms.gateways;
+using mivanor.agv4.configurator.engines.UICtrl;
 using mivanor.agv4.configurator.util;
 using mivanor.agv4.dali;
+using mivanor.agv4.dali.config;
 using mivanor.agv4.dali.objs;
 using standin;
 using Xunit;
@@ -440,6 +442,20 @@ namespace Tests
                 UiDriver.Click(ctl<Button>(p, "btnDWN"));
                 ctl<CheckBox>(p, "GSBit3").Checked = true;
                 wait(() => general.EventFilter == 0x08);
+            });
+        }
+
+        [Fact]
+        public void DimmerPanelLevelChangeKeepsTheStoredFeedbackColours()
+        {
+            withMain((d, main, gw) =>
+            {
+                UICnfRegion hall = new UICnfRegion();
+                SGSE_UI_Option_Dimmer panel = new SGSE_UI_Option_Dimmer();
+                panel.setAccessDevice(gw, hall);
+                UiDriver.Click(ctl<Label>(panel, "FBAC1green2"));
+                ctl<ComboBox>(panel, "fbOnLv1").SelectedIndex = 200;
+                Assert.Equal(new[] { "254.3.0.0", "200.0.2.3", "254.3.3.0" }, hall.UserInputControls[0].Feedbacks);
             });
         }
     }

@@ -467,9 +467,9 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             this.selCtrl.Feedbacks.Clear();
             // Rebuilds all three entries in the fixed order Off, On, CCT. A combo with no
             // selection has SelectedIndex -1, and that is what gets written as the level.
-            this.selCtrl.Feedbacks.Add(this.fbOffLv.SelectedIndex.ToString() + "." + this.InactColor[0] + "." + this.InactColor[1] + "." + this.InactColor[2]);
-            this.selCtrl.Feedbacks.Add(this.fbOnLv1.SelectedIndex.ToString() + "." + this.ActColor[0] + "." + this.ActColor[1] + "." + this.ActColor[2]);
-            this.selCtrl.Feedbacks.Add(this.fbCCTLv2.SelectedIndex.ToString() + "." + this.Act2Color[0] + "." + this.Act2Color[1] + "." + this.Act2Color[2]);
+            this.selCtrl.Feedbacks.Add(this.fbOffLv.SelectedIndex.ToString() + "." + this.FeedbackCLLV[0, 0] + "." + this.FeedbackCLLV[0, 1] + "." + this.FeedbackCLLV[0, 2]);
+            this.selCtrl.Feedbacks.Add(this.fbOnLv1.SelectedIndex.ToString() + "." + this.FeedbackCLLV[1, 0] + "." + this.FeedbackCLLV[1, 1] + "." + this.FeedbackCLLV[1, 2]);
+            this.selCtrl.Feedbacks.Add(this.fbCCTLv2.SelectedIndex.ToString() + "." + this.FeedbackCLLV[2, 0] + "." + this.FeedbackCLLV[2, 1] + "." + this.FeedbackCLLV[2, 2]);
         }
 
         /// <summary>
