@@ -458,5 +458,29 @@ namespace Tests
                 Assert.Equal(new[] { "254.3.0.0", "200.0.2.3", "254.3.3.0" }, hall.UserInputControls[0].Feedbacks);
             });
         }
+
+        [Fact]
+        public void DimmerPanelStoresAColourTemperatureInTheUnitShown()
+        {
+            withMain((d, main, gw) =>
+            {
+                UICnfRegion hall = new UICnfRegion();
+                SGSE_UI_Option_Dimmer panel = new SGSE_UI_Option_Dimmer();
+                CommonAttributes.DALI_DisplayInMireds = true;
+                try
+                {
+                    panel.setAccessDevice(gw, hall);
+                    Assert.Equal("370", ctl<TextBox>(panel, "cctMin").Text);
+                    ctl<TextBox>(panel, "cctMin").Text = "400";
+                }
+                finally
+                {
+                    CommonAttributes.DALI_DisplayInMireds = false;
+                }
+                Assert.Equal("400M", hall.UserInputControls[0].ControlAdditionParameters[6]);
+                ctl<TextBox>(panel, "cctMin").Text = "3000";
+                Assert.Equal("3000K", hall.UserInputControls[0].ControlAdditionParameters[6]);
+            });
+        }
     }
 }

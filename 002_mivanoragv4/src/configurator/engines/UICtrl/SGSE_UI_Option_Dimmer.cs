@@ -293,13 +293,13 @@ namespace mivanor.agv4.configurator.engines.UICtrl
             {
                 String fm = CommonAttributes.DALI_DisplayInMireds ? "M" : "K";
                 String aa = (sender as TextBox).Text;
-                // A trailing M or m marks mireds. Otherwise the value is stored with a K suffix.
+                // A trailing M or m marks mireds. Otherwise the value is in the unit shown and is
+                // stored with that unit's suffix.
                 if (aa.EndsWith("M") || aa.EndsWith("m"))
                 {
                     fm = "M";
                     aa = aa.Substring(0, aa.Length-1);
                 }
-                else { fm = "K"; }
                 int lv;
                 if (!int.TryParse(aa.ToString(), out lv)) { return; }
 
