@@ -265,6 +265,9 @@ namespace Tests
                 Func<bool> shown = () => texts(detail).Any(t => t.Contains("230.20V AC"));
                 Assert.True(UiDriver.Pump(shown), string.Join("|", texts(detail)));
                 Assert.Contains(texts(detail), t => t.Contains("Downlight (100%)"));
+                // leaving the page ends its worker before the window closes
+                main.showPage(1);
+                Assert.True(UiDriver.Pump(() => UiDriver.Field(detail, "backprocessThread") == null));
             });
         }
 
