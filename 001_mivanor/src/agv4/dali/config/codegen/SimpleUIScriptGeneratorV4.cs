@@ -1870,26 +1870,23 @@ namespace mivanor.agv4.dali.config.codegen
                 char[] chv = value.ToCharArray();
                 for (int i = 0; i < chv.Length; i++)
                 {
-                    if (chv[i] == '\\' || chv[i] == '\"' || chv[i] == '\t')
+                    if (chv[i] == '\\')
                     {
-                        if (chv[i] == '\\')
-                        {
-                            otBufValue.Append('\\');
-                            otBufValue.Append('\\');
-                            continue;
-                        }
-                        else if (chv[i] == '\"')
-                        {
-                            otBufValue.Append('\\');
-                            otBufValue.Append('\"');
-                            continue;
-                        }
-                        else if (chv[i] == '\t')
-                        {
-                            otBufValue.Append('\\');
-                            otBufValue.Append('\t');
-                            continue;
-                        }
+                        otBufValue.Append('\\');
+                        otBufValue.Append('\\');
+                        continue;
+                    }
+                    else if (chv[i] == '\"')
+                    {
+                        otBufValue.Append('\\');
+                        otBufValue.Append('\"');
+                        continue;
+                    }
+                    else if (chv[i] == '\t')
+                    {
+                        otBufValue.Append('\\');
+                        otBufValue.Append('\t');
+                        continue;
                     }
                     otBufValue.Append(chv[i]);
                 }
