@@ -226,9 +226,6 @@ namespace mivanor.agv4.configurator.engines.UICtrl
         /// Holds the chosen level 0..3 for each row and colour.
         /// </summary>
         private int[,] FeedbackCLLV = new int[3,3] ;
-        private int[] ActColor = new int[3];
-        private int[] Act2Color = new int[3];
-        private int[] InactColor = new int[3];
 
         /// <summary>
         /// Scales the colour so its largest component becomes 255 and the ratios are kept. For
