@@ -88,6 +88,17 @@ namespace Tests
             return cnf;
         }
 
+        /// <summary>Runs the generator's variable, input clean-up and code steps.</summary>
+        SimpleUIScriptGeneratorV4 generateCodes()
+        {
+            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
+            bool cancel = false;
+            Assert.True(v4.step3GenerateRegionAndInputVariables());
+            Assert.True(v4.step4ClearnupInputInstances(ref cancel));
+            Assert.True(v4.step6GenerateCodes(ref cancel));
+            return v4;
+        }
+
         [Fact]
         public void V4GenerationUploadsScriptInputsLuminairesAndPhoneUI()
         {
@@ -170,11 +181,7 @@ namespace Tests
             UICnfRegionUserInputControl occupancy;
             configuration(out occupancy);
             gw.UIConfig.Regions[0].UserInputControls[0].InputBehaviour = UICnfUserInputControls.InputBehaviours.Paddles;
-            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
-            bool cancel = false;
-            Assert.True(v4.step3GenerateRegionAndInputVariables());
-            Assert.True(v4.step4ClearnupInputInstances(ref cancel));
-            Assert.True(v4.step6GenerateCodes(ref cancel));
+            SimpleUIScriptGeneratorV4 v4 = generateCodes();
 
             int level = gw.UIConfig.Regions[0].DALIGroupNo << 9 | 0x8000;
             string nl = Environment.NewLine;
@@ -190,11 +197,7 @@ namespace Tests
             UICnfRegionUserInputControl dimmer = gw.UIConfig.Regions[0].UserInputControls[1];
             dimmer.ControlAdditionParameters[0] = "THREE";
             dimmer.ControlAdditionParameters[8] = "1";
-            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
-            bool cancel = false;
-            Assert.True(v4.step3GenerateRegionAndInputVariables());
-            Assert.True(v4.step4ClearnupInputInstances(ref cancel));
-            Assert.True(v4.step6GenerateCodes(ref cancel));
+            SimpleUIScriptGeneratorV4 v4 = generateCodes();
 
             Assert.Equal(3, dimmer.ControlCommandStateNumber.Count);
             SerialSmartEngineCompiler c = new SerialSmartEngineCompiler();
@@ -208,11 +211,7 @@ namespace Tests
             UICnfRegionUserInputControl occupancy;
             configuration(out occupancy);
             occupancy.ControlAdditionParameters[10] = "Y";
-            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
-            bool cancel = false;
-            Assert.True(v4.step3GenerateRegionAndInputVariables());
-            Assert.True(v4.step4ClearnupInputInstances(ref cancel));
-            Assert.True(v4.step6GenerateCodes(ref cancel));
+            SimpleUIScriptGeneratorV4 v4 = generateCodes();
 
             string nl = Environment.NewLine;
             Assert.Contains("_OCC_LIGHT:" + nl + "IF (" + occupancy.getSmartOccupancyLastLevelRegVar() + " == " + occupancy.getSmartOccupancyOffLevelRegVar() + ") {" + nl
@@ -242,11 +241,7 @@ namespace Tests
             configuration(out occupancy);
             gw.UIConfig.AdvCrossChnl.Enabled = true;
             gw.UIConfig.AdvCrossChnl.EnableColorCommand = true;
-            SimpleUIScriptGeneratorV4 v4 = new SimpleUIScriptGeneratorV4(gw);
-            bool cancel = false;
-            Assert.True(v4.step3GenerateRegionAndInputVariables());
-            Assert.True(v4.step4ClearnupInputInstances(ref cancel));
-            Assert.True(v4.step6GenerateCodes(ref cancel));
+            SimpleUIScriptGeneratorV4 v4 = generateCodes();
 
             string[] lines = v4.Codes.ToString().Split('\n');
             int words = lines.Count(l => l.StartsWith("INT #RGVAR"));
