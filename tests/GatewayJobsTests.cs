@@ -270,6 +270,31 @@ namespace Tests
         }
 
         [Fact]
+        public void AReplyAfterMoreBytesThanTheReceiveBufferHoldsIsRead()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            MivanorGateway raw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, "admin", "PASS", 2);
+            raw.AccessLayer.setOnline();
+            Task.Run(() =>
+            {
+                using (TcpClient c = listener.AcceptTcpClient())
+                {
+                    NetworkStream st = c.GetStream();
+                    byte[] req = new byte[13];
+                    for (int n = 0; n < req.Length; ) n += st.Read(req, n, req.Length - n);
+                    byte[] reply = { 0xD5, 0xD5, 0x06, 0xFF, req[4], req[5], 0x03, 0x00, 0xD5 };
+                    st.Write(new byte[20000], 0, 20000);
+                    st.Write(reply, 0, reply.Length);
+                    Thread.Sleep(3000);
+                }
+            });
+            Assert.Equal(TestConnectionResult.LOGIN_PASSED, raw.testConnection(2000));
+            raw.closeConnection();
+            listener.Stop();
+        }
+
+        [Fact]
         public void NoReplyCorruptedReplyAndCancel()
         {
             DALIChannelControl ch = gw.Channels[0];

@@ -809,6 +809,8 @@ namespace mivanor.agv4.implement.smpip
                         if (cnt > (receiveBuffers.Length - receivedCount)) cnt = (receiveBuffers.Length - receivedCount);
                         if (cnt > 0)
                             nRead = stream.Read(receiveBuffers, receivedCount, (cnt));
+                        else
+                            nRead = 0;
                         if (client == null) break;
                         if (nRead > 0)
                         {
