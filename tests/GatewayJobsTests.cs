@@ -209,7 +209,8 @@ namespace Tests
         {
             ManualResetEvent got = new ManualResetEvent(false);
             byte[] frame = null;
-            gw.registerNotifyListeners((g, data, time) => { if (g == gw) { frame = data; got.Set(); } });
+            DateTime at = DateTime.MinValue;
+            gw.registerNotifyListeners((g, data, time) => { if (g == gw) { frame = data; at = time; got.Set(); } });
             gw.startDaemonNotifier();
             stand.Channels[0].PressButton(0, 1, 1);
             Assert.True(got.WaitOne(5000));
@@ -219,6 +220,20 @@ namespace Tests
             gw.startDaemonNotifier();
             stand.Channels[0].PressButton(0, 1, 1);
             Assert.True(got.WaitOne(5000));
+            gw.stopDaemonNotifier();
+
+            // an event still buffered when the connection closes leaves no time behind
+            got.Reset();
+            stand.Channels[0].PressButton(0, 1, 1);
+            Thread.Sleep(300);
+            Assert.Equal(TestConnectionResult.LOGIN_PASSED, gw.testConnection(1000));
+            gw.closeConnection();
+            DateTime reopened = DateTime.Now;
+            Assert.Equal(TestConnectionResult.LOGIN_PASSED, gw.testConnection(1000));
+            gw.startDaemonNotifier();
+            stand.Channels[0].PressButton(0, 1, 1);
+            Assert.True(got.WaitOne(5000));
+            Assert.True(at >= reopened, at.ToString("HH:mm:ss.fff") + " < " + reopened.ToString("HH:mm:ss.fff"));
             gw.stopDaemonNotifier();
         }
 

@@ -197,6 +197,7 @@ namespace mivanor.agv4.implement.smpip
                         stream.Close();
                     }
                     buffedReplies.Clear();
+                    RepliesTick.Clear();
                 }
                 catch (System.Exception)
                 {
