@@ -10,6 +10,7 @@ using mivanor.agv4.dali.adv;
 using mivanor.agv4.dali.api;
 using mivanor.agv4.dali.config;
 using mivanor.agv4.dali.objs;
+using mivanor.agv4.implement.smpip;
 using standin;
 using Xunit;
 
@@ -280,6 +281,37 @@ namespace Tests
             });
             Assert.Equal(TestConnectionResult.LOGIN_PASSED, raw.testConnection(1000));
             Assert.Equal(TestConnectionResult.FAILED, raw.testConnection(1000));
+            raw.closeConnection();
+            listener.Stop();
+        }
+
+        [Fact]
+        public void ACloudLinkWaitsForTheWholeKey()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            MivanorGateway raw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", 1, "admin", "PASS", 2);
+            AGV4SimpleIPAccessImp imp = (AGV4SimpleIPAccessImp)raw.AccessLayer;
+            imp.changeCloudIPandPort("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, 1, 2);
+            imp.enterCloudMode();
+            imp.setOnline();
+            Task<int> cloud = Task.Run(() =>
+            {
+                using (TcpClient c = listener.AcceptTcpClient())
+                {
+                    NetworkStream st = c.GetStream();
+                    byte[] link = new byte[44];
+                    for (int n = 0; n < link.Length; ) n += st.Read(link, n, link.Length - n);
+                    Thread.Sleep(200);
+                    st.Write(new byte[44], 0, 20);
+                    Thread.Sleep(100);
+                    st.Write(new byte[44], 20, 24);
+                    c.ReceiveTimeout = 3000;
+                    try { return st.Read(link, 0, link.Length); } catch (Exception) { return 0; }
+                }
+            });
+            raw.testConnection(1000);
+            Assert.True(cloud.Result > 0);
             raw.closeConnection();
             listener.Stop();
         }

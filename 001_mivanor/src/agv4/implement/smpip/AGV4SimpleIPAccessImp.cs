@@ -565,13 +565,19 @@ namespace mivanor.agv4.implement.smpip
                     // try to connect
                     if (connectTo(this.cloudIP, this.cloudPort, timeout))
                     {
-                        client.ReceiveTimeout = ReadWaitTime;
+                        client.ReceiveTimeout = timeout;
                         client.SendTimeout = WriteWaitTime;
 
                         stream.Write(clink, 0, clink.Length);
                         stream.Flush();
 
-                        stream.Read(cloudMyKey, 0, cloudMyKey.Length);
+                        // the key may come in more than one segment
+                        for (int n = 0, r; n < cloudMyKey.Length; n += r)
+                        {
+                            r = stream.Read(cloudMyKey, n, cloudMyKey.Length - n);
+                            if (r <= 0) return false;
+                        }
+                        client.ReceiveTimeout = ReadWaitTime;
                     }
                     else return false;
                 }
