@@ -190,6 +190,17 @@ namespace Tests
         }
 
         [Fact]
+        public void OneStateControlWithAnEmptyInputSlotStillGenerates()
+        {
+            UICnfRegionUserInputControl occupancy;
+            configuration(out occupancy);
+            gw.UIConfig.Regions[1].UserInputControls[0].InputInstance.Add(null);
+            SimpleUIScriptGeneratorV4 v4 = generateCodes();
+
+            Assert.Contains("IF (LV#15 == 0x8401) {", v4.Codes.ToString());
+        }
+
+        [Fact]
         public void ThreeButtonDimmerWithOneStepCompiles()
         {
             UICnfRegionUserInputControl occupancy;

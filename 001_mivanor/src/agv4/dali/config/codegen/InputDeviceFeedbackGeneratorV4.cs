@@ -98,6 +98,7 @@ namespace mivanor.agv4.dali.config.codegen
                 for(int i = 0;  i < usrCtrl.InputInstance.Count; i++)
                 {
                     DALI103InputInstance dali103InputInstance = usrCtrl.InputInstance[i];
+                    if (dali103InputInstance == null) continue;
                     // 24-bit frame: the address byte (short address | 0x01) is in bits 16 to 23,
                     // the instance byte (sequence | 0x20) in bits 8 to 15, and the opcode in the
                     // low byte. "X2" prints all six hex digits.

@@ -1233,7 +1233,7 @@ namespace mivanor.agv4.dali.config.codegen
                             for(int jp=0; jp<usrCtrl.InputInstance.Count; jp++) {
                                 // Only instances whose device is on the channel being dispatched
                                 // are listed; the other channels get their own chain.
-                                if ((UInt32)i == usrCtrl.InputInstance[jp].OwnerDevice.ChannelID)
+                                if (usrCtrl.InputInstance[jp] != null && (UInt32)i == usrCtrl.InputInstance[jp].OwnerDevice.ChannelID)
                                 {
                                     uint eventCode = getInputEventCode(usrCtrl, usrCtrl.InputInstance[jp]);
                                     if (ElsePrefix) Codes.Append("ELSE ");
