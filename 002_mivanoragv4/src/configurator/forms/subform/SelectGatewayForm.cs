@@ -785,7 +785,9 @@ namespace mivanor.agv4.configurator.forms.subform
 
         private void btnRescan_BLE_Scan_Click(object sender, EventArgs e)
         {
-            bleScan.stopScanner();
+			if (bleScan != null) {
+				bleScan.stopScanner();
+			}
 			foundBLEs.Clear();
 			FoundGateways.Clear();
 			opCGWT.Nodes.Clear();
