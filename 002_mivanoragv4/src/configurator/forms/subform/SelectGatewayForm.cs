@@ -217,6 +217,7 @@ namespace mivanor.agv4.configurator.forms.subform
 			if (bleScan != null) {
 				bleScan.stopScanner();
 			}
+			bleTimer.Enabled = false;
 			
 			DaemonBackAccessManager.startProcessWaitForm(new ProcessingMessage.ProcessHandler(checkSelectedGateways),
 				null, selectedGateway, null, null);
