@@ -115,6 +115,7 @@ namespace Windows.Devices.Enumeration
     public enum DeviceUnpairingResultStatus
     {
         Unpaired = 0,
+        AlreadyUnpaired = 1,
         Failed = 4,
     }
 

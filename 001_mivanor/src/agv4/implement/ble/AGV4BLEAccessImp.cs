@@ -120,13 +120,16 @@ namespace mivanor.agv4.implement.ble
                     var w = x.GetResults();
                     for (int i = 0; i < 50; i++)
                     {
-                        if (w.Status == Windows.Devices.Enumeration.DeviceUnpairingResultStatus.Unpaired)
+                        if (w.Status == Windows.Devices.Enumeration.DeviceUnpairingResultStatus.Unpaired || w.Status == Windows.Devices.Enumeration.DeviceUnpairingResultStatus.AlreadyUnpaired)
                         {
                             break;
                         }
                         else
                         {
-                            x.AsTask().Wait(500);
+                            // the result is final: wait and ask again
+                            Thread.Sleep(500);
+                            x = bleDev.devinfo.Pairing.UnpairAsync();
+                            x.AsTask().Wait();
                             w = x.GetResults();
                         }
                     }
