@@ -258,7 +258,7 @@ namespace Tests
         }
 
         [Fact]
-        public void AReplyWithABadTrailerIsDropped()
+        public void AReplyWithABadTrailerIsDroppedAndOneAfterMoreBytesThanTheBufferHoldsIsRead()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -269,11 +269,13 @@ namespace Tests
                 using (TcpClient c = listener.AcceptTcpClient())
                 {
                     NetworkStream st = c.GetStream();
-                    foreach (byte trailer in new byte[] { 0xD5, 0x00 })
+                    // trailer of each reply, and the zero bytes sent before it
+                    foreach (int[] step in new[] { new[] { 0xD5, 0 }, new[] { 0x00, 0 }, new[] { 0xD5, 20000 } })
                     {
                         byte[] req = new byte[13];
                         for (int n = 0; n < req.Length; ) n += st.Read(req, n, req.Length - n);
-                        byte[] reply = { 0xD5, 0xD5, 0x06, 0xFF, req[4], req[5], 0x03, 0x00, trailer };
+                        byte[] reply = { 0xD5, 0xD5, 0x06, 0xFF, req[4], req[5], 0x03, 0x00, (byte)step[0] };
+                        st.Write(new byte[step[1]], 0, step[1]);
                         st.Write(reply, 0, reply.Length);
                     }
                     Thread.Sleep(2000);
@@ -281,6 +283,7 @@ namespace Tests
             });
             Assert.Equal(TestConnectionResult.LOGIN_PASSED, raw.testConnection(1000));
             Assert.Equal(TestConnectionResult.FAILED, raw.testConnection(1000));
+            Assert.Equal(TestConnectionResult.LOGIN_PASSED, raw.testConnection(2000));
             raw.closeConnection();
             listener.Stop();
         }
@@ -312,31 +315,6 @@ namespace Tests
             });
             raw.testConnection(1000);
             Assert.True(cloud.Result > 0);
-            raw.closeConnection();
-            listener.Stop();
-        }
-
-        [Fact]
-        public void AReplyAfterMoreBytesThanTheReceiveBufferHoldsIsRead()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            MivanorGateway raw = MivanorGatewayManager.createGatewayConnectionByV4SimpleIP("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, "admin", "PASS", 2);
-            raw.AccessLayer.setOnline();
-            Task.Run(() =>
-            {
-                using (TcpClient c = listener.AcceptTcpClient())
-                {
-                    NetworkStream st = c.GetStream();
-                    byte[] req = new byte[13];
-                    for (int n = 0; n < req.Length; ) n += st.Read(req, n, req.Length - n);
-                    byte[] reply = { 0xD5, 0xD5, 0x06, 0xFF, req[4], req[5], 0x03, 0x00, 0xD5 };
-                    st.Write(new byte[20000], 0, 20000);
-                    st.Write(reply, 0, reply.Length);
-                    Thread.Sleep(3000);
-                }
-            });
-            Assert.Equal(TestConnectionResult.LOGIN_PASSED, raw.testConnection(2000));
             raw.closeConnection();
             listener.Stop();
         }
